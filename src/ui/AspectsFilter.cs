@@ -1,0 +1,9 @@
+using System.Windows.Forms;
+
+namespace Garvevia.ui
+{
+	public partial class AspectsFilter
+	{
+  }
+
+}
