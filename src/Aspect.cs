@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 #if IONIC
 #else
-using OzzyXML;
 #endif
 
 namespace Garvevia

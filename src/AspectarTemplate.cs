@@ -6,8 +6,8 @@ namespace Garvevia
   using System.Xml.Serialization;
   using System.ComponentModel;
   using System.Runtime.CompilerServices;
+  using Garvevia.Components.Misc;
 
-  using Garvevia.Ephemeris;
 
   [Serializable]
   public class AspectarTemplate : FlatFileBased, INotifyPropertyChanged {

@@ -33,7 +33,8 @@ namespace Garvevia
             LunarSign = 32,
             RetroPlanets = 64,
             Year = 128,
-            All = 255
+            All = 255,
+            AstroClk = 256
         }
         public enum PeriodID
         {

@@ -139,7 +139,7 @@ namespace Garvevia
           var lon2 = chart2.CoorInSys(CalcMethod.Sys, pl).Lon;
           // The coalescent position scales both longitudes by 360 divided by their separation. For
           // example, a 90° separation gives a factor of 4.
-          var veltr1 = fge(lon1.Distance(lon2));
+          var veltr1 = Math.Abs(lon1.Distance(lon2));
           double res1;
           if (veltr1 > 1)
           {
@@ -148,7 +148,7 @@ namespace Garvevia
             var e2 = (double)(lon2 * koef);
             // If the scaled longitudes differ by more than 0.1, the one from the larger raw
             // longitude is kept. Otherwise the first is used.
-            if (fge(e1 - e2) > 0.1)
+            if (Math.Abs(e1 - e2) > 0.1)
               res1 = (double)lon2 > (double)lon1 ? e2 : e1;
             else
               res1 = e1;

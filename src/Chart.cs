@@ -432,6 +432,9 @@ namespace Garvevia
 				else if (useFor == UseFor.Report)
 					return Objs.Report.Contains(Config.stars[ID].BodyRef)
 						&& (all || _starAsp.HasAspects(ID, Objs.Report));
+				else if (useFor == UseFor.List)
+					return Objs.List.Contains(Config.stars[ID].BodyRef)
+						&& (all || _starAsp.HasAspects(ID, Objs.List));
 
 			return false;
 		}

@@ -12,7 +12,7 @@ public static class ChartReport
 		// written.
 		if (chart.Enabled(pl, UseFor.GroupOptions))
 		{
-			string text = Str.BodyName(pl, isHouse: false, NameFlags.None);
+			string text = Str.BodyName(pl, glyph: false, NameFlags.None);
 			// Alignment pads but never truncates, so names over 12 characters are cut to keep the
 			// columns fixed; a 15-character name keeps its first 12.
 			while (text.Length > 12)
@@ -28,7 +28,7 @@ public static class ChartReport
 	{
 		if (chart.Enabled(pl, UseFor.GroupOptions))
 		{
-			string text = Str.BodyName(pl, isHouse: true, chart.HNFlags);
+			string text = Str.BodyName(pl, glyph: true, chart.HNFlags);
 			// The latitude column appears only when nonzero, so a house without latitude ends
 			// after its longitude.
 			return string.Format("{0,-12} {1,11:Dms} {1:$$$}", text, chart.Coor(pl).Lon) + ((chart.Coor(pl).Lat != 0.0) ? string.Format(" {0,11:dNms}", chart.Coor(pl).Lat) : "") + Environment.NewLine;
@@ -40,7 +40,7 @@ public static class ChartReport
 	{
 		if (chart.Enabled(pl, UseFor.GroupOptions))
 		{
-			string text = Str.BodyName(pl, isHouse: false, NameFlags.None);
+			string text = Str.BodyName(pl, glyph: false, NameFlags.None);
 			while (text.Length > 12)
 			{
 				text = text.Remove(text.Length - 1);

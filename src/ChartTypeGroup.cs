@@ -29,7 +29,7 @@ namespace Garvevia
         public static bool IsAllowed(this ChartType ct)
         {
             // Any positive oex() result unlocks every chart type; otherwise only LiteCharts pass.
-            return (Config.Lic.oex() > 0 || LiteCharts.Contains(ct));
+            return (Config.Lic.CheckLicense() > 0 || LiteCharts.Contains(ct));
         }
 
         /// <summary>

@@ -46,7 +46,7 @@ namespace Garvevia
 			FullDateTimeFormat,
 			FullDateTimeOffsetFormat;
 
-		internal static gm Lic;
+		internal static LicenseKeeper Lic = new LicenseKeeper();
 
 		/// <summary>
 		/// With fullLoad false, the existing ilDefault and ilChart objects are reloaded in place
@@ -132,7 +132,7 @@ namespace Garvevia
 			bool result = false;
 			try
 			{
-				Lic.ofb(Misc.GetUserFolder());
+				Lic.LoadLicense(Misc.GetUserFolder());
 				// The config name is switched to the temporary name before AstroConfig.Load reads
 				// it.
 				Settings.Default.cfgName = Settings.Default.TemporaryConfigName;
@@ -208,7 +208,7 @@ namespace Garvevia
 				return
 					String.Format("{0} {1} {2}",
 						Application.ProductName,
-						Application.ProductVersion, Lic.oeu)
+						Application.ProductVersion, Lic.Edition)
 					.TrimEnd(' ');
 			}
 		}
@@ -251,7 +251,7 @@ namespace Garvevia
 
 		internal static bool CheckLite(string title = null)
 		{
-			bool result = Lic.oex() <= 0;
+			bool result = Lic.CheckLicense() <= 0;
 			// The message appears only when a title is passed. The result is returned either way.
 			if (result && title != null) MessageBox.Show(Garvevia.Str.GetResourceString("Not available in the Lite version"), title,
 				 MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

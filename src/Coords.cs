@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Garvevia.Config;
 using Garvevia.engine;
 
 namespace Garvevia

@@ -795,6 +795,12 @@ namespace Garvevia
             }
         }
         /// <summary>
+        /// Absolute value of the angle.
+        /// </summary>
+        [System.ComponentModel.Browsable(false)]
+        public double V => Math.Abs(_degree);
+
+        /// <summary>
         /// Get an angle in radians or set an angle in radians .
         /// </summary>
         [System.ComponentModel.Browsable(false)]

@@ -412,6 +412,9 @@ public class EDateTime : IComparable<EDateTime>, IEquatable<EDateTime>, ICompara
     #region String conversions
     public override string ToString() { return string.Format((_BC ? "-" : "") + "{0}", _dt.ToString()); }
 	public string ToString(string format) { return string.Format((_BC ? "-" : "") + "{0}", _dt.ToString(format)); }
+	/// <summary>The date in its calendar as year-month-day, e.g. 2024-03-05.</summary>
+	public string ToYMDString() { return Date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture); }
+	public DateTime ToUniversalTime() { return UT; }
 	#endregion
 
 

@@ -60,7 +60,7 @@ namespace Garvevia
 				List<CalcChartPreset> tsmPresets = null;
                 // With no preset config, or no match, the null result becomes an empty list below,
                 // so the item keeps only its fixed entries.
-                tsmPresets = Config.ChartPresets?.FindAll(p => (p.ChartType == ct));
+                tsmPresets = Config.ChartPresets?.FindAll(p => (p.Type == ct));
 
                 // формируем справочный список
                 if (tsmPresets == null)

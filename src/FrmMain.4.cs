@@ -1,26 +1,10 @@
 using System.Drawing;
 using System.Windows.Forms;
-using WinFormsControls;
 
 namespace Garvevia
 {
     public partial class FrmMain : Form
     {
-        #region Main surface
-
-        private SplitContainer scMain;
-        private DataGridView dgvChartList;
-        private Wheel wheelCharts;
-        private ChartPanel pnlChart;
-
-        private TransparentLabel lblChart1Info;
-        private DataGridView dtgPositions1;
-        private TransparentLabel lblChart2Info, lblChart3Info;
-        private DataGridView dtgPositions2;
-        private TransparentLabel lblGlobal;
-
-        #endregion
-
         #region Initializing the form
 
         /// <summary>
@@ -80,7 +64,7 @@ namespace Garvevia
             wheelCharts.FontSizeDeltaSignLabels = Config.My.WheelFontSizeDeltaSignLabels;
             wheelCharts.FontSizeDeltaAspects = Config.My.WheelFontSizeDeltaAspects;
 
-            wheelCharts.ZodiacOutOffset = Config.My.WheelZodiacOutOffset;
+            wheelCharts.OutOffset = Config.My.WheelZodiacOutOffset;
             wheelCharts.ZodiacWidth = Config.My.WheelZodiacWidth;
             wheelCharts.CircleInCenterRadius = Config.My.WheelCircleInCenterRadius;
 
@@ -89,8 +73,8 @@ namespace Garvevia
             wheelCharts.PlanetAreaWidth[0] = Config.My.WheelPlanetAreaWidthExt;
             wheelCharts.PlanetAreaWidth[1] = Config.My.WheelPlanetAreaWidthInt;
 
-            wheelCharts.ObjHatchWidth[0] = Config.My.WheelObjHatchWidthExt;
-            wheelCharts.ObjHatchWidth[1] = Config.My.WheelObjHatchWidthInt;
+            wheelCharts.ObjHatchLength[0] = Config.My.WheelObjHatchWidthExt;
+            wheelCharts.ObjHatchLength[1] = Config.My.WheelObjHatchWidthInt;
 
             wheelCharts.AxesOutOffset[0] = Config.My.WheelAxesOutOffsetExt;
             wheelCharts.AxesOutOffset[1] = Config.My.WheelAxesOutOffsetInt;
@@ -209,8 +193,8 @@ namespace Garvevia
             wheelCharts.ColorOtherBodies[0] = wcs.WheelColorOtherBodies;
             wheelCharts.ColorOtherBodies[1] = wcs.WheelColorOtherBodies2;
 
-            wheelCharts.ColorHamburgers[0] = wcs.WheelColorHamburgers;
-            wheelCharts.ColorHamburgers[1] = wcs.WheelColorHamburgers2;
+            wheelCharts.ColorFictive[0] = wcs.WheelColorFictive;
+            wheelCharts.ColorFictive[1] = wcs.WheelColorFictive2;
 
             wheelCharts.ColorAsteroids[0] = wcs.WheelColorAsteroids;
             wheelCharts.ColorAsteroids[1] = wcs.WheelColorAsteroids2;

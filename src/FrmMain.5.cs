@@ -193,7 +193,7 @@ namespace Garvevia
         {
             StringBuilder sb = new StringBuilder();
             var z = Config.Zod;
-            if (z.Kind != ZodiacKind.Tropical)
+            if (z.Kind != ZodType.Tropical)
             {
                 sb.AppendFormat("{0}: {1}", GetResourceString("Zodiac"), z.Name);
                 sb.Append(", ");

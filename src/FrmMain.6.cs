@@ -9,7 +9,6 @@ namespace Garvevia
 	using System.Globalization;
 	using System.Linq;
 	using System.Windows.Forms;
-	using Garvevia.Components.Visual;
 	using Garvevia.Properties;
 
 	public partial class FrmMain : Form

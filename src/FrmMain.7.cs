@@ -55,7 +55,7 @@ namespace Garvevia
             // Transit charts are opened as an aspect search with both planets unset and the menu
             // text as title. Other types get an empty title.
             if (ciThemat.Type == ChartType.Transit)
-                ciThemat.CalcMethod = new ChartInfo.CalcParams(ChartType.Aspect)
+                ciThemat.CalcMethod = new ChartInfo.CalcParams(ChartType.Transit)
                 {
                     Planet1 = Body.None, Planet2 = Body.None,
                     Name = Str.GetResourceString("Aspect")

@@ -1,10 +1,6 @@
 using SwissEphNet;
 using Garvevia.Components.Misc;
-using Garvevia.Config;
-using Garvevia.Desk;
 using Garvevia.ui;
-using Garvevia.Helpers;
-using Garvevia.Localization;
 using Garvevia.Properties;
 using System;
 using System.Collections.Generic;
@@ -285,8 +281,8 @@ namespace Garvevia
             // The chart index comes from the Tag of the control that opened the context menu. It
             // must be an int.
             int chartID = (int)((ContextMenuStrip)mi.Owner).SourceControl.Tag;
-            ObjSet os = Desk.Charts[chartID].Objs;
-            var form = new FrmObjSetEdit(os.List, Desk.Charts[chartID].DataStringShort, ObjSetPnlStyle.AllObjSetNoStars, null, null, ObjSetPnlStyle.AllObjSetBodies) {Text = mi.Text};
+            ObjSet os = Desk.Charts[chartID].Objs.List;
+            var form = new FrmObjSetEdit(os, Desk.Charts[chartID].DataStringShort, ObjSetPnlStyle.AllObjSetNoStars, null, null, ObjSetPnlStyle.AllObjSetBodies) {Text = mi.Text};
             EventHandler eha = (o, a) => {
                 Desk.RefreshCoorList();
                 InvalidatePositions(true);

@@ -1,9 +1,4 @@
-using District.Astrology;
-using District.Astrology.SwedishEphemeris;
-using Garvevia.Data;
-using Garvevia.Dialog;
 using Garvevia.Properties;
-using Ini;
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -1,6 +1,4 @@
 #pragma warning disable 1591
-using Garvevia.Components.Visual;
-using StarLib;
 
 namespace Garvevia {
 	partial class FrmMain {
@@ -25,10 +23,10 @@ namespace Garvevia {
 			this.scMain = new System.Windows.Forms.SplitContainer();
 			this.pnlChart = new ChartPanel();
 			this.pbLogo = new System.Windows.Forms.PictureBox();
-			this.lblGlobal = new WinFormsControls.TransparentLabel();
-			this.pnlChart2i = new Garvevia.Components.Visual.TransparentPanel();
-			this.lblChart3Info = new WinFormsControls.TransparentLabel();
-			this.lblChart2Info = new WinFormsControls.TransparentLabel();
+			this.lblGlobal = new Garvevia.ui.TransparentLabel();
+			this.pnlChart2i = new Garvevia.ui.TransparentPanel();
+			this.lblChart3Info = new Garvevia.ui.TransparentLabel();
+			this.lblChart2Info = new Garvevia.ui.TransparentLabel();
 			this.dtgPositions2 = new System.Windows.Forms.DataGridView();
 			this.Planet_2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
 			this.Position_2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -40,8 +38,8 @@ namespace Garvevia {
 			this.contextMenuPos = new System.Windows.Forms.ContextMenuStrip(this.components);
 			this.coordinatesObjectsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.bsCoorList2 = new System.Windows.Forms.BindingSource(this.components);
-			this.pnlChart1i = new Garvevia.Components.Visual.TransparentPanel();
-			this.lblChart1Info = new WinFormsControls.TransparentLabel();
+			this.pnlChart1i = new Garvevia.ui.TransparentPanel();
+			this.lblChart1Info = new Garvevia.ui.TransparentLabel();
 			this.dtgPositions1 = new System.Windows.Forms.DataGridView();
 			this.Planet = new System.Windows.Forms.DataGridViewTextBoxColumn();
 			this.Position = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -52,7 +50,7 @@ namespace Garvevia {
 			this.House2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
 			this.bsCoorList1 = new System.Windows.Forms.BindingSource(this.components);
 			this.lblLogo = new System.Windows.Forms.LinkLabel();
-			this.wheelCharts = new Wheel();
+			this.wheelCharts = new Garvevia.ui.Wheel();
 			this.contextMenuWheel = new System.Windows.Forms.ContextMenuStrip(this.components);
 			this.tsmiObjectSet = new System.Windows.Forms.ToolStripMenuItem();
 			this.tsmiAPoints = new System.Windows.Forms.ToolStripMenuItem();
@@ -550,7 +548,7 @@ namespace Garvevia {
 			this.wheelCharts.Chart = new Chart[] {
         null,
         null};
-			this.wheelCharts.CircleInCenter = StarLib.CntCircleDraw.None;
+			this.wheelCharts.CircleInCenter = CntCircleDraw.None;
 			this.wheelCharts.Clockwise = false;
 			this.wheelCharts.ColorAspectArea = System.Drawing.Color.White;
 			this.wheelCharts.ColorAsteroids = new System.Drawing.Color[] {
@@ -559,7 +557,7 @@ namespace Garvevia {
 			this.wheelCharts.ColorAxes = new System.Drawing.Color[] {
         System.Drawing.Color.Empty,
         System.Drawing.Color.Empty};
-			this.wheelCharts.ColorHamburgers = new System.Drawing.Color[] {
+			this.wheelCharts.ColorFictive = new System.Drawing.Color[] {
         System.Drawing.Color.Empty,
         System.Drawing.Color.Empty};
 			this.wheelCharts.ColorHouseLabels = new System.Drawing.Color[] {
@@ -590,7 +588,7 @@ namespace Garvevia {
 			this.wheelCharts.ColorWheel = System.Drawing.Color.Green;
 			this.wheelCharts.ConditionalFilter = false;
 			this.wheelCharts.ContextMenuStrip = this.contextMenuWheel;
-			this.wheelCharts.DrawAspMethod = StarLib.AspDrawMethod.BetweenWheels;
+			this.wheelCharts.DrawAspMethod = AspDrawMethod.BetweenWheels;
 			this.wheelCharts.DrawAspectSymbols = true;
 			this.wheelCharts.DrawHousesInPlanetArea = false;
 			resources.ApplyResources(this.wheelCharts, "wheelCharts");
@@ -632,12 +630,12 @@ namespace Garvevia {
 			this.wheelCharts.HousesOutOffset = new int[] {
         20,
         270};
-			this.wheelCharts.ILib = new StarLib.InterpretationLib[] {
+			this.wheelCharts.ILib = new InterpretationLib[] {
         null,
         null,
         null};
 			this.wheelCharts.Name = "wheelCharts";
-			this.wheelCharts.Orientation = StarLib.WheelOrient.Asc1;
+			this.wheelCharts.Orientation = WheelOrient.Asc1;
 			this.wheelCharts.OrientDegree = 0;
 			this.wheelCharts.PlanetAreaColor = new System.Drawing.Color[] {
         System.Drawing.SystemColors.Window,
@@ -648,22 +646,22 @@ namespace Garvevia {
 			this.wheelCharts.ObjDelta = new int[] {
         0,
         0};
-			this.wheelCharts.ObjHatchWidth = new int[] {
+			this.wheelCharts.ObjHatchLength = new int[] {
         5,
         5};
 			this.wheelCharts.ObjMarkColorEqual = false;
 			this.wheelCharts.TabStop = false;
-			this.wheelCharts.TypeWheel = StarLib.WheelType.SignsEqual;
+			this.wheelCharts.TypeWheel = WheelType.SignsEqual;
 			this.wheelCharts.UseHatch = false;
 			this.wheelCharts.UseSignCircles = false;
-			this.wheelCharts.ZodiacOutOffset = 50;
+			this.wheelCharts.OutOffset = 50;
 			this.wheelCharts.UseColors = true;
 			this.wheelCharts.UseColorsStars = true;
 			this.wheelCharts.CircleInCenterRadius = 35;
 			this.wheelCharts.StarsDelta = new int[] {
         0,
         0};
-			this.wheelCharts.SysCoor = StarLib.SysCoord.Ecliptic;
+			this.wheelCharts.SysCoor = SysCoord.Ecliptic;
 			this.wheelCharts.ZodiacWidth = 40;
 			this.wheelCharts.ExternalWheelChart = 0;
 			this.wheelCharts.Click += new System.EventHandler(this.wheelCharts_Click);

@@ -5,12 +5,8 @@ using System.Drawing.Printing;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using Adv.Collections;
-using Garvevia.Ephemeris;
 using Garvevia.Properties;
-using Garvevia.Sql;
 using Microsoft.Win32;
-using WinFormsControls;
 using Timer = System.Windows.Forms.Timer;
 
 namespace Garvevia
@@ -72,16 +68,16 @@ namespace Garvevia
         private ToolStripMenuItem customToolStripMenuItem5;
         private DataGridView dgvChartList;
         private TextBox txbChartInfo;
-        private Wheel wheelCharts;
+        private Garvevia.ui.Wheel wheelCharts;
         private ToolStripMenuItem printToolStripMenuItem;
         private ChartPanel pnlChart;
-        private WinFormsControls.TransparentLabel lblChart1Info;
+        private Garvevia.ui.TransparentLabel lblChart1Info;
         private DataGridView dtgPositions1;
-        private Garvevia.Components.Visual.TransparentPanel pnlChart2i;
-        private WinFormsControls.TransparentLabel lblChart2Info;
+        private Garvevia.ui.TransparentPanel pnlChart2i;
+        private Garvevia.ui.TransparentLabel lblChart2Info;
         private DataGridViewTextBoxColumn dataGridViewTextBoxColumn1;
         private DataGridViewTextBoxColumn dataGridViewTextBoxColumn2;
-        private Garvevia.Components.Visual.TransparentPanel pnlChart1i;
+        private Garvevia.ui.TransparentPanel pnlChart1i;
         private ToolStripMenuItem aspectTableToolStripMenuItem;
         private DataGridViewTextBoxColumn dataGridViewTextBoxColumn3;
         private ToolStripStatusLabel tsslMoonDay;
@@ -126,7 +122,7 @@ namespace Garvevia
         private BackgroundWorker bgrWorker;
         private ToolStripSeparator toolStripSeparator1;
         private ToolStripMenuItem reportCoordinatesToolStripMenuItem;
-        private WinFormsControls.TransparentLabel lblChart3Info;
+        private Garvevia.ui.TransparentLabel lblChart3Info;
         private BindingSource bsCoorList2;
         private BindingSource bsCoorList1;
         private ToolStripMenuItem databaseToolStripMenuItem;
@@ -156,7 +152,7 @@ namespace Garvevia
         private ToolStripMenuItem tsmiChartList;
         private ToolStripMenuItem g1LibConverterToolStripMenuItem;
         private ToolStripMenuItem capturePictureToolStripMenuItem;
-        private WinFormsControls.TransparentLabel lblGlobal;
+        private Garvevia.ui.TransparentLabel lblGlobal;
         private ToolStripSeparator toolStripMenuItem5;
         private ToolStripMenuItem checkUpdatesToolStripMenuItem;
         private ToolStripMenuItem midpointsToolStripMenuItem;

@@ -580,6 +580,18 @@ namespace Garvevia
         public bool FileExists(string alias) {
             return File.Exists(FullPath(alias));
         }
+
+        public void DeleteFile() {
+            File.Delete(FullPath(Alias));
+        }
+
+        public string NewFile(IList<string> fileList) {
+            return FlatFileBased.NewFile(this, fileList);
+        }
+
+        public bool Delete(IList<string> fileList) {
+            return FlatFileBased.Delete((IFileBased)this, fileList);
+        }
     }
 
 }

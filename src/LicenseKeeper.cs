@@ -37,7 +37,11 @@ namespace Garvevia {
 		internal byte[] CertPubicKeyData {
 			get {
 				using (var ms = new MemoryStream()) {
-					Assembly.GetExecutingAssembly().GetManifestResourceStream(string.Concat("Garvevia.", "LicenseVerify.cer")).CopyTo(ms);
+					// Without the certificate resource there is no key, and LoadLicense leaves no license.
+					var cer = Assembly.GetExecutingAssembly().GetManifestResourceStream(string.Concat("Garvevia.", "LicenseVerify.cer"));
+					if (cer == null)
+						return null;
+					cer.CopyTo(ms);
 					return ms.ToArray();
 				}
 			}

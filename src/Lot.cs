@@ -13,7 +13,7 @@ namespace Garvevia
         /// Which body is used as a reference point?
         /// Default is Body.Non, but it can be any planet
         /// </summary>
-        public Body LotBody { get; set; } = Body.Non;
+        public Body LotBody { get; set; } = Body.None;
         /// <summary>
         /// Null until Calc parses the formula, so every position property below returns null until
         /// then.

@@ -363,7 +363,11 @@ namespace Garvevia
 		LastSyzygy,
 		SourceAsc,
 		/// <summary>
-		/// m0 to m4 are 100 to 104; 95 to 99 are unused.
+		/// The slot a lot's position is put in while its coordinates are derived (Lot.cs).
+		/// </summary>
+		Lot,
+		/// <summary>
+		/// m0 to m4 are 100 to 104; 96 to 99 are unused.
 		/// </summary>
 		m0 = 100,
 		m1,
@@ -402,6 +406,7 @@ namespace Garvevia
 		Fictive,
 		Asteroid,
 		Point,
+		Planet,
 	}
 
 

@@ -124,6 +124,47 @@ namespace Garvevia
 
         }
 
+        /// <summary>
+        /// Library keys of a section: "FireType" for the strongest element or mode and
+        /// "UnFireType" for an empty one; for the hemispheres, zones and quadrants the group's
+        /// name for the strongest (none when all of a group tie) and "Un" + name for
+        /// an empty one. The synthesis also gives the synthesized signs.
+        /// </summary>
+        public HashSet<string> GetKeys(Sections section, bool septenerOnly = false)
+        {
+            var keys = new HashSet<string>();
+            string suffix = "";
+            List<Body[]> groups;
+            switch (section)
+            {
+                case Sections.Synthesis:
+                    suffix = "Type";
+                    groups = new List<Body[]> { Elements, Modes };
+                    foreach (Body b in SynthesisSign(septenerOnly))
+                        keys.Add(b.ToString());
+                    break;
+                case Sections.Hemispheres:
+                    groups = new List<Body[]> { new[] { Body.Northern, Body.Southern }, new[] { Body.Eastern, Body.Western } };
+                    break;
+                case Sections.Zones:
+                    groups = new List<Body[]> { new[] { Body.ZoneCreation, Body.ZoneStabilization, Body.ZoneTransformation } };
+                    break;
+                default:
+                    groups = new List<Body[]> { new[] { Body.Spring, Body.Summer, Body.Autumn, Body.Winter } };
+                    break;
+            }
+            foreach (Body[] group in groups)
+            {
+                ObjSet max = Max(group, septenerOnly);
+                if (max.Count < group.Length)
+                    foreach (Body b in max)
+                        keys.Add(b + suffix);
+                foreach (Body b in WithCount(group, septenerOnly))
+                    keys.Add("Un" + b + suffix);
+            }
+            return keys;
+        }
+
         public Dictionary<Body, ObjSet> GetTable(bool septenerOnly = false)
         {
             if (septenerOnly)
@@ -146,6 +187,8 @@ namespace Garvevia
             }
             else if (c == SysCoord.Houses)
                 c = SysCoord.Ecliptic;
+            Elements = BodyGroup.Signs.Select(BodyGroup.Element).Distinct().ToArray();
+            Modes = BodyGroup.Signs.Select(BodyGroup.Mode).Distinct().ToArray();
             foreach (Body item in BodyGroup.Signs)
             {
                 o = new ObjSet(_chart.BodiesInSign(item, planets, c));

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Garvevia.Core;
 
 namespace Garvevia {
   public class PlanetaryPeriod {

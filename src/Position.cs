@@ -30,6 +30,10 @@ namespace Garvevia
         {
         }
 
+        public Position(double lon, double lat, double dist, double speedLon) : this(lon, lat, dist, speedLon, 0, 0)
+        {
+        }
+
         /// <summary>
         /// A null pos yields an all-zero position.
         /// </summary>

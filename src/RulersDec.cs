@@ -7,7 +7,7 @@ namespace Garvevia
     public partial class RulersDec : FlatFileBased
     {
         private const string FILE_EXT    = ".dec";
-        private static readonly char[] SEPARATORS = { ';' };
+        private static readonly char[] SEPARATORS = { ',', ';' };
         private static string _path;
         private static string _title;
         private Body[] Rulers;

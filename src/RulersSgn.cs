@@ -23,6 +23,12 @@ namespace Garvevia
 		private static string _path;
 		private static string _title;
 
+		static RulersSgn()
+		{
+			_path = Properties.Settings.Default.RulersFolder;
+			_title = Str.GetResourceString("nmRulersSgn", "Sign rulers");
+		}
+
 		private SignRulers[] Rulers;
 
 		public event PropertyChangedEventHandler PropertyChanged;

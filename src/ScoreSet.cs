@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Text;
 using System.Xml.Serialization;
+using Garvevia.Components.Misc;
 
 namespace Garvevia
 {
@@ -146,6 +147,16 @@ namespace Garvevia
         }
 
         public ScoreSet(string name) : this() => Name = name;
+
+        static ScoreSet()
+        {
+            NEW_NAME = Properties.Settings.Default.RatingName;
+            f_path = Properties.Settings.Default.RatingFolder;
+            _title = Str.GetResourceString("nmScoreSet", "Score set");
+            // [0] parts a score line ("Ruler=3"), [1] a dignity list ("Ruler,Exaltation").
+            SEPARATORS = new[] { '=', ',', ' ', '\t' };
+            _lotOffset = LOT_START;
+        }
 
         // Convert the scores to their text form, one dignity per line
         private string ScoresToString()

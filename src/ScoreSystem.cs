@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Linq;
 using Garvevia.ui;
 using System.Windows.Forms;
+using Garvevia.Components.Misc;
 
 namespace Garvevia
 {

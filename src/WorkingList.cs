@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Xml.Serialization;
 using System.IO;
 using System.Windows.Forms;
+using Garvevia.Components.Misc;
 
 namespace Garvevia {
   /// <summary>
@@ -134,7 +135,7 @@ namespace Garvevia {
         // A fresh list starts with one live mundane chart, and its first save skips the backup
         // step.
         wl.DontBackup = true;
-        wl.ChartList.Add(new ChartInfo(ChartType.MUNDANE) { Live = true });
+        wl.ChartList.Add(new ChartInfo(ChartType.Horar) { Live = true });
         wl.ChartList.EnableCheck = true;
       } else {
         // This clamps the stored slot indices against the charts actually loaded.

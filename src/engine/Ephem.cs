@@ -530,7 +530,7 @@ namespace Garvevia.engine
             return false;
         }
 
-        public static bool CalcBody(EDateTime dt, double deltat, Body body, ref Position pos, bool calcSpeed,
+        public static bool CalcBody(EDateTime dt, double deltat, Body body, ref Position pos, bool calcSpeed = false,
             double speedStat = 0, bool topocentric = false, int flag = 0)
         {
             if (CalcBodyEphem(dt, deltat, body, ref pos, calcSpeed, speedStat, topocentric, flag))

@@ -388,6 +388,90 @@ namespace Garvevia.engine
             }
             ReflectCusps(ref h);
         }
+
+        /// <summary>
+        /// Вычисление домов системы Коха.
+        /// </summary>
+        /// <param name="raMC">Прямое восхождение меридиана</param>
+        /// <param name="gLat">Географическая широта</param>
+        /// <param name="sineps">Синус наклона эклиптики</param>
+        /// <param name="coseps">Косинус наклона эклиптики</param>
+        /// <param name="h">Массив с позициями куспидов</param>
+        private static void HouseKoch(Degree raMC, double gLat, double sineps, double coseps, ref double[] h)
+        {
+            double tangLat, ad3;
+
+            h[10] = RaToLon(raMC, coseps);
+            tangLat = TanLat(gLat);
+            h[1] = Asc(raMC, gLat, sineps, coseps, tangLat);
+            CheckAscMC(ref h);
+            // A third of the ascensional difference of the MC degree, asin(tan φ · tan δMC). The
+            // cusps are the ascendants of the moments that trisect the MC degree's semi-arc.
+            ad3 = Degree.ToDegrees(Math.Asin(tangLat * Math.Tan(Math.Asin(Math.Sin(Degree.ToRadians(h[10])) * sineps)))) / 3;
+            h[11] = Asc(raMC - (60 + 2 * ad3), gLat, sineps, coseps, tangLat);
+            h[12] = Asc(raMC - (30 + ad3), gLat, sineps, coseps, tangLat);
+            h[2] = Asc(raMC + (30 + ad3), gLat, sineps, coseps, tangLat);
+            h[3] = Asc(raMC + (60 + 2 * ad3), gLat, sineps, coseps, tangLat);
+            ReflectCusps(ref h);
+        }
+
+        /// <summary>
+        /// Вычисление домов системы Региомонтана: деление экватора по 30° от меридиана,
+        /// куспид — точка эклиптики на круге позиции с полюсом atan(tg φ · sin(30°·k)).
+        /// </summary>
+        /// <param name="raMC">Прямое восхождение меридиана</param>
+        /// <param name="gLat">Географическая широта</param>
+        /// <param name="sineps">Синус наклона эклиптики</param>
+        /// <param name="coseps">Косинус наклона эклиптики</param>
+        /// <param name="h">Массив с позициями куспидов</param>
+        private static void HouseRegiomontanus(Degree raMC, double gLat, double sineps, double coseps, ref double[] h)
+        {
+            double tangLat, tanPole1, tanPole2;
+
+            h[10] = RaToLon(raMC, coseps);
+            tangLat = TanLat(gLat);
+            h[1] = Asc(raMC, gLat, sineps, coseps, tangLat);
+            CheckAscMC(ref h);
+            // Poles of the circles 30° and 60° from the meridian: tan φ · sin 30° and tan φ · sin 60°.
+            tanPole1 = tangLat * 0.5;
+            tanPole2 = tangLat * Math.Sqrt(3) / 2;
+            h[11] = Asc(raMC - 60, gLat, sineps, coseps, tanPole1);
+            h[12] = Asc(raMC - 30, gLat, sineps, coseps, tanPole2);
+            h[2] = Asc(raMC + 30, gLat, sineps, coseps, tanPole2);
+            h[3] = Asc(raMC + 60, gLat, sineps, coseps, tanPole1);
+            ReflectCusps(ref h);
+        }
+
+        /// <summary>
+        /// Вычисление домов системы Кампануса: деление первого вертикала по 30°.
+        /// </summary>
+        /// <param name="raMC">Прямое восхождение меридиана</param>
+        /// <param name="gLat">Географическая широта</param>
+        /// <param name="sineps">Синус наклона эклиптики</param>
+        /// <param name="coseps">Косинус наклона эклиптики</param>
+        /// <param name="h">Массив с позициями куспидов</param>
+        private static void HouseCampanus(Degree raMC, double gLat, double sineps, double coseps, ref double[] h)
+        {
+            double sinLat, cosLat, tanPole1, tanPole2, ra1, ra2;
+
+            h[10] = RaToLon(raMC, coseps);
+            h[1] = Asc(raMC, gLat, sineps, coseps);
+            CheckAscMC(ref h);
+            sinLat = Math.Sin(Degree.ToRadians(gLat));
+            cosLat = Math.Cos(Degree.ToRadians(gLat));
+            // The circles through the prime vertical's points 30° and 60° from the meridian have
+            // poles asin(sin φ · sin 30°) and asin(sin φ · sin 60°) and cut the equator at
+            // atan(tg 60° / cos φ) and atan(tg 30° / cos φ) from the meridian.
+            tanPole1 = Math.Tan(Math.Asin(sinLat * 0.5));
+            tanPole2 = Math.Tan(Math.Asin(sinLat * Math.Sqrt(3) / 2));
+            ra1 = Degree.ToDegrees(Math.Atan(Math.Sqrt(3) / cosLat));
+            ra2 = Degree.ToDegrees(Math.Atan(1 / Math.Sqrt(3) / cosLat));
+            h[11] = Asc(raMC - ra1, gLat, sineps, coseps, tanPole1);
+            h[12] = Asc(raMC - ra2, gLat, sineps, coseps, tanPole2);
+            h[2] = Asc(raMC + ra2, gLat, sineps, coseps, tanPole2);
+            h[3] = Asc(raMC + ra1, gLat, sineps, coseps, tanPole1);
+            ReflectCusps(ref h);
+        }
         
         /// <summary>
         /// Вычисление куспида по системе домов Топоцентрика.

@@ -8,13 +8,8 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Resources;
 using System.Drawing.Drawing2D;
-using AstroLib;
-using Garvevia.Charts;
-using Garvevia.Lib;
-using Garvevia.Astrology;
 using DataGridViewLib;
 using Garvevia.Properties;
-using Garvevia.ai;
 
 namespace Garvevia.ui
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.ComponentModel;
-using Garvevia.Core;
 
 
 namespace Garvevia.ui
@@ -155,7 +154,7 @@ namespace Garvevia.ui
             // 
             // bsList
             // 
-            this.bsList.DataSource = typeof(Garvevia.Core.AstroEvent);
+            this.bsList.DataSource = typeof(Garvevia.AstroEvent);
             // 
             // DaysToExact
             // 

@@ -1320,7 +1320,7 @@ namespace Garvevia.ui
         }
         #endregion
 
-        private Chart crtAspects;
+        private System.Windows.Forms.DataVisualization.Charting.Chart crtAspects;
         private ToolStrip tsGraph;
         private ToolStripButton tsbPrint;
         private ToolStripSeparator toolStripSeparator1;

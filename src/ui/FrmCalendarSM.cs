@@ -118,7 +118,7 @@ namespace Garvevia.ui
 
             Text = String.Format("{0}: {1}", Text,
                 _aspct.TransitCI.Place.GetDescription(true));
-            if (Config.Zod.Kind != ZodiacKind.Tropical)
+            if (Config.Zod.Kind != ZodType.Tropical)
                 Text = String.Format("{0} ({1})", Text, Config.Zod.Name);
 
             bsList.DataSource = cal;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Garvevia.Properties;
 using System.Windows.Forms;
 using System.ComponentModel;
-using System.Windows.Media;
+using System.IO;
 using System.Drawing;
 
 namespace Garvevia.ui
@@ -26,22 +26,13 @@ namespace Garvevia.ui
             InitializeComponent();
 
             lblZoom.Font = new Font(AstroFontMap.FontFamily, 28);
-            Typeface typeFace = new Typeface(new System.Windows.Media.FontFamily(AstroFontMap.FontFamily.Name),
-                                                                System.Windows.FontStyles.Normal,
-                                                                System.Windows.FontWeights.Normal,
-                                                                System.Windows.FontStretches.Normal);
-            // When WPF cannot resolve the installed family, the glyph table is read straight from
-            // the font file instead.
-            if (!typeFace.TryGetGlyphTypeface(out GlyphTypeface gtf))
-            {
-                gtf = new GlyphTypeface(new Uri(AstroFontMap.FontFileName));
-            }
-            if (gtf != null)
+            // The glyph table is read straight from the font file's cmap (WPF's GlyphTypeface is
+            // not there on Mono).
+            SortedSet<int> codes = FontCodes(AstroFontMap.FontFileName);
+            if (codes.Count > 0)
             {
                 // Sorting by code point puts the buttons, and so their tab order, in ascending
                 // code order.
-                SortedSet<int> codes = new SortedSet<int>(gtf.CharacterToGlyphMap.Keys);
-
                 Button lbl;
                 // One Font instance is shared by every button.
                 Font f = new Font(AstroFontMap.FontFamily, 12);
@@ -66,6 +57,33 @@ namespace Garvevia.ui
                 // button.
                 SelectedGlyph = "♈";
             }
+        }
+
+        /// <summary> Code points of the BMP that a TrueType/OpenType font maps (cmap format 4). </summary>
+        private static SortedSet<int> FontCodes(string path)
+        {
+            var codes = new SortedSet<int>();
+            if (!File.Exists(path))
+                return codes;
+            byte[] b = File.ReadAllBytes(path);
+            int U16(int o) => (b[o] << 8) | b[o + 1];
+            int U32(int o) => (U16(o) << 16) | U16(o + 2);
+            int cmap = 0;
+            for (int i = 0, n = U16(4); i < n; i++)
+                if (U32(12 + 16 * i) == 0x636D6170) // 'cmap'
+                    cmap = U32(12 + 16 * i + 8);
+            for (int i = 0, n = U16(cmap + 2); cmap > 0 && i < n; i++)
+            {
+                int sub = cmap + U32(cmap + 4 + 8 * i + 4);
+                if (U16(cmap + 4 + 8 * i) != 3 || U16(sub) != 4)
+                    continue;
+                int segs = U16(sub + 6) / 2, ends = sub + 14, starts = ends + 2 * segs + 2;
+                for (int s = 0; s < segs; s++)
+                    for (int c = U16(starts + 2 * s); c <= U16(ends + 2 * s) && c < 0xFFFF; c++)
+                        codes.Add(c);
+                break;
+            }
+            return codes;
         }
 
         private void Lbl_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)

@@ -3,12 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using AMS.TextBox;
-using AMS.Extension;
-using Garvevia.Tools;
-using Garvevia.DrawObj;
-using Garvevia.Extension;
-using Garvevia.Aspects;
-using Garvevia.Aspectarium;
 
 namespace Garvevia.ui
 {
@@ -46,7 +40,7 @@ namespace Garvevia.ui
         {
             // Unless KeepCaption is set, the caption gets a rectification prefix in front of the
             // text set by the chained constructor.
-            if ((flags & CIFlags.KeepCaption) != CIFlags.KeepCaption) Text = $"{Garvevia.Tools.Str.GetResourceString("Rectification")}: {Text}";
+            if ((flags & CIFlags.KeepCaption) != CIFlags.KeepCaption) Text = $"{Str.GetResourceString("Rectification")}: {Text}";
 
             // Must be assigned before the bindings below, which use this object as their data
             // source.
@@ -109,7 +103,7 @@ namespace Garvevia.ui
         public FrmChartInfo(ChartInfo chartInf, string caption, BindingList<ChartInfo> chartList, AspectarParams aParams, CIFlags flags = CIFlags.Default)
         : this(chartInf, caption, chartList, flags | CIFlags.KeepDTdefaultCaption | CIFlags.HideMemo | CIFlags.HideName)
         {
-            if ((flags & CIFlags.KeepCaption) != CIFlags.KeepCaption) Text = $"{Garvevia.Tools.Str.GetResourceString("Aspectar")}: {Text}";
+            if ((flags & CIFlags.KeepCaption) != CIFlags.KeepCaption) Text = $"{Str.GetResourceString("Aspectar")}: {Text}";
             // Keeps only the date and offset, so the search period starts at midnight of the chart
             // date.
             this._ci.DT = new EDateTime(this._ci.DT.Date, this._ci.DT.Offset);
@@ -164,7 +158,7 @@ namespace Garvevia.ui
             this.chkLive.Visible = false;
             this.chkLive.Enabled = false;
 
-            this.lblDate.Text = Garvevia.Tools.Str.GetResourceString("Start date");
+            this.lblDate.Text = Str.GetResourceString("Start date");
 
             this.pnlDateEnd.Visible = true;
             this.dtbDateEnd.DataBindings.Add("Value", _aParams, "DtEnd.Date");
@@ -287,7 +281,7 @@ namespace Garvevia.ui
 
             lblGender.Visible = false;
             cmbGender.Visible = false;
-            lblName.Text = Garvevia.Tools.Str.GetResourceString("Event name");
+            lblName.Text = Str.GetResourceString("Event name");
             // Keeps the margin below the textbox when the panel is resized.
             heightIncrement = pnlName.Height - this.txbName.Bottom;
             // Raises the textbox 3 pixels to line up with the label, then gives it the memo's

@@ -2,13 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using AMS.WinForms;
-using Garvevia.Maps;
-using SwissEph;
-using static Garvevia.Charts.Aspectarium;
-using static SwissEph.AspCalcSet;
-using static Garvevia.Charts.Periodology.DSiNaviSimulator;
-using static Garvevia.Charts.Periodology.UI_USD.LevelsThresholds;
 using static System.Windows.Forms.ComboBox;
 
 namespace Garvevia.ui

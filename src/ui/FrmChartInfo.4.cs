@@ -28,7 +28,7 @@ namespace Garvevia.ui
             this.cmbGender = new System.Windows.Forms.ComboBox();
             this.lblGender = new System.Windows.Forms.Label();
             this.btnNow = new System.Windows.Forms.Button();
-            this.lePlace = new Garvevia.Controls.LocationEdit();
+            this.lePlace = new LocationEdit();
             this.lblTime = new System.Windows.Forms.Label();
             this.lblDate = new System.Windows.Forms.Label();
             this.chkLive = new System.Windows.Forms.CheckBox();
@@ -66,7 +66,7 @@ namespace Garvevia.ui
             this.grbAspectar = new System.Windows.Forms.GroupBox();
             this.lblAspectsTo = new System.Windows.Forms.Label();
             this.cmbAspectedChart = new System.Windows.Forms.ComboBox();
-            this.cbeAspTemplate = new Garvevia.Controls.ComboBoxEdit();
+            this.cbeAspTemplate = new ComboBoxEdit();
             this.lblAspTemplate = new System.Windows.Forms.Label();
             this.pnlProgrMCCalc = new System.Windows.Forms.Panel();
             this.lblMCCalc = new System.Windows.Forms.Label();
@@ -79,7 +79,7 @@ namespace Garvevia.ui
             this.pnlPlanet2 = new System.Windows.Forms.Panel();
             this.pnlDegrees = new System.Windows.Forms.Panel();
             this.lblDegrees = new System.Windows.Forms.Label();
-            this.dtbDegrees = new Garvevia.Utils.DegreeTextBox();
+            this.dtbDegrees = new DegreeTextBox();
             this.pnlDays = new System.Windows.Forms.Panel();
             this.nudDays = new System.Windows.Forms.NumericUpDown();
             this.lblDays = new System.Windows.Forms.Label();
@@ -1407,7 +1407,7 @@ namespace Garvevia.ui
             // dtbDegrees
             // 
             resources.ApplyResources(this.dtbDegrees, "dtbDegrees");
-            this.dtbDegrees.EditMode = Garvevia.Utils.DegreeEditMode.SignedFree;
+            this.dtbDegrees.EditMode = DegreeEditMode.SignedFree;
             this.errorProvider1.SetError(this.dtbDegrees, resources.GetString("dtbDegrees.Error"));
             this.sourceWarning.SetError(this.dtbDegrees, resources.GetString("dtbDegrees.Error1"));
             this.dtbDegrees.Flags = 393216;

@@ -34,7 +34,7 @@ namespace Garvevia.ui {
 
             _LbiExc =
                 (from kvp in _cfg.LbiSelectionTable
-                 select new ChartTypeLbi(kvp.Key, ig.ncl(kvp.Value))).ToList();
+                 select new ChartTypeLbi(kvp.Key, kvp.Value)).ToList();
             dgvLbiSelections.DataSource = new BindingSource(_LbiExc, null);
 
             SetSizesHints();

@@ -1,9 +1,8 @@
 using System;
 using System.Windows.Forms;
 
-using Garvevia.ui.stuff;
-using static Garvevia.cfg.Str;
-using static Garvevia.ui.Misc;
+using static Garvevia.Str;
+using static Garvevia.Misc;
 
 namespace Garvevia.ui {
     public partial class FrmConfig : Form {
@@ -44,7 +43,7 @@ namespace Garvevia.ui {
         void BtnSave_Click(object sender, EventArgs ev) {
             // Control values go into _cfg before the name dialog, so they stay applied even if the
             // dialog is cancelled.
-            GetDicts().Prepare(_cfg).Apply();
+            bsCfg.EndEdit();
             PostProcessDicts();
             string saveAstroConfig = Config.AstroConfigName;
             FrmInputStr input = new FrmInputStr(

@@ -3,12 +3,7 @@ using System.ComponentModel;
 using System.Collections.Generic;
 using System.Reflection;
 
-using Garvevia.astrolib;
-using gt = Garvevia.Tools;
-using Garvevia.Charts;
-using Garvevia.ui.lang;
 
-using lc = Garvevia.ui.lbiConsts;
 // ------------------------------------------
 namespace Garvevia.ui {
 	/// <summary>Глобальные параметры программы</summary>

@@ -1,10 +1,6 @@
 namespace Garvevia.ui
 {
     using Adv.Windows.Forms;
-    using Garvevia.Astro;
-    using Garvevia.Astro.Horoscope;
-    using Garvevia.Astro.Star;
-    using Garvevia.Astro.Utils;
     using Garvevia.Components.Misc;
     using Garvevia.Properties;
     using System;

@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using Adv;
 using Adv.Windows.Forms;
 using DataGridViewLib;
 using Garvevia.Properties;

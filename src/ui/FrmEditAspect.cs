@@ -6,8 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 
 using Com.Windows.Forms;
-using Garvevia.Core;
-using Garvevia.Diagram;
 
 namespace Garvevia.ui
 {

@@ -138,7 +138,7 @@ namespace Garvevia.ui
             // 
             // bsList
             // 
-            this.bsList.DataSource = typeof(Garvevia.CoreEngine.AstroEvent);
+            this.bsList.DataSource = typeof(Garvevia.AstroEvent);
             // 
             // Date
             // 

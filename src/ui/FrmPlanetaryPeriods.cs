@@ -5,10 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Resources;
 using System.Windows.Forms;
-using Garvevia.CalcCore.Primitives;
-using Garvevia.CoreEngine;
-using Garvevia.Helpers;
-using static Garvevia.Helpers.Misc;
 
 namespace Garvevia.ui
 {

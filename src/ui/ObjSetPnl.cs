@@ -7,8 +7,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
-using Garvevia.Astro;
-using Garvevia.Astro.Objs;
 
 #endregion
 

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Garvevia.Data;
 
 namespace Garvevia.ui {
   /// <summary>

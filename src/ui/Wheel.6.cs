@@ -4,8 +4,6 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Linq;
 using System.Windows.Forms;
-using Garvevia.Core;
-using Garvevia.Data;
 using Garvevia.Properties;
 using static System.Math;
 

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Garvevia.Properties;
-using Swisseph;
 
 namespace Garvevia.ui
 {

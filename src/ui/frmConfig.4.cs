@@ -4,8 +4,6 @@ using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using Config= Garvevia.GarveviaConfig;
-using Garvevia.Res;
 
 namespace Garvevia.ui
 {
@@ -19,62 +17,62 @@ namespace Garvevia.ui
             // what the user just typed.
             bsCfg.EndEdit();
 
-            Garvevia.GarveviaConfig.My.WheelAscCapFilled = _cfg.WheelAscCapFilled;
-            Garvevia.GarveviaConfig.My.WheelAlternateViewOfScaleExt = _cfg.WheelAlternateViewOfScaleExt;
-            Garvevia.GarveviaConfig.My.WheelUseColors = _cfg.WheelUseColors;
+            Config.My.WheelAscCapFilled = _cfg.WheelAscCapFilled;
+            Config.My.WheelAlternateViewOfScaleExt = _cfg.WheelAlternateViewOfScaleExt;
+            Config.My.WheelUseColors = _cfg.WheelUseColors;
 
-            Garvevia.GarveviaConfig.My.WheelDscCapExt = _cfg.WheelDscCapExt;
-            Garvevia.GarveviaConfig.My.WheelDrawHouseLabelsExt = _cfg.WheelDrawHouseLabelsExt;
-            Garvevia.GarveviaConfig.My.WheelDrawHouseLabelsInt = _cfg.WheelDrawHouseLabelsInt;
-            Garvevia.GarveviaConfig.My.WheelDrawExactAspectSymbols = _cfg.WheelDrawExactAspectSymbols;
+            Config.My.WheelDscCapExt = _cfg.WheelDscCapExt;
+            Config.My.WheelDrawHouseLabelsExt = _cfg.WheelDrawHouseLabelsExt;
+            Config.My.WheelDrawHouseLabelsInt = _cfg.WheelDrawHouseLabelsInt;
+            Config.My.WheelDrawExactAspectSymbols = _cfg.WheelDrawExactAspectSymbols;
 
-            Garvevia.GarveviaConfig.My.HousesDigChartExt = _cfg.HousesDigChartExt;
+            Config.My.HousesDigChartExt = _cfg.HousesDigChartExt;
 
-            Garvevia.GarveviaConfig.My.WcsName = _cfg.WcsName;
+            Config.My.WcsName = _cfg.WcsName;
             // Must come after the WcsName assignment above, because Load receives the name just
             // stored on the live config.
-            Config.Wcs.Load(Garvevia.GarveviaConfig.My.WcsName);
+            Config.Wcs.Load(Config.My.WcsName);
 
-            Garvevia.GarveviaConfig.My.WheelHideOuterCircle = _cfg.WheelHideOuterCircle;
-            Garvevia.GarveviaConfig.My.HousesDigCoor = _cfg.HousesDigCoor;
+            Config.My.WheelHideOuterCircle = _cfg.WheelHideOuterCircle;
+            Config.My.HousesDigCoor = _cfg.HousesDigCoor;
 
-            Garvevia.GarveviaConfig.My.HousesDigChartInt = _cfg.HousesDigChartInt;
-            Garvevia.GarveviaConfig.My.WheelAlternateViewOfScaleInt = _cfg.WheelAlternateViewOfScaleInt;
-            Garvevia.GarveviaConfig.My.WheelDrawDegreeScaleZodExt = _cfg.WheelDrawDegreeScaleZodExt;
-            Garvevia.GarveviaConfig.My.WheelShowDegreeForHouses = _cfg.WheelShowDegreeForHouses;
-            Garvevia.GarveviaConfig.My.WheelDscCapInt = _cfg.WheelDscCapInt;
-            Garvevia.GarveviaConfig.My.WheelMCCapExt = _cfg.WheelMCCapExt;
-            Garvevia.GarveviaConfig.My.WheelMCCapInt = _cfg.WheelMCCapInt;
-            Garvevia.GarveviaConfig.My.WheelMCCapFilled = _cfg.WheelMCCapFilled;
-            Garvevia.GarveviaConfig.My.WheelICCapExt = _cfg.WheelICCapExt;
-            Garvevia.GarveviaConfig.My.WheelUseColorsStars = _cfg.WheelUseColorsStars;
-            Garvevia.GarveviaConfig.My.WheelDrawAspectSymbols = _cfg.WheelDrawAspectSymbols;
-            Garvevia.GarveviaConfig.My.WheelHighlightExactAspects = _cfg.WheelHighlightExactAspects;
-            Garvevia.GarveviaConfig.My.WheelHCrossZodiac = _cfg.WheelHCrossZodiac;
-            Garvevia.GarveviaConfig.My.WheelAscCapInt = _cfg.WheelAscCapInt;
-            Garvevia.GarveviaConfig.My.WheelShowMinForObjects = _cfg.WheelShowMinForObjects;
-            Garvevia.GarveviaConfig.My.WheelShowMinForAxes = _cfg.WheelShowMinForAxes;
-            Garvevia.GarveviaConfig.My.WheelShowMinForHouses = _cfg.WheelShowMinForHouses;
-            Garvevia.GarveviaConfig.My.CoordinatesCoLatToShow = _cfg.CoordinatesCoLatToShow;
-            Garvevia.GarveviaConfig.My.CoordinatesShowSeconds = _cfg.CoordinatesShowSeconds;
-            Garvevia.GarveviaConfig.My.WheelZodiacInside = _cfg.WheelZodiacInside;
-            Garvevia.GarveviaConfig.My.WheelExactAspectsWidthDelta = _cfg.WheelExactAspectsWidthDelta;
-            Garvevia.GarveviaConfig.My.WheelAscCapExt = _cfg.WheelAscCapExt;
-            Garvevia.GarveviaConfig.My.WheelObjMarkColorEqual = _cfg.WheelObjMarkColorEqual;
-            Garvevia.GarveviaConfig.My.WheelAxesHighlight = _cfg.WheelAxesHighlight;
-            Garvevia.GarveviaConfig.My.CoodrinatesShowHouses = _cfg.CoodrinatesShowHouses;
-            Garvevia.GarveviaConfig.My.CoodrinatesShowHouse2 = _cfg.CoodrinatesShowHouse2;
-            Garvevia.GarveviaConfig.My.WheelICCapInt = _cfg.WheelICCapInt;
-            Garvevia.GarveviaConfig.My.CoodrinatesShowCoLat = _cfg.CoodrinatesShowCoLat;
-            Garvevia.GarveviaConfig.My.WheelDrawDegreeScaleZodInt = _cfg.WheelDrawDegreeScaleZodInt;
-            Garvevia.GarveviaConfig.My.WheelZodDegreeScaleSingleChart = _cfg.WheelZodDegreeScaleSingleChart;
-            Garvevia.GarveviaConfig.My.CoordinatesCoLatUseFilter = _cfg.CoordinatesCoLatUseFilter;
-            Garvevia.GarveviaConfig.My.MarkTrueNode = _cfg.MarkTrueNode;
-            Garvevia.GarveviaConfig.My.MarkTrueLilith = _cfg.MarkTrueLilith;
-            Garvevia.GarveviaConfig.My.WheelDrawDegreeScaleExt = _cfg.WheelDrawDegreeScaleExt;
-            Garvevia.GarveviaConfig.My.WheelDrawDegreeScaleInt = _cfg.WheelDrawDegreeScaleInt;
-            Garvevia.GarveviaConfig.My.WheelShowDegreeForObjects = _cfg.WheelShowDegreeForObjects;
-            Garvevia.GarveviaConfig.My.WheelShowDegreeForAxes = _cfg.WheelShowDegreeForAxes;
+            Config.My.HousesDigChartInt = _cfg.HousesDigChartInt;
+            Config.My.WheelAlternateViewOfScaleInt = _cfg.WheelAlternateViewOfScaleInt;
+            Config.My.WheelDrawDegreeScaleZodExt = _cfg.WheelDrawDegreeScaleZodExt;
+            Config.My.WheelShowDegreeForHouses = _cfg.WheelShowDegreeForHouses;
+            Config.My.WheelDscCapInt = _cfg.WheelDscCapInt;
+            Config.My.WheelMCCapExt = _cfg.WheelMCCapExt;
+            Config.My.WheelMCCapInt = _cfg.WheelMCCapInt;
+            Config.My.WheelMCCapFilled = _cfg.WheelMCCapFilled;
+            Config.My.WheelICCapExt = _cfg.WheelICCapExt;
+            Config.My.WheelUseColorsStars = _cfg.WheelUseColorsStars;
+            Config.My.WheelDrawAspectSymbols = _cfg.WheelDrawAspectSymbols;
+            Config.My.WheelHighlightExactAspects = _cfg.WheelHighlightExactAspects;
+            Config.My.WheelHCrossZodiac = _cfg.WheelHCrossZodiac;
+            Config.My.WheelAscCapInt = _cfg.WheelAscCapInt;
+            Config.My.WheelShowMinForObjects = _cfg.WheelShowMinForObjects;
+            Config.My.WheelShowMinForAxes = _cfg.WheelShowMinForAxes;
+            Config.My.WheelShowMinForHouses = _cfg.WheelShowMinForHouses;
+            Config.My.CoordinatesCoLatToShow = _cfg.CoordinatesCoLatToShow;
+            Config.My.CoordinatesShowSeconds = _cfg.CoordinatesShowSeconds;
+            Config.My.WheelZodiacInside = _cfg.WheelZodiacInside;
+            Config.My.WheelExactAspectsWidthDelta = _cfg.WheelExactAspectsWidthDelta;
+            Config.My.WheelAscCapExt = _cfg.WheelAscCapExt;
+            Config.My.WheelObjMarkColorEqual = _cfg.WheelObjMarkColorEqual;
+            Config.My.WheelAxesHighlight = _cfg.WheelAxesHighlight;
+            Config.My.CoodrinatesShowHouses = _cfg.CoodrinatesShowHouses;
+            Config.My.CoodrinatesShowHouse2 = _cfg.CoodrinatesShowHouse2;
+            Config.My.WheelICCapInt = _cfg.WheelICCapInt;
+            Config.My.CoodrinatesShowCoLat = _cfg.CoodrinatesShowCoLat;
+            Config.My.WheelDrawDegreeScaleZodInt = _cfg.WheelDrawDegreeScaleZodInt;
+            Config.My.WheelZodDegreeScaleSingleChart = _cfg.WheelZodDegreeScaleSingleChart;
+            Config.My.CoordinatesCoLatUseFilter = _cfg.CoordinatesCoLatUseFilter;
+            Config.My.MarkTrueNode = _cfg.MarkTrueNode;
+            Config.My.MarkTrueLilith = _cfg.MarkTrueLilith;
+            Config.My.WheelDrawDegreeScaleExt = _cfg.WheelDrawDegreeScaleExt;
+            Config.My.WheelDrawDegreeScaleInt = _cfg.WheelDrawDegreeScaleInt;
+            Config.My.WheelShowDegreeForObjects = _cfg.WheelShowDegreeForObjects;
+            Config.My.WheelShowDegreeForAxes = _cfg.WheelShowDegreeForAxes;
             // The delegate is optional; with no subscriber the settings are still stored but
             // nothing is redrawn.
             if (InvalidateWheelPanel != null)
@@ -85,7 +83,7 @@ namespace Garvevia.ui
         {
             bsCfg.EndEdit();
 
-            Garvevia.GarveviaConfig.My.CalendarOptions = _cfg.CalendarOptions;
+            Config.My.CalendarOptions = _cfg.CalendarOptions;
 
             // The timer is created once and reused. With a 1 ms interval, the desk repaint runs on
             // a later tick, after the current event handler has returned.
@@ -112,7 +110,7 @@ namespace Garvevia.ui
             // by reflection.
             foreach (PropertyInfo info in infos)
             {
-                info.SetValue(GarveviaConfig.My, info.GetValue(_cfg,null), null);
+                info.SetValue(Config.My, info.GetValue(_cfg,null), null);
             }
         }
 
@@ -319,8 +317,8 @@ namespace Garvevia.ui
 
         private void tsbDefault_Click(object sender, EventArgs e)
         {
-            if (System.Windows.Forms.MessageBox.Show(Garvevia.Res.Str.GetResourceString("dlgResoreDefault", "Do you want to restore default values?"),
-                Garvevia.Res.Str.RES_dlgConfirm, System.Windows.Forms.MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
+            if (System.Windows.Forms.MessageBox.Show(Str.GetResourceString("dlgResoreDefault", "Do you want to restore default values?"),
+                Str.RES_dlgConfirm, System.Windows.Forms.MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
             {
                 // The grid is detached before the list is replaced, then rebound to the new
                 // default list.
