@@ -167,13 +167,13 @@ namespace Garvevia
         public Aspect(double val, string name,string symbol,AspKind kind, bool isAntis, AspType type,  DashStyle lineStyle, double orbExact, bool isMajor,  Color color, AspDrawStyle drawStyle) : this(val, name,symbol,kind,isAntis,type,lineStyle,orbExact,isMajor,color,color,drawStyle)
         {
         }
-        public Aspect() : this(0.0, "", "", AspKind.Classic_RadixRadix, false, AspType.Major, DashStyle.Solid, 1.0, true, Color.Black, AspDrawStyle.Symbol)
+        public Aspect() : this(0.0, "", "", AspKind.Longitude, false, AspType.Conjunction, DashStyle.Solid, 1.0, true, Color.Black, AspDrawStyle.Line)
         {
         }
         /// <summary>
         /// The number's text doubles as the symbol; type and major flag are derived from the angle.
         /// </summary>
-        public Aspect(double value) : this(value, "", value.ToString(), AspKind.Classic_RadixRadix, false, GetTypeByValue(value), DashStyle.Solid, 1.0, GetMajor(value), Color.Black, AspDrawStyle.Symbol)
+        public Aspect(double value) : this(value, "", value.ToString(), AspKind.Longitude, false, GetTypeByValue(value), DashStyle.Solid, 1.0, GetMajor(value), Color.Black, AspDrawStyle.Line)
         {
         }
         public Aspect(Aspect a, bool copyOrbs)
@@ -202,7 +202,7 @@ namespace Garvevia
             {
                 // G4 shortens 51.4286 to "51.43". Trim removes the trailing space left when the
                 // kind is Classic_RadixRadix.
-                return String.Format("{0}{1:G4} {2}", _antis ? "±" : "", _value, _kind == AspKind.Classic_RadixRadix ? "" : EnumItem<AspKind>.GetEnumDescription(_kind).Substring(0, 1)).Trim();
+                return String.Format("{0}{1:G4} {2}", _antis ? "±" : "", _value, _kind == AspKind.Longitude ? "" : EnumItem<AspKind>.GetEnumDescription(_kind).Substring(0, 1)).Trim();
             }
         }
         [Browsable(false)]
@@ -212,7 +212,7 @@ namespace Garvevia
             {
                 // The angle is truncated, not rounded, so 51.43 with Antis set gives "a51". Angles
                 // with the same whole degree, kind and Antis flag share a key.
-                return String.Format("{0}{1:D}{2}", _antis ? "a" : "", (int)_value, _kind == AspKind.Classic_RadixRadix ? "" : _kind.ToString().Substring(0, 1).ToUpper());
+                return String.Format("{0}{1:D}{2}", _antis ? "a" : "", (int)_value, _kind == AspKind.Longitude ? "" : _kind.ToString().Substring(0, 1).ToUpper());
             }
         }
         [Browsable(false)]
@@ -421,7 +421,7 @@ namespace Garvevia
                 #region Setting orb values
                 // For Classic_RadixRadix, entries 0..16 get 5 degrees. Entries 25..29 are always
                 // 0. Everything else uses the exact orb, which for other kinds covers 0..24.
-                if (i < 17 && _kind == AspKind.Classic_RadixRadix)
+                if (i < 17 && _kind == AspKind.Longitude)
                     orb = 5.0;
                 else if (i >= 25)
                     orb = 0.0;

@@ -47,7 +47,7 @@ namespace Garvevia
 
                 switch (AI.Kind)
                 {
-                    case AspKind.Azimuth:
+                    case AspKind.Longitude:
                         // An antiscion azimuth falls through to the generic ValueStr.
                         if (!AI.Antis)
                             return $"{AI.Value:G4}°";

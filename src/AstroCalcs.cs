@@ -210,9 +210,9 @@ namespace Garvevia
 				// планеты, выражающие дом
 				foreach (Body h in _houseRel[i])
 				{
-					BodySet b = _chart[i].BodiesRelatedToHouse(h - Body.House1, true, true, true, true);
-					// The house is stored at its offset from House1.
-					_hobj[i, h - Body.House1] = b;
+					BodySet b = _chart[i].BodiesRelatedToHouse(h - Body.Asc, true, true, true, true);
+					// The house is stored at its offset from Asc.
+					_hobj[i, h - Body.Asc] = b;
 					if (b.Any())
 						_points[i].UnionWith(b);
 				}
@@ -231,9 +231,9 @@ namespace Garvevia
 						_points[1].Clear();
 					foreach (Body j in _houseRel[1])
 					{
-						if (_hobj[0, j - Body.House1] != null && _hobj[0, j - Body.House1].Any())
+						if (_hobj[0, j - Body.Asc] != null && _hobj[0, j - Body.Asc].Any())
 						{
-							_points[1].UnionWith(_hobj[0, j - Body.House1]);
+							_points[1].UnionWith(_hobj[0, j - Body.Asc]);
 						}
 					}
 				}
@@ -244,9 +244,9 @@ namespace Garvevia
 						_points[0].Clear();
 					foreach (Body j in _houseRel[0])
 					{
-						if (_hobj[1, j - Body.House1] != null && _hobj[1, j - Body.House1].Any())
+						if (_hobj[1, j - Body.Asc] != null && _hobj[1, j - Body.Asc].Any())
 						{
-							_points[0].UnionWith(_hobj[1, j - Body.House1]);
+							_points[0].UnionWith(_hobj[1, j - Body.Asc]);
 						}
 					}
 					// Only in this branch, chart 0 also absorbs all of chart 1's current points.
@@ -482,7 +482,7 @@ namespace Garvevia
 
 			// Moves Unknown from the front of the list to the end. This expects at least one
 			// enabled aspect type, since indexing [0] throws on an empty list.
-			if (AtList[0].EnumValue == AspType.Unknown)
+			if (AtList[0].EnumValue == AspType.Other)
 			{
 				AtList.Add(AtList[0]);
 				AtList.RemoveAt(0);

@@ -159,7 +159,7 @@ namespace Garvevia
                     return string.Format("{0:ddNmm} D", Pos[0]?.CoLat);
                 // Major aspects that are not antiscia show the plain angle with up to four
                 // significant digits, e.g. 120 gives "120°".
-                if (AI.Kind == AspKind.Major && !AI.Antis)
+                if (AI.Kind == AspKind.Longitude && !AI.Antis)
                     return string.Format("{0:G4}°", AI.Value);
 
                 return AI.ValueStr;
@@ -178,7 +178,7 @@ namespace Garvevia
                 if (Kind != EventKind.Aspect)
                     return EnumItem<EventKind>.GetEnumDescription(Kind);
 
-                if (AI.Kind == AspKind.Major)
+                if (AI.Kind == AspKind.Longitude)
                     return AI.DexterStr;
 
                 return EnumItem<AspKind>.GetEnumDescription(AI.Kind);

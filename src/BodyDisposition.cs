@@ -118,11 +118,11 @@ namespace Garvevia
 
             // When a position has no house longitude, sign index 0 is used for the house lords and
             // natural rulers.
-            disp.Add(Dignity.HouseLords, _chart.Lords(pos.HouseLon?.ZS ?? 0, _rulers));
-            disp.Add(Dignity.HouseCoLords, _chart.CoLords(pos.HouseLon?.ZS ?? 0, _rulers));
+            disp.Add(Dignity.HouseRuler, _chart.Lords(pos.HouseLon?.ZS ?? 0, _rulers));
+            disp.Add(Dignity.HouseCoRuler, _chart.CoLords(pos.HouseLon?.ZS ?? 0, _rulers));
 
-            disp.Add(Dignity.NaturalRuler, !_hNUseSignRulers ? _rulersHNaturalSign.GetRuler(pos.HouseLon?.ZS ?? 0, 0) : _rulers.GetRuler(pos.HouseLon?.ZS ?? 0, 0));
-            disp.Add(Dignity.NaturalCoRuler, !_hNUseSignRulers ? _rulersHNaturalSign.GetRuler(pos.HouseLon?.ZS ?? 0, 1) : _rulers.GetRuler(pos.HouseLon?.ZS ?? 0, 1));
+            disp.Add(Dignity.HouseSignificator, !_hNUseSignRulers ? _rulersHNaturalSign.GetRuler(pos.HouseLon?.ZS ?? 0, 0) : _rulers.GetRuler(pos.HouseLon?.ZS ?? 0, 0));
+            disp.Add(Dignity.HouseSignificator2, !_hNUseSignRulers ? _rulersHNaturalSign.GetRuler(pos.HouseLon?.ZS ?? 0, 1) : _rulers.GetRuler(pos.HouseLon?.ZS ?? 0, 1));
 
             return disp;
         }

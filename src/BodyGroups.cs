@@ -28,64 +28,52 @@ namespace Garvevia
 
     /// <summary>
     /// Static fields are initialised in textual order when the class is first used, so a field may
-    /// only use fields declared above it. The Config-based sets are read once at that moment and do
-    /// not follow later configuration changes.
+    /// only use fields declared above it.
     /// </summary>
     public static class BodyGroup
     {
         // ***  основные группы тел
 
         public static BodySet None = new BodySet { Body.None };
-        public static BodySet Planets = new BodySet { Body.Sun, Body.Moon, Body.Mercury, Body.Venus, Body.Mars, Body.Jupiter, Body.Saturn, Body.Uranus, Body.Neptune, Body.Pluto, Body.Chiron, Body.Cheiron, Body.Selena, Body.Lilith,
-                                                      Body.NorthNode, Body.NorthNode_Swe, Body.BlackMoonLilith_Swe, Body.WhiteMoonSelena_Swe, Body.Liber, Body.Transpluto, Body.KalyBrahe, Body.BlackMoonLilith_Waldemath, Body.WhiteMoonSelena_Waldemath, Body.Vulkanus
+        public static BodySet Planets = new BodySet { Body.Sun, Body.Moon, Body.Mercury, Body.Venus, Body.Mars, Body.Jupiter, Body.Saturn, Body.Uranus, Body.Neptune, Body.Pluto, Body.Chiron, Body.Selena, Body.BlackMoon,
+                                                      Body.NorthNode, Body.Isida, Body.Vulcanus
         };
         /// <summary>
-        /// Repeated names add nothing; the set holds nine distinct bodies.
+        /// The seven classical planets, the rulers of the firdaria and of SeptenerRuler.
         /// </summary>
-        public static BodySet Septener = new BodySet { Body.Uranus, Body.Poseidon, Body.Hades, Body.Zeus, Body.Kronos, Body.Apollon, Body.Admetos, Body.Vulkanus, Body.Poseidon, Body.Hades, Body.Zeus, Body.Kronos, Body.Apollon, Body.Admetos, Body.Vulkanus, Body.Transpluto };
-        public static BodySet AlwaysDirect = new BodySet { Body.Chiron, Body.Cheiron, Body.SouthNode, Body.NorthNode, Body.NorthNode_Swe, Body.Pholus, Body.Fortuna, Body.BlackMoonLili, Body.BlackMoonLilith_Swe, Body.BlackMoonLilith_Waldemath,
-                                                            Body.WhiteMoonSelena_Swe, Body.WhiteMoonSelena_Waldemath, Body.SouthNode_Swe, Body.PurpleMoon, Body.FortunaArab, Body.Spirit, Body.Vertex, Body.Vertex_Campanus, Body.Vertex_Placidus, Body.Vertex_Porphyry, Body.RPAC_Placidus, Body.RPAC_Campanus, Body.RPAC_Porphyry,
-                                                            Body.Aries_Campanus,Body.Taurus_Campanus, Body.Gemini_Campanus, Body.Cancer_Campanus, Body.Leo_Campanus, Body.Virgo_Campanus, Body.Libra_Campanus, Body.Scorpii_Campanus, Body.Sagittarius_Campanus, Body.Capricorb_Campanus, Body.Aquarius_Campanus, Body.Pisces_Campanus,
-					                                        Body.Aries_Porphyry,Body.Taurus_Porphyry, Body.Gemini_Porphyry, Body.Cancer_Porphyry, Body.Leo_Porphyry, Body.Virgo_Porphyry, Body.Libra_Porphyry, Body.Scorpii_Porphyry, Body.Sagittarius_Porphyry, Body.Capricorb_Porphyry, Body.Aquarius_Porphyry, Body.Pisces_Porphyry,
-                                                            Body.Aries_Placidus,Body.Taurus_Placidus, Body.Gemini_Placidus, Body.Cancer_Placidus, Body.Leo_Placidus, Body.Virgo_Placidus, Body.Libra_Placidus, Body.Scorpii_Placidus, Body.Sagittarius_Placidus, Body.Capricorb_Placidus, Body.Aquarius_Placidus, Body.Pisces_Placidus,
-                                                            Body.ASC_otstoj,Body.ASC_otstoj_dcp,Body.ASC_otstoj_dcm, Body.MC_otstoj, Body.MC_otstoj_dcp,Body.MC_otstoj_dcm, Body.DSC_otstoj,Body.DSC_otstoj_dcp,Body.DSC_otstoj_dcm, Body.IC_otstoj, Body.IC_otstoj_dcp,Body.IC_otstoj_dcm, Body.MC_otstoj_Placidus,Body.MC_otstoj_Placidus_dcp,Body.MC_otstoj_Placidus_dcm,
-                                                            Body.MC_otstoj_Porphyry,Body.MC_otstoj_Porphyry_dcp,Body.MC_otstoj_Porphyry_dcm, Body.Aries_Tum
+        public static BodySet Septener = new BodySet { Body.Sun, Body.Moon, Body.Mercury, Body.Venus, Body.Mars, Body.Jupiter, Body.Saturn };
+        public static BodySet AlwaysDirect = new BodySet { Body.Chiron, Body.SouthNode, Body.NorthNode, Body.Pholus, Body.PartFortune, Body.BlackMoon,
+                                                            Body.WhiteMoon, Body.PartSpirit, Body.Vertex
         };
         /// <summary>
-        /// Any exception thrown by Config here surfaces as a TypeInitializationException on the
-        /// first use of BodyGroup. After that, every later use of BodyGroup fails the same way.
+        /// Bodies taken out of the asteroids and fictive bodies to stand beside the planets. No
+        /// configuration names any, so the set is empty.
         /// </summary>
-        public static BodySet OtherBodies = new BodySet(Config.Default.GetSecondPlanets());
-        public static BodySet Asteroids = new BodySet { Body.Ceres, Body.Pallas, Body.Juno, Body.Vesta, Body.Pholus, Body.Chiron, Body.Cheiron };
-        public static BodySet EphemLunarNodes = new BodySet { Body.NorthNode_Mean, Body.NorthNode_True, Body.SouthNode_Mean, Body.SouthNode_True, Body.CislaOfNorthNode, Body.ProtivoInJulian };
-        public static BodySet EphemBlackMoons = new BodySet((Config.Default.GetMoonsBl()).Cast<Body>());
-        public static BodySet EphemWhiteMoons = new BodySet((Config.Default.GetMoonsWh()).Cast<Body>());
-        public static BodySet Hamburgers = new BodySet((Config.Default.GetHambLords()).Cast<Body>());
-        public static BodySet Fictive = new BodySet { Body.Fortuna, Body.FortunaArab, Body.PoF, Body.Sivostib, Body.Synastrial_Ceustral, Body.Synastrial_Dispozitor_Septenar, Body.Synastrial_Dispozitor_Customisable, Body.Synastrial_Dispozitor_Powers, 
-                                                           Body.Synastrial_Dispozitor_Houses, Body.Synastrial_Dispozitor_Signs, Body.Spirit, Body.BlackMoonLili, Body.Schele, Body.Proserpina, Body.Selena, Body.BlackMoonLilith_Swe, Body.WhiteMoonSelena_Swe,  
-                                                           Body.WhiteMoonSelena_Waldemath, Body.BlackMoonLilith_Waldemath, Body.BlackMoonLilith_True_Waldemath, Body.WhiteMoonSelena_True_Waldemath, Body.Fortuna_Waldemath, Body.Fortuna_True_Waldemath, Body.EjectedPlanets };
-        public static BodySet Houses = new BodySet { Body.House1, Body.House2, Body.House3, Body.House4, Body.House5, Body.House6, Body.House7, Body.House8, Body.House9, Body.House10, Body.House11, Body.House12 };
-        public static BodySet Axes = new BodySet { Body.ASC, Body.IC, Body.DSC, Body.MC };
-        public static BodySet Cusps = new BodySet { Body.ASC, Body.IC, Body.DSC, Body.MC, Body.Vertex };
-        public static BodySet TrueAxes = new BodySet { Body.ASC_true, Body.IC_true, Body.DSC_true, Body.MC_true };
-        public static BodySet HouseObjs = new BodySet { Body.ASC, Body.IC, Body.DSC, Body.MC, Body.NN_house, Body.SN_house, Body.Vertex, Body.Hyleg, Body.Antihyleg, Body.NastHyleg };
-        public static BodySet Parts = new BodySet { Body.Part_ASC, Body.Part_DSC, Body.Part_MC, Body.Part_IC };
-        public static BodySet TranzitPoints = new BodySet { Body.ParallelTransPeriod, Body.ParallelTransNight, Body.ParallelTransDay, Body.RaytTransPeriod, Body.RaytTransNight, Body.RaytTransDay };
-        public static BodySet LunarNodes = new BodySet { Body.NorthNode_Swe, Body.SouthNode_Swe, Body.NorthNode_True, Body.SouthNode_True};
-        public static BodySet BwMoons = new BodySet { Body.BlackMoonLili, Body.Schele, Body.Proserpina, Body.BlackMoonLilith_Swe, Body.BlackMoonLilith_Waldemath, Body.BlackMoonLilith_True_Waldemath, Body.WhiteMoonSelena_Swe, Body.WhiteMoonSelena_Waldemath,
-                                                      Body.WhiteMoonSelena_True_Waldemath
-        };
-        public static BodySet VirtualStars = new BodySet((Config.Default.GetVirtualStars()).Cast<Body>());
+        public static BodySet OtherBodies = new BodySet();
+        public static BodySet Asteroids = new BodySet { Body.Ceres, Body.Pallas, Body.Juno, Body.Vesta, Body.Pholus, Body.Chiron };
+        public static BodySet EphemLunarNodes = new BodySet { Body.MeanNode, Body.TrueNode };
+        public static BodySet EphemBlackMoons = new BodySet { Body.MeanLilith, Body.TrueLilith };
+        public static BodySet EphemWhiteMoons = new BodySet { Body.WhiteMoon };
+        public static BodySet Hamburgers = new BodySet { Body.Cupido, Body.Hades, Body.Zeus, Body.Kronos, Body.Apollon, Body.Admetos, Body.Vulcanus, Body.Poseidon };
+        public static BodySet Fictive = new BodySet { Body.PartFortune, Body.PartSpirit, Body.BlackMoon, Body.Proserpina, Body.Selena, Body.WhiteMoon };
+        public static BodySet Houses = new BodySet { Body.Asc, Body.h2, Body.h3, Body.IC, Body.h5, Body.h6, Body.Dsc, Body.h8, Body.h9, Body.MC, Body.h11, Body.h12 };
+        public static BodySet Axes = new BodySet { Body.Asc, Body.IC, Body.Dsc, Body.MC };
+        public static BodySet Cusps = new BodySet { Body.Asc, Body.IC, Body.Dsc, Body.MC, Body.Vertex };
+        public static BodySet TrueAxes = new BodySet { Body.TrueAsc, Body.TrueIC, Body.TrueDsc, Body.TrueMC };
+        public static BodySet HouseObjs = new BodySet { Body.Asc, Body.IC, Body.Dsc, Body.MC, Body.EastPoint, Body.CoAsc, Body.PolarAsc, Body.Vertex };
+        public static BodySet Parts = new BodySet { Body.PartFortune, Body.PartSickness, Body.PartSpirit, Body.MPSM };
+        public static BodySet TranzitPoints = new BodySet { Body.PartLife, Body.PartMortal, Body.PartHoroLife, Body.PartAgeHuber, Body.PartAgeMann, Body.PartAgeBevan };
+        public static BodySet LunarNodes = new BodySet { Body.NorthNode, Body.SouthNode };
+        public static BodySet BwMoons = new BodySet { Body.BlackMoon, Body.Proserpina, Body.WhiteMoon };
+        public static BodySet VirtualStars = new BodySet { Body.m0, Body.m1, Body.m2, Body.m3, Body.m4 };
         public static BodySet Signs = new BodySet { Body.Aries, Body.Taurus, Body.Gemini, Body.Cancer, Body.Leo, Body.Virgo, Body.Libra, Body.Scorpio, Body.Sagittarius, Body.Capricorn, Body.Aquarius, Body.Pisces };
         public static BodySet MainPlanets = new BodySet { Body.Sun, Body.Moon, Body.Mercury, Body.Venus, Body.Mars, Body.Jupiter, Body.Saturn };
-        public static BodySet Customizable = new BodySet(Config.Default.GetFictiveBodies());
-        public static BodySet AdditionalEphemObjs = new BodySet(Config.ephemeris.IdAdditionals);
-        public static BodySet EphemBodiesConst = new BodySet { Body.Sun, Body.Moon, Body.Mercury, Body.Venus, Body.Mars, Body.Jupiter, Body.Saturn, Body.Uranus, Body.Neptune, Body.Pluto, Body.CeresJulian, Body.PallasJulian, Body.JunoJulian, Body.VestaJulian, Body.Chiron,
-                                                               Body.NorthNode_Mean, Body.NorthNode_True, Body.SouthNode_Mean, Body.SouthNode_True, Body.CislaOfNorthNode, Body.ProtivoInJulian, Body.CeresJulian, Body.PallasJulian, Body.JunoJulian, Body.VestaJulian, Body.Chiron, Body.NorthNode,
-            Body.Selena, Body.Lilith, Body.NorthNode_Swe,Body.CislaOfNorthNode_Swe, Body.ProtivoInJulian_Swe, Body.BlackMoonLilith_Swe, Body.WhiteMoonSelena_Swe, Body.BlackMoonLilith_Waldemath,  Body.WhiteMoonSelena_Waldemath, Body.Liber, Body.Cheiron, Body.KalyBrahe, Body.Vulkanus, Body.Transpluto,
-            Body.SouthNode_Swe, Body.Arabs_Fortune
+        public static BodySet Customizable = new BodySet { Body.Proserpina, Body.WhiteMoon, Body.Tistar, Body.Aza, Body.Rapitvina, Body.Sataves, Body.Rasi, Body.Haurang, Body.Vanand, Body.Vakshya, Body.Surya, Body.Isida, Body.Dharma, Body.Anubis, Body.Osiris };
+        public static BodySet AdditionalEphemObjs = new BodySet { Body.Proserpina, Body.LastSyzygy, Body.MeanArta };
+        public static BodySet EphemBodiesConst = new BodySet { Body.Sun, Body.Moon, Body.Mercury, Body.Venus, Body.Mars, Body.Jupiter, Body.Saturn, Body.Uranus, Body.Neptune, Body.Pluto, Body.Ceres, Body.Pallas, Body.Juno, Body.Vesta, Body.Chiron,
+                                                               Body.MeanNode, Body.TrueNode, Body.MeanLilith, Body.TrueLilith, Body.Pholus
         };
-        public static BodySet MainBodies;
+        public static BodySet MainBodies = new BodySet { Body.Sun, Body.Moon, Body.Mercury, Body.Venus, Body.Mars, Body.Jupiter, Body.Saturn, Body.Uranus, Body.Neptune, Body.Pluto };
         /// <summary>
         /// Must stay below VirtualStars, Fictive and Customizable. If moved above them, it would
         /// Concat a null field and break type initialisation.
@@ -104,11 +92,10 @@ namespace Garvevia
         /// are not complements. Test the set you need rather than negating the other.
         /// </summary>
         public static BodySet Masculine = new BodySet { Body.Aries, Body.Leo, Body.Gemini, Body.Sagittarius, Body.Libra, Body.Aquarius, Body.Sun, Body.Moon, Body.Jupiter, Body.Saturn, Body.Mars, Body.Uranus, Body.Venus, Body.Mercury, Body.Neptune,
-                                                        Body.Cheiron, Body.Chiron, Body.Lilith, Body.Selena, Body.Schele, Body.BlackMoonLilith_Swe, Body.WhiteMoonSelena_Swe, Body.WhiteMoonSelena_Waldemath, Body.BlackMoonLilith_Waldemath
+                                                        Body.Chiron, Body.BlackMoon, Body.Selena
         };
         public static BodySet Feminine = new BodySet { Body.Taurus, Body.Virgo, Body.Cancer, Body.Scorpio, Body.Pisces, Body.Capricorn, Body.Pluto, Body.Moon, Body.Neptune, Body.Venus, Body.Saturn, Body.Sun, Body.Mars, Body.Jupiter, Body.Mercury,
-                                                       Body.Uranus, Body.Selena, Body.Lilith, Body.Chiron, Body.Proserpina, Body.Pholus, Body.Cheiron, Body.BlackMoonLilith_Waldemath, Body.WhiteMoonSelena_Waldemath,
-                                                       Body.WhiteMoonSelena_Swe, Body.BlackMoonLilith_Swe, Body.Proserpina, Body.BlackMoonLili
+                                                       Body.Uranus, Body.Selena, Body.BlackMoon, Body.Chiron, Body.Proserpina, Body.Pholus
         };
 		/// <summary>
         /// Все тела, которые могут управлять знаками (дневные\ ночные\ королли\ альмутены\ владыки триплицитов), без воображаемых точек
@@ -181,9 +168,9 @@ namespace Garvevia
         // *** глифы домов
         public static Body House(int i)
         {
-            // The index is zero-based: 0 gives House1, 11 gives House12, and anything outside
-            // 0..11 gives None. This relies on House1..House12 being consecutive in Body.
-            if (i >= 0) return (i < 12 ? Body.House1 + i : Body.None); else return Body.None;
+            // The index is zero-based: 0 gives Asc, 11 gives h12, and anything outside
+            // 0..11 gives None. This relies on Asc..h12 being consecutive in Body.
+            if (i >= 0) return (i < 12 ? Body.Asc + i : Body.None); else return Body.None;
 		}
 
         public static Body AsHouse(this Int32 i) { return House(i); }
@@ -209,21 +196,21 @@ namespace Garvevia
         /// These range tests count every Body member between the bounds. A member inserted inside a
         /// range would change the answer.
         /// </summary>
-        public static bool IsHouse(this Body body) { return (body >= Body.House1) && (body <= Body.House12); }
+        public static bool IsHouse(this Body body) { return (body >= Body.Asc) && (body <= Body.h12); }
         public static bool IsSign(this Body body) { return (body >= Body.Aries) && (body <= Body.Pisces); }
         /// <summary>
-        /// Every Body member from Star_Eridan to Star_Mintaka counts as a star.
+        /// Every Body member from m0 to m4 (the stars by magnitude) counts as a star.
         /// </summary>
-        public static bool IsStar(this Body body) { return (body >= Body.Star_Eridan) && (body <= Body.Star_Mintaka); }
+        public static bool IsStar(this Body body) { return (body >= Body.m0) && (body <= Body.m4); }
 
 
         // *** матрица синастрического синтеза элемент-качество
         public static Body[,] syntMatrix = new Body[,] { // проще хардкодить матрицу целиком, чем заморачиваться с тригонометрией
         // element      Кардинальный, Фиксированый, Мутабельный
-        /* Саламандра */   {Body.Agni, Body.PhoenixForge,Body.Vulcano},
-        /* Гном      */     { Body.Vulcano, Body.GreenDragon, Body.Hekhla},
-        /* Сильф       */   {Body.PurpleAir, Body.Hekhla, Body.Avenghara},
-        /* Ундина   */     {Body.RiverAethers,Body.PhoenixForge,Body.Vulcano }
+        /* Саламандра */   {Body.Aries, Body.Leo,Body.Sagittarius},
+        /* Гном      */     { Body.Capricorn, Body.Taurus, Body.Virgo},
+        /* Сильф       */   {Body.Libra, Body.Aquarius, Body.Gemini},
+        /* Ундина   */     {Body.Cancer,Body.Scorpio,Body.Pisces }
         };
 
         /// <summary>

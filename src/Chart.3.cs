@@ -207,22 +207,22 @@ namespace Garvevia
                     }
 
                     for (int h = 1; h <= NumberOfHouses; h++)
-                        Pl[Body.House1 + h - 1] = new Position(houses[h], 0, 0, success ? (h0[h] - houses[h]) / dJD : 0);
-                    Pl[Body.Asc] = new Position(houses[0], 0, 0, success ? (h0[0] - houses[0]) / dJD : 0);
+                        Pl[Body.Asc + h - 1] = new Position(houses[h], 0, 0, success ? (h0[h] - houses[h]) / dJD : 0);
+                    Pl[Body.EastPoint] = new Position(houses[0], 0, 0, success ? (h0[0] - houses[0]) / dJD : 0);
                     // A negative slot 13 means there is no vertex. It is removed rather than
                     // stored, and its speed is 0 unless both values exist.
                     if (houses[13] < 0)
                         Pl.Remove(Body.Vertex);
                     else
                         Pl[Body.Vertex] = new Position(houses[13], 0, 0, success && h0[13] >= 0 ? (h0[13] - houses[13]) / dJD : 0);
-                    Pl[Body.ARMC] = new Position(houses[14], 0, 0, success ? (h0[14] - houses[14]) / dJD : 0);
-                    Pl[Body.PolarAsc] = new Position(houses[15], 0, 0, success ? (h0[15] - houses[15]) / dJD : 0);
-                    // Zeropoint and PolarDesc are the opposite points of ARMC and PolarAsc, so
+                    Pl[Body.TrueAsc] = new Position(houses[14], 0, 0, success ? (h0[14] - houses[14]) / dJD : 0);
+                    Pl[Body.TrueMC] = new Position(houses[15], 0, 0, success ? (h0[15] - houses[15]) / dJD : 0);
+                    // TrueDsc and TrueIC are the opposite points of TrueAsc and TrueMC, so
                     // they reuse the same speeds.
-                    Pl[Body.Zeropoint] = new Position(houses[14] + 180, 0, 0, success ? (h0[14] - houses[14]) / dJD : 0);
-                    Pl[Body.PolarDesc] = new Position(houses[15] + 180, 0, 0, success ? (h0[15] - houses[15]) / dJD : 0);
-                    Pl[Body.EqAsc] = new Position(houses[16], 0, 0, success ? (h0[16] - houses[16]) / dJD : 0);
-                    Pl[Body.Co_Asc] = new Position(houses[17], 0, 0, success ? (h0[17] - houses[17]) / dJD : 0);
+                    Pl[Body.TrueDsc] = new Position(houses[14] + 180, 0, 0, success ? (h0[14] - houses[14]) / dJD : 0);
+                    Pl[Body.TrueIC] = new Position(houses[15] + 180, 0, 0, success ? (h0[15] - houses[15]) / dJD : 0);
+                    Pl[Body.CoAsc] = new Position(houses[16], 0, 0, success ? (h0[16] - houses[16]) / dJD : 0);
+                    Pl[Body.PolarAsc] = new Position(houses[17], 0, 0, success ? (h0[17] - houses[17]) / dJD : 0);
                     HouseSys = hsys;
                 }
                 else

@@ -253,7 +253,7 @@ namespace Garvevia
 			CalcRefRulers(new Chart(CalcMethod.Reference[0]), CalcMethod.Reference[0].Place, Place);
 
 			if (HouseSys != HS.None) {
-				if (CalcMethod.MCCalc == ProgrMCCalc.None) {
+				if (CalcMethod.MCCalc == ProgrMCCalc.Real) {
 					CalcHouses();
 				} else {
 					EDateTime dt = CalcMethod.Reference[0].ChartDT;

@@ -37,7 +37,7 @@ namespace Garvevia
         points.ExceptWith(BodyGroup.HouseObjs);
       }
       if (CalcMethod.Sys == SysCoord.Equatorial && HouseSys != HS.None)
-        CalcHouses(HouseSys, (double)(chart.CoorInSys(SysCoord.Zodiacal, Body.MC).Lon + diff), true);
+        CalcHouses(HouseSys, (double)(chart.CoorInSys(SysCoord.Ecliptic, Body.MC).Lon + diff), true);
 
       foreach (var item in points)
       {
@@ -72,7 +72,7 @@ namespace Garvevia
       }
       else if (sys == SysCoord.Equatorial)
       {
-        var c = chart.CoorInSys(SysCoord.Zodiacal, b);
+        var c = chart.CoorInSys(SysCoord.Ecliptic, b);
         var pos = coor.EqPosition(Eps);
         Degree lon = c.Lon;
         diff = lon.Distance(pos.Lon);
@@ -118,7 +118,7 @@ namespace Garvevia
       // stay and only house positions are refreshed.
       if (Place != null && HouseSys != HS.None && HouseSys != HS.Midpoints)
       {
-        var pos = Position.MidPoint(chart1.CoorInSys(SysCoord.Zodiacal, Body.MC), chart2.CoorInSys(SysCoord.Zodiacal, Body.MC));
+        var pos = Position.MidPoint(chart1.CoorInSys(SysCoord.Ecliptic, Body.MC), chart2.CoorInSys(SysCoord.Ecliptic, Body.MC));
         CalcHouses(HouseSys, (double)pos.Lon, true);
         CalcCustomParts(true);
       }
@@ -166,7 +166,7 @@ namespace Garvevia
         HouseSys = HS.None;
       if (Place != null && HouseSys != HS.None && HouseSys != HS.Midpoints)
       {
-        var pos = Position.MidPoint(chart1.CoorInSys(SysCoord.Zodiacal, Body.MC), chart2.CoorInSys(SysCoord.Zodiacal, Body.MC));
+        var pos = Position.MidPoint(chart1.CoorInSys(SysCoord.Ecliptic, Body.MC), chart2.CoorInSys(SysCoord.Ecliptic, Body.MC));
         CalcHouses(HouseSys, (double)pos.Lon, true);
         CalcCustomParts(true);
       }

@@ -53,7 +53,7 @@ namespace Garvevia
                     {
                         AspectInfo la = stardata[b1];
                         sb.AppendFormat("\n{0} {1} {2:dMS}",
-                                        la.Aspect.Symbol, Str.BodyName(b1, false, this.HNFlags | NameFlags.Depends),
+                                        la.a.Symbol, Str.BodyName(b1, false, this.HNFlags | NameFlags.Depends),
                                         new Degree(la.OrbReal, true),
                                         la.DexterStr, la.ApplyingStr);
                         if (iLib != null)

@@ -18,7 +18,7 @@ namespace Garvevia
 		private ObjSetChart _objs = new ObjSetChart("");
 
 		private StarAspects _starAsp;
-		private double _starsTrashold = Properties.Settings.Default.StarsRecalcThreshold;
+		private double _starsTrashold = (double)Properties.Settings.Default.StarsRecalcThreshold;
 
 		private bool? _diurnal;
 
@@ -165,8 +165,8 @@ namespace Garvevia
 		}
 
 		public NameFlags HNFlags =>
-			  (HasTrueAsc ? 0 : NameFlags.APPARENT_ASC)
-			| (HasTrueMC ? 0 : NameFlags.APPARENT_MC);
+			  (HasTrueAsc ? 0 : NameFlags.NonAsc)
+			| (HasTrueMC ? 0 : NameFlags.NonMC);
 
 		public double ZodOffset => _zodOffset;
 

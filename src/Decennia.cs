@@ -318,7 +318,7 @@ namespace Garvevia
 						// Trine skips 4, so from Aries the next sub-period is Libra or Leo.
 						if (k >= SubperiodsCount)
 						{
-							if (LBType == PPAphesisLB.Opposite)
+							if (LBType == PPAphesisLB.Opposition)
 							{
 								i += SubperiodsCount / 2;
 								h[1] = true;
@@ -341,7 +341,7 @@ namespace Garvevia
 
 				// After all twelve main periods the main sequence jumps the same way, flagged in
 				// h[0].
-				if (LBType == PPAphesisLB.Opposite)
+				if (LBType == PPAphesisLB.Opposition)
 				{
 					b += PeriodSequence.Length / 2;
 					h[0] = true;

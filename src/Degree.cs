@@ -545,7 +545,7 @@ namespace Garvevia
                 return _degree.ToString(fp);
             }
 
-            // A leading '?' is stripped and sets depend. That flag adds NameFlags.UseConfig to
+            // A leading '?' is stripped and sets depend. That flag adds NameFlags.Depends to
             // names and lets Config.My.SysCoor choose between forms. A format of "?" alone falls
             // through to the plain number.
             if ( format[0] == '?')
@@ -575,7 +575,7 @@ namespace Garvevia
                     if (depend && Config.My.SysCoor == SysCoord.Equatorial)
                     {
                         // This call passes no '?' and no provider, so the text uses the current
-                        // culture and names without NameFlags.UseConfig.
+                        // culture and names without NameFlags.Depends.
                         return this.ToString("Dms$", null);
                     }
                     // "hhh" holds the token "hh" plus a literal h, and likewise "MMm" and "SSSs".
@@ -711,7 +711,7 @@ namespace Garvevia
             }
             if (_format.Contains("$$$"))
             {
-                _format = _format.Replace("$$$", Str.BodyName( BodyGroup.AsSign( ZS), false, NameFlags.UseGender | NameFlags.UseCase | NameFlags.earlyName | (depend ? NameFlags.UseConfig : NameFlags.None)));
+                _format = _format.Replace("$$$", Str.BodyName( BodyGroup.AsSign( ZS), false, NameFlags.UseGender | NameFlags.UseCase | NameFlags.EarlyName | (depend ? NameFlags.Depends : NameFlags.None)));
                 degreeChanged = true;
             }
             if (_format.Contains("$$"))
@@ -722,7 +722,7 @@ namespace Garvevia
             }
             if (_format.Contains("$"))
             {
-                _format = _format.Replace("$", Str.BodyName( BodyGroup.AsSign( ZS), true, depend ? NameFlags.UseConfig | NameFlags.UseGender | NameFlags.UseCase : NameFlags.None));
+                _format = _format.Replace("$", Str.BodyName( BodyGroup.AsSign( ZS), true, depend ? NameFlags.Depends | NameFlags.UseGender | NameFlags.UseCase : NameFlags.None));
                 degreeChanged = true;
             }
             if ( _format.Contains("N"))
@@ -734,7 +734,7 @@ namespace Garvevia
             }
             if (_format.Contains("HHH"))
             {
-                _format = _format.Replace("HHH", Str.BodyName( BodyGroup.AsHouse(ZS), true, NameFlags.UseGender | NameFlags.UseCase | NameFlags.earlyName | (depend ? NameFlags.UseConfig : NameFlags.None)));
+                _format = _format.Replace("HHH", Str.BodyName( BodyGroup.AsHouse(ZS), true, NameFlags.UseGender | NameFlags.UseCase | NameFlags.EarlyName | (depend ? NameFlags.Depends : NameFlags.None)));
                 degreeChanged = true;
             }
             if ( _format.Contains("HH"))

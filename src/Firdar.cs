@@ -355,7 +355,7 @@ namespace Garvevia
             // Natal order needs a reference chart; without one, the current chart's order is used.
             if (UseSequence == PPSequence.Natal && refChart != null)
                 SortSubSequenceByChartOrder(refChart);
-            else if (UseSequence == PPSequence.Standard)
+            else if (UseSequence == PPSequence.Chaldean)
                 SubPeriodSequence = PeriodSequence.Select(p => p.Planet).ToArray();
             else
                 SortSubSequenceByChartOrder(chart);

@@ -348,7 +348,7 @@ namespace Garvevia
 		private void CalcAspectarAsync(Aspectar aspct)
 		{
 			toolStripProgressBar.Style = ProgressBarStyle.Continuous;
-			DoWorkEventHandler work = (o, args) => DoCalcAspectarAsync(aspct);
+			DoWorkEventHandler work = new AspectarWorkContext { aspectar = aspct, form = this }.OnDoWork;
 			bgrWorker.DoWork += work;
 			ShowProgress(string.Empty, true);
 			bgrWorker.RunWorkerAsync();

@@ -249,7 +249,7 @@ namespace Garvevia
 			}
 			while (fileExists && dialogResult == DialogResult.OK);
 			// This runs even when the dialog was cancelled or the name was empty.
-			Misc.CopyToTable(dgvChartList, tbl, move);
+			ChartsTable.CopyToTable(dgvChartList, tbl, move);
 		}
 
 		private void newToolStripMenuItem_Click(object sender, EventArgs e)
@@ -268,7 +268,7 @@ namespace Garvevia
 			if (sender is ToolStripMenuItem)
 			{
 				itm = (sender as ToolStripMenuItem);
-				Misc.CopyToTable(dgvChartList, itm.Text, (bool)itm.Tag);
+				ChartsTable.CopyToTable(dgvChartList, itm.Text, (bool)itm.Tag);
 				// A Tag of true means move. Moved charts leave the list, so the bindings and the
 				// desk are refreshed.
 				if ((bool)itm.Tag)

@@ -135,6 +135,11 @@ namespace Garvevia
             frm.Show();
         }
 
+        public void SetCurrentPlaceLabels(string name)
+        {
+            tsslNow.Text = nowText + " " + name + ":";
+        }
+
         private void SetupLogo()
         {
             object value;

@@ -95,7 +95,7 @@ namespace Garvevia
             if ((e.Button != MouseButtons.Left) && (e.Button != MouseButtons.Right))
                 return;
             tssl = (ToolStripStatusLabel)sender;
-            ContextMenuStrip rtClickMenu = (tssl.Tag as ObjInfo)?.GetMenu(forSerials: true);
+            ContextMenuStrip rtClickMenu = (tssl.Tag as ObjInfo)?.GetMenu(enabledOnly: true);
             if (rtClickMenu != null && tssl.Tag != null)
             {
                 toolTip1.Hide(tssl.Owner);
@@ -163,7 +163,7 @@ namespace Garvevia
                         keydescr.AddRange(o.KeyDescr);
                     }
 
-            var tsmiInterpr = (new ObjInfo { KeyDescr = keydescr }).GetMenuItem(Str.GetResourceString("Interpretation"), forSerials: true);
+            var tsmiInterpr = (new ObjInfo { KeyDescr = keydescr }).GetMenuItem(Str.GetResourceString("Interpretation"), enabled: true);
             if (tsmiInterpr != null)
             {
                 var tscmInterpr = new ContextMenuStrip { Items = { tsmiInterpr } };

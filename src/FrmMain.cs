@@ -20,6 +20,7 @@ namespace Garvevia
         private System.Drawing.Color notAllowedItemsColor = SystemColors.ControlDarkDark;
 
         private bool showLiteAlert;
+        private string nowText;
         private int pnlChart1iWidthIni;
 
         private float fontSizeInfoIni;
@@ -223,6 +224,10 @@ namespace Garvevia
             RestoreSplitterState();
             InitializePresetMenu(tsmiNewChart, new EventHandler(presetToolStripMenuItem_Click));
             InitializePresetMenu(tsmiAspectar, new EventHandler(aspectarMenuItem_Click));
+            // Drops the last character of the designer text and keeps the rest as the "Now" prefix
+            // for the clock label.
+            nowText = tsslNow.Text.Substring(0, tsslNow.Text.Length - 1);
+            SetCurrentPlaceLabels(Config.DefaultPlace.CityName);
             Config.places.LoadAsync();
 
             lblChart1Info.UseCompatibleTextRendering = true;

@@ -98,7 +98,7 @@ namespace Garvevia
 		/// </summary>
 		public static string GetBodyKey(Body body)
 		{
-			if (body >= Body.House1 && body <= Body.House12)
+			if (body >= Body.Asc && body <= Body.h12)
 				return Str.HouseKey(body);
 			return Config.My.Virtual(body).ToString();
 		}

@@ -503,7 +503,7 @@ namespace Garvevia
                     if (char.IsLetter(s[0])) {
                         body = Str.ParseBody(s);
 
-                        if (body != Body.Empty) {
+                        if (body != Body.None) {
                             list.Add(body);
                         }
                     }

@@ -11,7 +11,7 @@ namespace Garvevia
     {
         /// <summary>
         /// Which body is used as a reference point?
-        /// Default is Body.Non, but it can be any planet
+        /// Default is Body.None, but it can be any planet
         /// </summary>
         public Body LotBody { get; set; } = Body.None;
         /// <summary>

@@ -67,6 +67,34 @@ namespace Garvevia
       return CSVParser(inputString, ';', '"');
     }
 
+    // A quoted field may hold the separator; a doubled quote inside it stands for one quote.
+    public static List<string> CSVParser(string inputString, char separator, char quote)
+    {
+      List<string> fields = new List<string>();
+      StringBuilder field = new StringBuilder();
+      bool quoted = false;
+      for (int i = 0; i < inputString.Length; i++)
+      {
+        char c = inputString[i];
+        if (c == quote)
+        {
+          if (quoted && i + 1 < inputString.Length && inputString[i + 1] == quote)
+            field.Append(inputString[++i]);
+          else
+            quoted = !quoted;
+        }
+        else if (c == separator && !quoted)
+        {
+          fields.Add(field.ToString());
+          field.Length = 0;
+        }
+        else
+          field.Append(c);
+      }
+      fields.Add(field.ToString());
+      return fields;
+    }
+
     /// <summary>
     /// Applies the action of one parser state to the current character. strElem and currState are
     /// passed by ref, so the caller sees a fresh builder after each stored value, and states 7 and

@@ -154,7 +154,7 @@ public class PositionOfBody : Position
 
 	public Degree Latitude => Config.My.SysCoor switch
 	{
-		_s when _s == SysCoord.Equatorial => Ephem.Elat(base.Lon, base.Lat, Eps),
+		var _s when _s == SysCoord.Equatorial => Ephem.Elat(base.Lon, base.Lat, Eps),
 		_ => base.Lat
 	};
 
@@ -163,7 +163,7 @@ public class PositionOfBody : Position
 	/// </summary>
 	public Degree Declination => Config.My.SysCoor switch
 	{
-		_s when _s != SysCoord.Equatorial => Ephem.Dec(_s switch
+		var _s when _s != SysCoord.Equatorial => Ephem.Dec(_s switch
 		{
 			SysCoord.Houses => HouseLon ?? (Degree)0.0,
 			_ => base.Lon
@@ -184,7 +184,7 @@ public class PositionOfBody : Position
 	/// </summary>
 	public string StarID => ID switch
 	{
-		_s when !string.IsNullOrEmpty(_s) && char.IsDigit(_s[0]) => $"{ID.Trim(),5}",
+		var _s when !string.IsNullOrEmpty(_s) && char.IsDigit(_s[0]) => $"{ID.Trim(),5}",
 		_ => ID
 	};
 

@@ -276,7 +276,7 @@ namespace Garvevia
       Ephem.CalcBody(concDt, Ephem.DeltaT(concDt.MJD), Body.Moon, ref moon, false, 0, Properties.Settings.Default.THTrueHor, 0);
       orb = moon.Lon.Distance(d);
       // With THWithinTheSign the Moon must also be in the same sign as the axis.
-      if (Math.Abs(orb) < Properties.Settings.Default.THOrb)
+      if (Math.Abs(orb) < (double)Properties.Settings.Default.THOrb)
         return Properties.Settings.Default.THWithinTheSign ?
            moon.Lon.ZS == d.ZS : true;
       return false;
@@ -318,7 +318,7 @@ namespace Garvevia
       _natal.UpdateData(tmpCi, _chartList);
       maxStep = dStep / (EDateTime.DateIntervalInDays(_param.stepInt) * _param.stepInc);
       PB_SetMax(maxStep);
-      Aspect nullAspect = new Aspect(0, "", "OK", AspKind.Rectification, false, AspType.Major,
+      Aspect nullAspect = new Aspect(0, "", "OK", AspKind.Longitude, false, AspType.Conjunction,
         DashStyle.Solid, 2, true, Color.Black, AspDrawStyle.Line);
       Location prepos_L = new Location(_chartList[0].Place);
       int k = 0;

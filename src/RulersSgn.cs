@@ -512,7 +512,7 @@ namespace Garvevia
 			// in sign 0 gives Rulers[6].Ruler1, Venus.
 			if (dign == Dignity.Fall || dign == Dignity.Detriment)
 			{
-				zsign = ((zsign + 6) % 12);
+				zsign = (byte)((zsign + 6) % 12);
 			}
 			switch (dign)
 			{

@@ -66,7 +66,7 @@ namespace Garvevia
         {
             VersionList vl, vl2;
             bool retry = Config.LanguageNeutral;
-            string filename = Str.GetLocalizedFileName("version",".xml", retry ? LocaleKind.Neutral : LocaleKind.Lang);
+            string filename = Str.GetLocalizedFileName("version",".xml", retry ? LocaleKind.Default : LocaleKind.UI);
             vl = await LoadVersionList(filename);
             if (vl == null && !retry)
                 vl = await LoadVersionList("version.xml");

@@ -224,7 +224,7 @@ namespace Garvevia {
                 fs.RadVel = Misc.ParseDoubleField(row["rVel"]);
                 fs.Spectrum = (string)row["Sp"];
                 // Only IDs that start with a digit are marked Definite.
-                fs.Kind = (char.IsDigit(id[0])) ? StarType.Definite : StarType.Unknown;
+                fs.Kind = (char.IsDigit(id[0])) ? StarType.Star : StarType.Messier;
                 this.Add(id, fs);
             }
             return true;

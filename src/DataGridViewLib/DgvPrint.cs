@@ -15,11 +15,10 @@ namespace DataGridViewLib
     public static class DgvPrint
     {
         /// <summary>
-        /// title: null takes the form's caption. fixedWidth keeps the on-screen column widths
-        /// (columns that do not fit are cut at the page edge); otherwise the columns are scaled to
-        /// the page width.
+        /// title: null takes the form's caption. The columns named in fixedWidthColumns keep their
+        /// on-screen width; the others are scaled so that the table fills the page width.
         /// </summary>
-        public static void Print_DataGridView(Form form, DataGridView dgv, string title, string subtitle, bool fixedWidth)
+        public static void Print_DataGridView(Form form, DataGridView dgv, string title, string subtitle, ICollection<string> fixedWidthColumns)
         {
             var cols = dgv.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).ToList();
             var rows = dgv.Rows.Cast<DataGridViewRow>().Where(r => r.Visible && !r.IsNewRow).ToList();
@@ -34,8 +33,11 @@ namespace DataGridViewLib
                 Rectangle m = e.MarginBounds;
                 float y = m.Top;
                 float rowHeaderWidth = dgv.RowHeadersVisible ? dgv.RowHeadersWidth : 0;
-                float total = rowHeaderWidth + cols.Sum(c => c.Width);
-                float scale = fixedWidth || total <= 0 ? 1f : m.Width / total;
+                bool isFixed(DataGridViewColumn c) => fixedWidthColumns != null && fixedWidthColumns.Contains(c.Name);
+                float fixedTotal = cols.Where(isFixed).Sum(c => c.Width);
+                float total = rowHeaderWidth + cols.Where(c => !isFixed(c)).Sum(c => c.Width);
+                float scale = total <= 0 ? 1f : Math.Max(0f, m.Width - fixedTotal) / total;
+                float width(DataGridViewColumn c) => isFixed(c) ? c.Width : c.Width * scale;
                 var fmt = new StringFormat { Trimming = StringTrimming.EllipsisCharacter, LineAlignment = StringAlignment.Center };
 
                 using (var titleFont = new Font(dgv.Font.FontFamily, dgv.Font.Size * 1.4f, FontStyle.Bold))
@@ -58,7 +60,7 @@ namespace DataGridViewLib
                 float h = dgv.ColumnHeadersHeight;
                 foreach (var c in cols)
                 {
-                    var r = new RectangleF(x, y, c.Width * scale, h);
+                    var r = new RectangleF(x, y, width(c), h);
                     if (r.Left < m.Right)
                     {
                         g.FillRectangle(Brushes.Gainsboro, r);
@@ -89,7 +91,7 @@ namespace DataGridViewLib
                     {
                         DataGridViewCell cell = row.Cells[c.Index];
                         DataGridViewCellStyle st = cell.InheritedStyle;
-                        var r = new RectangleF(x, y, c.Width * scale, row.Height);
+                        var r = new RectangleF(x, y, width(c), row.Height);
                         if (r.Left < m.Right)
                         {
                             g.DrawRectangle(Pens.Gray, r.X, r.Y, r.Width, r.Height);

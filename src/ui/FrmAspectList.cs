@@ -34,7 +34,7 @@ namespace Garvevia.ui
                 this.pr_currentIndex = 2;
             }
 
-            this.Desk.ActiveChartsChanged += new System.EventHandler(this.Desk_ActiveChartsChanged);
+            Desk.ActiveChartsChanged += new System.EventHandler(this.Desk_ActiveChartsChanged);
         }
 
         protected override void LoadData()
@@ -57,9 +57,9 @@ namespace Garvevia.ui
             // user's place in the grid survives a refresh.
             this.SaveGridPosition();
 
-            AspectTable at = this.Desk.AspTbl[this.CurrentIndex];
+            AspectTable at = Desk.AspTbl[this.CurrentIndex];
             this._list = at.GetAspectList(null);
-            String tp = this.Desk.Charts[this.CurrentIndex].DataString;
+            String tp = Desk.Charts[this.CurrentIndex].DataString;
 
             if (this.CurrentIndex == 2)
             {
@@ -81,7 +81,7 @@ namespace Garvevia.ui
         {
             // A new delegate still unhooks, because delegates compare by target and method.
             // Without this, Desk would keep the closed form alive and keep calling it.
-            this.Desk.ActiveChartsChanged -= new System.EventHandler(this.Desk_ActiveChartsChanged);
+            Desk.ActiveChartsChanged -= new System.EventHandler(this.Desk_ActiveChartsChanged);
             this.CurrentIndexChanged -= new System.EventHandler(Desk_ActiveChartsChanged);
         }
 

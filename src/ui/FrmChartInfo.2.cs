@@ -150,6 +150,16 @@ namespace Garvevia.ui
                 }
 
                 this.cmbAspectedChart.DataSource = l;
+                // The choice is the chart the aspects go to: the source chart, none (aspects
+                // inside the moving chart) or a chart of the list.
+                EventHandler aspectedChanged = (s, e) =>
+                {
+                    int i = this.cmbAspectedChart.SelectedIndex, first = (int)this.cmbAspectedChart.Tag;
+                    this._aParams.FixedCI = (string)this.cmbAspectedChart.SelectedItem == RES_sourceChartStr
+                        ? this._ci.CalcMethod.Reference[0] : i >= first ? chartList[i - first] : null;
+                };
+                aspectedChanged(null, null);
+                this.cmbAspectedChart.SelectedIndexChanged += aspectedChanged;
 
                 // Subscribed after the first computation above, so later period changes keep DtEnd
                 // in step.

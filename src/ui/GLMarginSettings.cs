@@ -295,7 +295,7 @@ namespace Garvevia.ui
         {
 
             // Margins are kept in PrinterUnit.Display and converted only for the number boxes.
-            Margins newusemargins = TransformHelper.Convert(m_PageMargins, PrinterUnit.Display, m_UnitForShow);
+            Margins newusemargins = PrinterUnitConvert.Convert(m_PageMargins, PrinterUnit.Display, m_UnitForShow);
 
             // Each assignment raises nud_ValueChanged, which rebuilds m_PageMargins from all four
             // boxes. m_PageMargins is overwritten after every line, and after the last one it
@@ -327,7 +327,7 @@ namespace Garvevia.ui
             // Margins takes its arguments in the order left, right, top, bottom.
             Margins margins = new Margins((int)nudLeft.Value, (int)nudRight.Value, (int)nudTop.Value, (int)nudBottom.Value);
 
-            this.m_PageMargins = TransformHelper.Convert(margins, this.m_UnitForShow, PrinterUnit.Display);
+            this.m_PageMargins = PrinterUnitConvert.Convert(margins, this.m_UnitForShow, PrinterUnit.Display);
 
             RefreshPreview();
 

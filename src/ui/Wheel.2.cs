@@ -351,7 +351,7 @@ namespace Garvevia.ui {
         return;
       }
 
-      t = Str.BodyName(body, true, _chart[chartNum].HNFlags | (HousesDigChart[GetIndex(chartNum)] ? NameFlags.TrueHouses : 0));
+      t = Str.BodyName(body, true, _chart[chartNum].HNFlags | (HousesDigChart[GetIndex(chartNum)] ? NameFlags.JustNumbers : 0));
       _bodyLbl[chartNum][body].Obj = body;
 
       bool isAxis = BodyGroup.Axes.Contains(body);

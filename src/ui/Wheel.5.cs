@@ -42,9 +42,9 @@ namespace Garvevia.ui
 				{
 					// A near-exact conjunction would be an almost zero-length line, so a small
 					// circle marks it instead, except in Technical mode with several charts.
-					if (Math.Abs(pos1.Distance(pos2)) < 1.0 && (this.ChartCount == 1 || this.DrawAspMethod != AspDrawMethod.Technical))
+					if (Math.Abs(pos1.Distance(pos2)) < 1.0 && (this.ChartCount == 1 || this.DrawAspMethod != AspDrawMethod.BetweenWheels))
 					{
-						Rectangle rect = this.GetRect(3, Point.Round(pointF));
+						Rectangle rect = GetRect(3, Point.Round(pointF));
 						g.DrawEllipse(pen, rect);
 						aspc.gpath.AddEllipse(rect);
 						return;
@@ -67,8 +67,8 @@ namespace Garvevia.ui
 					int num2 = (int)((13f + this.FontSizeDeltaAspects) * this._dx);
 					Degree degree = new Degree();
 					degree.InRadians = -Math.Atan2((double)(point.Y - pointF.Y), (double)(point.X - pointF.X));
-					Point p1 = this.PolarPoint(degree, num2, point);
-					Point p2 = this.PolarPoint(degree + 180.0, num2, point);
+					Point p1 = PolarPoint(degree, num2, point);
+					Point p2 = PolarPoint(degree + 180.0, num2, point);
 					g.DrawLine(pen, pointF, (PointF)p1);
 					g.DrawLine(pen, (PointF)p2, pointF2);
 					using (SolidBrush solidBrush = new SolidBrush(pen.Color))
@@ -107,7 +107,7 @@ namespace Garvevia.ui
 
 		private void DrawCircle(Graphics g, Pen pen, int radius, Point center)
 		{
-			Rectangle rect = this.GetRect(radius, center);
+			Rectangle rect = GetRect(radius, center);
 			g.DrawEllipse(pen, rect);
 		}
 
@@ -118,7 +118,7 @@ namespace Garvevia.ui
 
 		private void DrawFillCircle(Graphics g, Pen pen, Brush brush, int radius, Point center)
 		{
-			Rectangle rect = this.GetRect(radius, center);
+			Rectangle rect = GetRect(radius, center);
 			g.FillEllipse(brush, rect);
 			g.DrawEllipse(pen, rect);
 		}

@@ -148,7 +148,7 @@ namespace Garvevia.ui
                 {
                     LinePath line = new LinePath(hs, _bodyPos[hs][num].body);
                     // Both pen choices are disposed by the using below.
-                    Pen pen5 = ObjMarkColorEqual ? new Pen(_bodyLbl[hs][_bodyPos[hs][num].body].Colour) : PenObjMark(hs);
+                    Pen pen5 = ObjMarkColorEqual ? new Pen(_bodyLbl[hs][_bodyPos[hs][num].body].ForeColor) : PenObjMark(hs);
                     using (pen5)
                     {
                         if (!beyondSigns)

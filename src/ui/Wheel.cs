@@ -521,7 +521,7 @@ namespace Garvevia.ui {
             // removing from a Dictionary while enumerating its Keys throws
             // InvalidOperationException.
             foreach (var sname in _starLbl[chartNum].Keys.ToList())
-                if (_chart[chartNum] == null || !_starPos[chartNum].Any(x => x.Nstar == sname)) {
+                if (_chart[chartNum] == null || !_starPos[chartNum].Any(x => x.id == sname)) {
                     var lbl = _starLbl[chartNum][sname];
                     Controls.Remove(lbl);
                     lbl.Dispose();
