@@ -201,7 +201,7 @@ namespace Garvevia
             get
             {
                 // G4 shortens 51.4286 to "51.43". Trim removes the trailing space left when the
-                // kind is Classic_RadixRadix.
+                // kind is Longitude.
                 return String.Format("{0}{1:G4} {2}", _antis ? "±" : "", _value, _kind == AspKind.Longitude ? "" : EnumItem<AspKind>.GetEnumDescription(_kind).Substring(0, 1)).Trim();
             }
         }
@@ -419,7 +419,7 @@ namespace Garvevia
             {
                 double orb;
                 #region Setting orb values
-                // For Classic_RadixRadix, entries 0..16 get 5 degrees. Entries 25..29 are always
+                // For Longitude, entries 0..16 get 5 degrees. Entries 25..29 are always
                 // 0. Everything else uses the exact orb, which for other kinds covers 0..24.
                 if (i < 17 && _kind == AspKind.Longitude)
                     orb = 5.0;

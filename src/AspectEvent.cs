@@ -48,7 +48,7 @@ namespace Garvevia
                 switch (AI.Kind)
                 {
                     case AspKind.Longitude:
-                        // An antiscion azimuth falls through to the generic ValueStr.
+                        // An antiscion longitude aspect falls through to the generic ValueStr.
                         if (!AI.Antis)
                             return $"{AI.Value:G4}°";
                         break;

@@ -480,7 +480,7 @@ namespace Garvevia
 				EnumList<AspType>.GetEnumItemList().Where(
 					ei => (Config.My.UseAspects[ei.EnumValue])));
 
-			// Moves Unknown from the front of the list to the end. This expects at least one
+			// Moves Other from the front of the list to the end. This expects at least one
 			// enabled aspect type, since indexing [0] throws on an empty list.
 			if (AtList[0].EnumValue == AspType.Other)
 			{

@@ -300,10 +300,7 @@ namespace Garvevia
 		/// </summary>
 		public SerializableDictionary<AspType, bool> UseAspects { get; set; }
 				= new SerializableDictionary<AspType, bool>( true ) {
-					{AspType.Bn, false},
-					{AspType.Tn, false},
-					{AspType.Qn, false},
-					{AspType.N, false}
+					{AspType.Novile, false}
 				};
 
 		/// <summary>

@@ -157,7 +157,7 @@ namespace Garvevia
                     return string.Format("{0:ddNmm} L", Pos[0]?.Lat);
                 if (AI.Kind == AspKind.Declination)
                     return string.Format("{0:ddNmm} D", Pos[0]?.CoLat);
-                // Major aspects that are not antiscia show the plain angle with up to four
+                // Longitude aspects that are not antiscia show the plain angle with up to four
                 // significant digits, e.g. 120 gives "120°".
                 if (AI.Kind == AspKind.Longitude && !AI.Antis)
                     return string.Format("{0:G4}°", AI.Value);

@@ -30,7 +30,7 @@ namespace Garvevia
 
             if (coor == null) return null;
 
-            if (chart2.HouseSys == HouseSystem.None) return null;
+            if (chart2.HouseSys == HS.None) return null;
 
             // The body of this chart is placed among chart2's cusps, not its own.
             return chart2._coorApparent.InHouse(coor.Lon);
@@ -201,7 +201,7 @@ namespace Garvevia
 
         public BodySet Lords(int zHouse, RulersSgn rulers = null)
         {
-            if (HouseSys == HouseSystem.None)
+            if (HouseSys == HS.None)
                 return new BodySet();
 
             if (rulers == null)
@@ -218,7 +218,7 @@ namespace Garvevia
         {
             BodySet coruls = new BodySet();
 
-            if (HouseSys == HouseSystem.None) return coruls;
+            if (HouseSys == HS.None) return coruls;
 
             Position house = Coor(BodyGroup.AsHouse(zHouse));
             if (house == null) return coruls;
@@ -268,7 +268,7 @@ namespace Garvevia
         public BodySet BodiesInHouse(int houseNum, IEnumerable<Body> range)
         {
             BodySet bodies = new BodySet();
-            if (HouseSys == HouseSystem.None) return bodies;
+            if (HouseSys == HS.None) return bodies;
 
             foreach (var body in range)
                 if (Coor(body).House == houseNum && Enabled(body))

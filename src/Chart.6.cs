@@ -26,7 +26,7 @@ namespace Garvevia
             StringBuilder sb = new StringBuilder();
             sb.AppendFormat("{0} {1:G2} {2}", star.FullName, star.Magnitude, star.Spectrum);
             sb.AppendFormat("\n{0,-1:DMS} {0:?$$$}", Coor(ID).Lon);
-            if (HouseSys != HouseSystem.None)
+            if (HouseSys != HS.None)
             {
                 Degree? houseLon = Coor(ID).HouseLon;
                 if (houseLon != null)
@@ -115,7 +115,7 @@ namespace Garvevia
             else if (BodyGroup.IsSign(body))
             {
                 Degree? houseLon = null;
-                if (HouseSys != HouseSystem.None)
+                if (HouseSys != HS.None)
                     houseLon = pos.HouseLon;
                 // A sign's house placement is shown only when a house system is set and the
                 // harmonic is not applied to cusps.
@@ -139,7 +139,7 @@ namespace Garvevia
                     speedKind = Str.SpeedKindStrFull(pos.SpeedKind(body));
                 stringBuilder.AppendFormat("{0} {2}\n{1,-1:DMS} {1:?$$$}", bodyName, pos.Lon, speedKind);
 
-                if (HouseSys != HouseSystem.None)
+                if (HouseSys != HS.None)
                 {
                     Degree? houseLon = pos.HouseLon;
                     if (houseLon != null)

@@ -8,19 +8,19 @@ namespace Garvevia
     // *** Хелпер группы
     public static class ChartTypeGroup
     {
-        public static HashSet<ChartType> EventCharts = new HashSet<ChartType>() { ChartType.Transit, ChartType.Tranzit_period, ChartType.DirectionsEvent };
-        public static HashSet<ChartType> PrimaryCharts = new HashSet<ChartType>() { ChartType.Synastr, ChartType.Natal, ChartType.Transit };
-        public static HashSet<ChartType> InitialCharts = new HashSet<ChartType>() { ChartType.Synastr, ChartType.Natal, ChartType.Transit, ChartType.Event };
-        public static HashSet<ChartType> SymbolicCharts = new HashSet<ChartType>() { ChartType.Mixed, ChartType.SolarYearly, ChartType.Horar, ChartType.Scultures };
+        public static HashSet<ChartType> EventCharts = new HashSet<ChartType>() { ChartType.Transit, ChartType.Revolution, ChartType.Phenomena };
+        public static HashSet<ChartType> PrimaryCharts = new HashSet<ChartType>() { ChartType.Horar, ChartType.Natal, ChartType.Transit };
+        public static HashSet<ChartType> InitialCharts = new HashSet<ChartType>() { ChartType.Horar, ChartType.Natal, ChartType.Transit, ChartType.Phenomena };
+        public static HashSet<ChartType> SymbolicCharts = new HashSet<ChartType>() { ChartType.Composit, ChartType.ArcDirections, ChartType.Directions, ChartType.Coalescent };
         /// <summary>
         /// These are the only chart types allowed when the licence check in IsAllowed fails.
         /// </summary>
-        public static HashSet<ChartType> LiteCharts = new HashSet<ChartType>() { ChartType.Synastr, ChartType.Natal, ChartType.Event, ChartType.Directions, ChartType.Transit, ChartType.SemInd, ChartType.SolarYearly };
+        public static HashSet<ChartType> LiteCharts = new HashSet<ChartType>() { ChartType.Horar, ChartType.Natal, ChartType.Phenomena, ChartType.Directions, ChartType.Transit, ChartType.ArcDirections };
 
         /// <summary>
         /// Разрешенные карты в live
         /// </summary>
-        public static HashSet<ChartType> LiveAllowed = new HashSet<ChartType>() { ChartType.Natal, ChartType.Directions, ChartType.Directions_primarni, ChartType.Horar, ChartType.Mixed};
+        public static HashSet<ChartType> LiveAllowed = new HashSet<ChartType>() { ChartType.Natal, ChartType.Directions, ChartType.ArcDirections, ChartType.Horar, ChartType.Composit};
 
         public static bool IsPrimaryChart(this ChartType type) { return PrimaryCharts.Contains(type); }
         public static bool IsInitialChart(this ChartType type) { return InitialCharts.Contains(type); }

@@ -19,7 +19,7 @@ namespace Garvevia
         }
 
         public ChartTypeLbi()
-            :this (new ChartTypeExt(ChartType.SpecIsNone), new ChartTypeExt(ChartType.SpecIsNone), Config.My.SingleChartLbiAlias)
+            :this (new ChartTypeExt(ChartType.None), new ChartTypeExt(ChartType.None), Config.My.SingleChartLbiAlias)
         {
         }
 

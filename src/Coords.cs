@@ -73,7 +73,7 @@ namespace Garvevia
 
             public void CreateHouseList()
             {
-                if (chart.HouseSys == HouseSystem.None || HarmCusps || !chart.Pl.Keys.Intersect(BodyGroup.Houses).Any())
+                if (chart.HouseSys == HS.None || HarmCusps || !chart.Pl.Keys.Intersect(BodyGroup.Houses).Any())
                 {
                     _houselist = null;
                     return;
@@ -169,7 +169,7 @@ namespace Garvevia
             // this method doesn't calculate longitude well always - "best effort" methodology.
             public Degree Longitude(Degree houseLon)
             {
-                if (chart.HouseSys == HouseSystem.None)
+                if (chart.HouseSys == HS.None)
                     return default(Degree);
 
                 Degree hbeg;

@@ -314,7 +314,7 @@ namespace Garvevia
 						if (time > endDate)
 							break;
 
-						// After twelve sub-periods the cycle breaks. Opposite skips 6 signs and
+						// After twelve sub-periods the cycle breaks. Opposition skips 6 signs and
 						// Trine skips 4, so from Aries the next sub-period is Libra or Leo.
 						if (k >= SubperiodsCount)
 						{

@@ -131,11 +131,11 @@ namespace Garvevia
 			ChartInfo info;
 			if ((Desk.Active1 >= 0) && (Desk.Active2 >= 0))
 			{
-				info = new ChartInfo(ChartType.Midpoint, Desk.WorkList.ChartList[Desk.Active1], Desk.WorkList.ChartList[Desk.Active2]);
+				info = new ChartInfo(ChartType.MidChart, Desk.WorkList.ChartList[Desk.Active1], Desk.WorkList.ChartList[Desk.Active2]);
 			}
 			else if (Desk.Active1 >= 0)
 			{
-				info = new ChartInfo(ChartType.Midpoint, Desk.WorkList.ChartList[Desk.Active1], Desk.WorkList.ChartList[dgvChartList.CurrentRow.Index]);
+				info = new ChartInfo(ChartType.MidChart, Desk.WorkList.ChartList[Desk.Active1], Desk.WorkList.ChartList[dgvChartList.CurrentRow.Index]);
 			}
 			else return;
 			newChartDialog(info, "");

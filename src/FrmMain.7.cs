@@ -308,7 +308,7 @@ namespace Garvevia
             if (dgvChartList.RowCount > 0)
             {
                 ToolStripMenuItem tsmi = (ToolStripMenuItem) sender;
-                ChartInfo ci = new ChartInfo(ChartType.Profections, Desk.WorkList.ChartList[Desk.Active1]);
+                ChartInfo ci = new ChartInfo(ChartType.Directions, Desk.WorkList.ChartList[Desk.Active1]);
                 // Profection step of 30 degrees per 365.25 days, meaning one sign per year.
                 ci.CalcMethod.Degrees = 30d;
                 ci.CalcMethod.ForDays = 365.25;
@@ -337,7 +337,7 @@ namespace Garvevia
             if (dgvChartList.RowCount > 0)
             {
                 ToolStripMenuItem tsmi = (ToolStripMenuItem) sender;
-                ChartInfo ci = new ChartInfo(ChartType.On, Desk.WorkList.ChartList[Desk.Active1]);
+                ChartInfo ci = new ChartInfo(ChartType.Phenomena, Desk.WorkList.ChartList[Desk.Active1]);
                 // The place is copied into a new Location so that editing the conception place
                 // does not change the reference chart's place.
                 ci.Place = new Location(ci.CalcMethod.Reference[0].Place);

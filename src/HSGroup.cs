@@ -10,8 +10,9 @@ namespace Garvevia
     public static class HSGroup
     {
         /// <summary>
-        /// Every HS value except Ponderov, Locus_ and Youdge, fixed once at type initialisation.
+        /// Every HS value except Brahmagupta and Medical, which refuse polar latitudes, fixed once at
+        /// type initialisation.
         /// </summary>
-        public static HashSet<HS> Polar = new HashSet<HS> (EnumList<HS>.GetEnumItemList().Select( ei => ei.EnumValue).Except(new HashSet<HS>(){HS.Ponderov, HS.Locus_, HS.Youdge}));
+        public static HashSet<HS> Polar = new HashSet<HS> (EnumList<HS>.GetEnumItemList().Select( ei => ei.EnumValue).Except(new HashSet<HS>(){HS.Brahmagupta, HS.Medical}));
     }
 }

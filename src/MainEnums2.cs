@@ -68,6 +68,9 @@ namespace Garvevia
 		/// 0x0001 | 0x0020 = 0x0021.
 		/// </summary>
 		DependsShort = Depends | Short,
+		UseGender   = 0x0040,   // name in the gender of the chart
+		UseCase     = 0x0080,   // name in the grammatical case
+		EarlyName   = 0x0100,   // old form of the name
 	}
 	#endregion
 

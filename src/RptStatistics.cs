@@ -17,7 +17,7 @@ public class RptStatistics : RptStatisticsBase {
         Write(ToStringHelper.ToStringWithCulture(Misc.GetUserFolder("statistics.css")));
         Write("\">\r\n  </head>\r\n");
         PlanetDistribution[] pds = { new PlanetDistribution(_chart, false), null};
-        if  (_chart.HouseSys != HouseSystem.None)  {
+        if  (_chart.HouseSys != HS.None)  {
             pds[1] = new PlanetDistribution(_chart, true);
         }
         ObjSet septener = pds[0].septener;

@@ -223,7 +223,7 @@ namespace Garvevia {
                 fs.Parallax = Misc.ParseDoubleField(row["Parallax"]);
                 fs.RadVel = Misc.ParseDoubleField(row["rVel"]);
                 fs.Spectrum = (string)row["Sp"];
-                // Only IDs that start with a digit are marked Definite.
+                // Only IDs that start with a digit are marked Star; the others are Messier objects.
                 fs.Kind = (char.IsDigit(id[0])) ? StarType.Star : StarType.Messier;
                 this.Add(id, fs);
             }

@@ -122,7 +122,7 @@ namespace Garvevia.ui
 			// The conception chart uses the event's reference time RefDt, while the natal chart
 			// uses Dt.
 			conCI.DT = new EDateTime(ev.RefDt);
-			conCI.CalcMethod = new ChartInfo.CalcParams(ChartType.Conception);
+			conCI.CalcMethod = new ChartInfo.CalcParams(ChartType.Phenomena);
 			conCI.CalcMethod.Name = "Conception";
 			// The location comes from the first chart in _rect.ChartList, so that list must hold
 			// at least one chart.

@@ -65,9 +65,9 @@ namespace Garvevia.ui {
           _bodyLbl[chartNum][body].Visible = false;
         } else {
           LabelSetFontSize(chartNum, body, FONT_SIZE_HOUSE_LBLS, FontSizeDeltaHouseLabels);
-          // Outer rings that are not in AllRings mode caption each cusp with its sign position
+          // Outer rings that are not in HousesEqual mode caption each cusp with its sign position
           // instead of a house name.
-          if (TypeWheel == WheelType.AllRings || chartNum == 0) {
+          if (TypeWheel == WheelType.HousesEqual || chartNum == 0) {
             LabelUpdateHouse(chartNum, body);
           } else {
             LabelUpdateSign(chartNum, body);

@@ -217,7 +217,7 @@ namespace Garvevia.ui {
     /// <summary>Расчёт смещения орбиты, относительно левого края знака зодиака.</summary>
     private void CalcOrientationOffset() {
       _offset = 0d;
-      if (Orientation == WheelOrient.Zero)
+      if (Orientation == WheelOrient.Aries)
         _offset = TypeWheel == WheelType.SignsEqual ? 0d : -(double)_signCoor[0, 0];
       else {
         // Asc2 with a single chart falls back to chart 0's ascendant. A chart without houses

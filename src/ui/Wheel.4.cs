@@ -41,7 +41,7 @@ namespace Garvevia.ui
 
             }
             // если есть дома
-            if (_chart[chartNum].HouseSys != HouseSys.None)
+            if (_chart[chartNum].HouseSys != HS.None)
             {
                 // добавляем тела домов
                 bodies.UnionWith(BodyGroup.Houses);
@@ -60,7 +60,7 @@ namespace Garvevia.ui
                 _starPos[chartNum].Add(
                   new StarPos(starName,
                         // колесо с домами; расчет для радикса, если дома еще не посчитаны
-                        (TypeWheel == WheelType.Radix || _chart[chartNum].HouseSys == HouseSys.None)
+                        (TypeWheel == WheelType.SignsEqual || _chart[chartNum].HouseSys == HS.None)
                             ? _chart[chartNum].CoorInSys(sc, starName, false).Lon
                             : _chart[chartNum].CoorInSys(sc, starName, false).HouseLon ?? 0)); // если lon==null, то ноль ставим
             }

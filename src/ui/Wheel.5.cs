@@ -41,7 +41,7 @@ namespace Garvevia.ui
 				if (asp.Value == 0.0)
 				{
 					// A near-exact conjunction would be an almost zero-length line, so a small
-					// circle marks it instead, except in Technical mode with several charts.
+					// circle marks it instead, except between wheels with several charts.
 					if (Math.Abs(pos1.Distance(pos2)) < 1.0 && (this.ChartCount == 1 || this.DrawAspMethod != AspDrawMethod.BetweenWheels))
 					{
 						Rectangle rect = GetRect(3, Point.Round(pointF));
