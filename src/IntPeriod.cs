@@ -31,6 +31,14 @@ namespace Garvevia
         /// with increment 1.
         /// </summary>
         public GestationalAge gAge { get; set; } = GestationalAge.GestationalAge9;
+
+        /// <summary>
+        /// A period of one day, stepped by the minute; a new object on every read.
+        /// </summary>
+        public static IntPeriod Day
+        {
+            get { return new IntPeriod { inInt = DateInterval.Day }; }
+        }
     }
 
 }

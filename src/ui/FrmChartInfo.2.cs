@@ -315,6 +315,17 @@ namespace Garvevia.ui
             this.dtbDegrees.Enabled = enable;
         }
 
+        /// <summary>
+        /// Items of a body list, under the names of the bodies.
+        /// </summary>
+        private static IList<EnumItem<Body>> BodyItems(IEnumerable<Body> bodies)
+        {
+            IList<EnumItem<Body>> items = EnumList<Body>.GetEnumItemList(bodies);
+            foreach (EnumItem<Body> ei in items)
+                ei.Description = Str.BodyName(ei.EnumValue);
+            return items;
+        }
+
         private void SetDegreesWidth()
         {
             if (dtbDegrees.EditMode == DegreeEditMode.ZodiacSign)
@@ -393,6 +404,64 @@ namespace Garvevia.ui
             this.pnlPlanet1.Visible = true;
             this.pnlPlanet2.Visible = false;
             pnlDays.Visible = true;
+        }
+
+        /// <summary>
+        /// Charts cast for the moment of an event: a phenomenon (searched from the date of the
+        /// dialog), a return or a phase return (of the source chart), a mid chart or a composite
+        /// (of two source charts, with no date of their own).
+        /// </summary>
+        private void GeneralEvent_Preset(bool custom)
+        {
+            EnableNameForEvent();
+            switch (_ci.Type)
+            {
+                case ChartType.Phenomena:
+                    // A new search starts from the saved date and place, or from now at the
+                    // default place.
+                    if (!_editMode)
+                    {
+                        _ci.Place = UseSavedPlace && _place != null ? new Location(_place) : Config.DefaultPlace;
+                        _ci.DT = UseSavedDT ? new EDateTime(_dt) : Misc.GetNowTime();
+                    }
+                    this.pnlPlanet2.Visible = true;
+                    this.pnlDegrees.Visible = true;
+                    break;
+                case ChartType.Revolution:
+                    this.pnlSource.Visible = true;
+                    this.pnlDegrees.Visible = true;
+                    this.pnlDays.Visible = true;
+                    this.pnlForDays.Visible = true;
+                    this.ResetPnlYearVisible();
+                    break;
+                case ChartType.PhaseRevolution:
+                    this.pnlSource.Visible = true;
+                    this.pnlPlanet2.Visible = true;
+                    this.pnlDays.Visible = true;
+                    this.pnlForDays.Visible = true;
+                    break;
+                default:
+                    this.pnlDateTime.Visible = false;
+                    this.pnlDateTime.Enabled = false;
+                    this.pnlSource.Visible = true;
+                    this.pnlSecondSource.Visible = true;
+                    ChartInfo[] refs = this._ci.CalcMethod.Reference;
+                    this.cmbCompPlace.SelectedValue = refs.Length > 1 && !this._ci.Place.Equals(new Location(refs[0].Place, refs[1].Place))
+                        ? PlaceComposing.PlaceOfContact : PlaceComposing.MiddlePlace;
+                    // A mid chart is cast for its moment and place like any chart; only a
+                    // composite builds its cusps from those of its sources.
+                    this.lblCompHouses.Visible = this.cmbCompHouses.Visible = this._ci.Type == ChartType.Composit;
+                    if (this._ci.Type == ChartType.Composit)
+                    {
+                        this.cmbCompHouses.SelectedValue = this._ci.HouseSys == HS.Midpoints ? HousesComposing.Midpoints : HousesComposing.MiddleMC;
+                        this.cmbCompHouses_SelectedIndexChanged(this, EventArgs.Empty);
+                    }
+                    return;
+            }
+            this.pnlCalcMethod.Visible = true;
+            this.pnlSys.Visible = true;
+            this.pnlPlanet1.Visible = true;
+            this.SetCalcMethodEnabled(custom);
         }
     }
 }

@@ -225,6 +225,23 @@ namespace Garvevia.ui
             cmbDataSource.DisplayMember = "Description";
             cmbDataSource.ValueMember = "EnumValue";
 
+            // Bodies of the calculation method: the ones the ephemeris computes at any date; the
+            // second body may be none. Each list is its own object, so the two selections stay
+            // apart.
+            cmbPlanet1.DataSource = BodyItems(BodyGroup.EphemBodies.OrderBy(b => b));
+            cmbPlanet1.DisplayMember = "Description";
+            cmbPlanet1.ValueMember = "EnumValue";
+            cmbPlanet2.DataSource = BodyItems(new[] { Body.None }.Concat(BodyGroup.EphemBodies.OrderBy(b => b)));
+            cmbPlanet2.DisplayMember = "Description";
+            cmbPlanet2.ValueMember = "EnumValue";
+
+            cmbCompPlace.DataSource = EnumList<PlaceComposing>.GetEnumItemList();
+            cmbCompPlace.DisplayMember = "Description";
+            cmbCompPlace.ValueMember = "EnumValue";
+            cmbCompHouses.DataSource = EnumList<HousesComposing>.GetEnumItemList();
+            cmbCompHouses.DisplayMember = "Description";
+            cmbCompHouses.ValueMember = "EnumValue";
+
             lblHouseSystem.Text = Str.GetResourceString("House system");
 
             // The warning icon is sized to 16x16 to fit next to the source controls.
@@ -275,11 +292,16 @@ namespace Garvevia.ui
             // то дата, время и место установятся автоматом в GeneralEvent_Preset()
             if (_ci.Type != ChartType.Phenomena)
             {				// источник данных
-                // Unlike the place below, _source[0] is not checked for null, so a saved source
-                // must already be stored before the static flag is set. The clone is wrapped in a
-                // new CalcParams, so editing this chart does not change the saved source.
+                // The saved source charts take the place of the chart's own ones (SetReference
+                // stores copies, so editing this chart does not change the saved source); the
+                // chart keeps its own method and its number of sources.
                 if (UseSavedSource)
-                    _ci.CalcMethod = new ChartInfo.CalcParams((ChartInfo.CalcParams)_source[0].CalcMethod.Clone());
+                {
+                    for (int i = 0; i < _source.Length; i++)
+                        if (_source[i] != null && _ci.CalcMethod?.Reference?.Length > i)
+                            _ci.SetReference(_source[i], i);
+                    SetPlaceFromSources();
+                }
 
                 // дата и время
                 if (UseSavedDT)
@@ -331,8 +353,17 @@ namespace Garvevia.ui
                     break;
             }
 
+            // Source charts: the charts of the work list, with the chart's own sources selected.
+            if (_ci.HasReference)
+            {
+                FillSourceList(cmbSource1, 0, cmbSource1_SelectedIndexChanged);
+                if (_ci.CalcMethod.Reference.Length > 1 && _ci.CalcMethod.Reference[1] != null)
+                    FillSourceList(cmbSource2, 1, cmbSource2_SelectedIndexChanged);
+            }
+
             // кнопка сохраннения стандартных настроек
-            btnSavePreset.Enabled = PresetsAdded;
+            // A method set in the dialog (no preset caption) can be saved as a new preset.
+            btnSavePreset.Enabled = prepareCaption;
 
             // The window title shows the calculation method's display name when it has a name.
             // Otherwise it shows the chart type description.

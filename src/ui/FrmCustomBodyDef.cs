@@ -521,6 +521,24 @@ namespace Garvevia.ui
 			}
 			this.FrmCustomBodyDef_KeyDown(sender, e);
 		}
+
+		/// <summary>
+		/// Enter is handled in KeyDown; when it does not confirm the form, the one-line box takes
+		/// it as no character (no line break, no beep).
+		/// </summary>
+		private void atxExpression_KeyPress(object sender, KeyPressEventArgs e)
+		{
+			if (e.KeyChar == (char)Keys.Return)
+				e.Handled = true;
+		}
+
+		/// <summary>
+		/// The six orbital-element boxes, one-line formulas like the expression box.
+		/// </summary>
+		private void atxMeanAnomaly_KeyPress(object sender, KeyPressEventArgs e)
+		{
+			atxExpression_KeyPress(sender, e);
+		}
 		#endregion
 
 		#region Designer
