@@ -263,7 +263,7 @@ namespace Garvevia
 					// Sidereal time is taken at the reference date but at this chart's longitude.
 					// The arc below is added to it.
 					ra.InHours = Garvevia.engine.Ephem.LMST(dt.MJD, Place.Lon);
-					Degree lon = Garvevia.engine.Houses.RaToLon(ra, Math.Sin(Degree.ToRadians(eps)));
+					Degree lon = Garvevia.engine.Houses.RaToLon(ra, Math.Cos(Degree.ToRadians(eps)));
 
 					double d = 0;
 					switch (CalcMethod.MCCalc) {

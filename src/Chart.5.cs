@@ -37,7 +37,7 @@ namespace Garvevia
         points.ExceptWith(BodyGroup.HouseObjs);
       }
       if (CalcMethod.Sys == SysCoord.Equatorial && HouseSys != HS.None)
-        CalcHouses(HouseSys, (double)(chart.CoorInSys(SysCoord.Ecliptic, Body.MC).Lon + diff), true);
+        CalcHouses(HouseSys, (double)(engine.Ephem.RA(chart.Pl[Body.MC].Lon, (Degree)0.0, chart.Eps) + diff), true);
 
       foreach (var item in points)
       {
@@ -119,7 +119,7 @@ namespace Garvevia
       if (Place != null && HouseSys != HS.None && HouseSys != HS.Midpoints)
       {
         var pos = Position.MidPoint(chart1.CoorInSys(SysCoord.Ecliptic, Body.MC), chart2.CoorInSys(SysCoord.Ecliptic, Body.MC));
-        CalcHouses(HouseSys, (double)pos.Lon, true);
+        CalcHouses(HouseSys, (double)engine.Ephem.RA(pos.Lon, (Degree)0.0, Eps), true);
         CalcCustomParts(true);
       }
       else if (HouseSys != HS.None)
@@ -167,7 +167,7 @@ namespace Garvevia
       if (Place != null && HouseSys != HS.None && HouseSys != HS.Midpoints)
       {
         var pos = Position.MidPoint(chart1.CoorInSys(SysCoord.Ecliptic, Body.MC), chart2.CoorInSys(SysCoord.Ecliptic, Body.MC));
-        CalcHouses(HouseSys, (double)pos.Lon, true);
+        CalcHouses(HouseSys, (double)engine.Ephem.RA(pos.Lon, (Degree)0.0, Eps), true);
         CalcCustomParts(true);
       }
       else if (HouseSys != HS.None)

@@ -15,8 +15,8 @@ namespace Garvevia
 {
 	public static class Config
 	{
-		public static Places places;
-		public static StarTable stars;
+		public static Places places = new Places();
+		public static StarTable stars = new StarTable();
 		public static CustomBodyDict customObj;
 
 		public static CCPresets ChartPresets;
@@ -47,6 +47,28 @@ namespace Garvevia
 			FullDateTimeOffsetFormat;
 
 		internal static LicenseKeeper Lic = new LicenseKeeper();
+
+		static Config()
+		{
+			// Chaldean order; the week days and the planetary hours count through it.
+			MagicStar = new[] { Body.Saturn, Body.Jupiter, Body.Mars, Body.Sun, Body.Venus, Body.Mercury, Body.Moon };
+			// Index in MagicStar of the lord of each DayOfWeek (Sunday first).
+			MagicStarDWindex = new byte[] { 3, 6, 2, 5, 1, 4, 0 };
+			// The week days backwards from Saturn: lords of the 36-year cycles.
+			MagicStarReverseWeek = new byte[] { 0, 4, 1, 5, 2, 6, 3 };
+			// The display formats of dates and times, from the culture's patterns.
+			var dtf = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat;
+			ShortDateFormat = dtf.ShortDatePattern;
+			ShortTimeFormat = dtf.ShortTimePattern;
+			LongTimeFormat = dtf.LongTimePattern;
+			OffsetFormat = "zzz";
+			ShortTimeOffsetFormat = ShortTimeFormat + " " + OffsetFormat;
+			LongTimeOffsetFormat = LongTimeFormat + " " + OffsetFormat;
+			ShortTimeSpanFormat = @"hh\:mm";
+			RSTimeFormat = ShortTimeFormat;
+			FullDateTimeFormat = ShortDateFormat + " " + LongTimeFormat;
+			FullDateTimeOffsetFormat = FullDateTimeFormat + " " + OffsetFormat;
+		}
 
 		/// <summary>
 		/// With fullLoad false, the existing ilDefault and ilChart objects are reloaded in place
@@ -137,6 +159,11 @@ namespace Garvevia
 				// it.
 				Settings.Default.cfgName = Settings.Default.TemporaryConfigName;
 				if (!AstroConfig.Load(out My)) My = new AstroConfig();
+				LbiFiles = new LbiList();
+				ilChart = new InterpretationLib[3];
+				zodiacs = ZodiacCollection.Load();
+				Wcs = new WheelColorSettings(My.WcsName);
+				Wcs.Load();
 				// This refresh must precede ApplyAstroConfig, which resolves interpretation
 				// aliases against LbiFiles.
 				LbiFiles.Refresh();

@@ -58,7 +58,8 @@ namespace Garvevia
             bod3.Add("For", Body.PartFortune.ToString());
             bod3.Add("Spi", Body.PartSpirit.ToString());
             bod3.Add("Kre", Body.PartSickness.ToString());
-            bod3.Add("Whi", Body.WhiteMoon.ToString());
+            // Which of WhiteMoon and Selena ToString gives differs between runtimes: "Whi" may be there already.
+            bod3["Whi"] = Body.WhiteMoon.ToString();
             bod3.Add("Lil", Body.BlackMoon.ToString());
             bod3.Add("Rah", Body.NorthNode.ToString());
             bod3.Add("Mon", Body.Moon.ToString());

@@ -721,7 +721,8 @@ namespace Garvevia
     {
       TraceSource trace = new TraceSource("Misc");
 
-       if (Garvevia.Properties.Settings.Default.UseAppFolder)
+       // With the user folder beside the exe there is nothing to copy.
+       if (!Garvevia.Properties.Settings.Default.UseAppFolder)
        {
          string appPath = GetUserFolder();
          trace.TraceEvent(TraceEventType.Verbose, 0, "User folder: " + appPath);
@@ -1431,7 +1432,9 @@ namespace Garvevia
     {
       /// Этот вызов определяет настройки глобальные и не изменяемые локально
       /// По своему смыслу то, что возвращает этот метод ближе к параметрам локализации Window-GUI
-      return CultureInfo.GetCultureInfo(GetUserDefaultUILanguage());
+      // kernel32 is there on Windows only; elsewhere the culture the system was installed with.
+      return Environment.OSVersion.Platform == PlatformID.Win32NT
+        ? CultureInfo.GetCultureInfo(GetUserDefaultUILanguage()) : CultureInfo.InstalledUICulture;
     }
 
     /// <summary>

@@ -18,7 +18,7 @@ namespace Garvevia
    {
       private const string FILE_EXT = ".hou";
       private static readonly char[] SEPARATORS = {'=',' '};
-      private static string _path = "Garvevia/FIRDARIA/Houses";
+      private static string _path = Properties.Settings.Default.RulersFolder;
       private static string _title = "House Rulers";
 
       public event PropertyChangedEventHandler PropertyChanged;

@@ -7,7 +7,7 @@ namespace Garvevia;
 public class RulersTer: FlatFileBased {
 	private const string FILE_EXT = ".ter";
 	private static readonly char[] SEPARATORS = ['/', ','];
-	private static string _path = "Rulers2009";
+	private static string _path = Properties.Settings.Default.RulersFolder;
 	private static string _title = "Timocrates of Heliopolis, Egypt (1st century AD)";
 	private SortedList<int, Body>? DayTerms;
 	private SortedList<int, Body>? NightTerms;

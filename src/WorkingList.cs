@@ -88,6 +88,9 @@ namespace Garvevia {
     private static void LoadFromXML(out WorkingList wl, string fileName) {
       Form frmIntro = null; // заставка, чтобы отображать ошибку
 
+      wl = null;
+      // On a first start there is no list yet: a fresh one is made below without asking.
+      if (File.Exists(fileName))
       try {
         MySerializer<WorkingList>.LoadFromXml(out wl, fileName, false);
       } catch (Exception ex) {

@@ -29,9 +29,11 @@ namespace Com.Windows.Forms
 
 			TypeConverter converter = Converter;
 
+			// Enum members that share a value are listed once.
 			if (converter.GetStandardValuesSupported())
 				foreach (object value in converter.GetStandardValues())
-					Items.Add(value);
+					if (!Items.Contains(value))
+						Items.Add(value);
 		}
 
 		public event EventHandler ValueChanged;

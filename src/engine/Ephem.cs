@@ -326,7 +326,7 @@ namespace Garvevia.engine
                 default:
                     if (!Config.customObj.TryGetValue(pl, out var custObj))
                     {
-                        return num + 40 - 42;
+                        return pl == Body.Proserpina || pl == Body.MeanArta ? OBJ_NONSUPPORTED : num + 40 - 42;
                     }
 
                     // Values from 10000 up to 999999 are numbered asteroids; 10000 plus the

@@ -46,8 +46,17 @@ namespace Garvevia.ui
 			set
 			{
 				_fileList = value;
-				// A BindingSource of its own, so that boxes sharing one list keep their own choice.
-				cmbName.DataSource = value != null ? new BindingSource(value, null) : null;
+				if (value != null)
+				{
+					// A BindingSource of its own, so that boxes sharing one list keep their own
+					// choice, and keep it when the list changes.
+					BindingSource source = new BindingSource(value, null);
+
+					cmbName.DataSource = source;
+					source.ListChanged += (sender, e) => SelectName();
+				}
+				else
+					cmbName.DataSource = null;
 				SelectName();
 			}
 		}

@@ -1,0 +1,88 @@
+using System;
+using System.Data;
+using Garvevia;
+using Xunit;
+
+namespace Garvevia.Tests
+{
+	/// <summary> The chart engine, the formula parser and the place database, started as FrmMain starts them. </summary>
+	public class EngineTests
+	{
+		private const double ArcMinute = 1.0 / 60;
+
+		static EngineTests()
+		{
+			// The program reads its data through paths relative to the folder it starts in (.\places,
+			// .\stars, .\ephem ...): the test starts in the folder the program's files are copied to.
+			Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+			// FrmMain's constructor: Misc.CheckSetup, then Config.Load.
+			Misc.CheckSetup();
+			Assert.True(Config.Load());
+		}
+
+		// J2000.0 (2000-01-01 12:00 UT) at London as the shipped place file holds it (51°30' N, 0°07' W).
+		private static Chart NatalChart()
+		{
+			var ci = new ChartInfo(ChartType.Natal)
+			{
+				DT = new EDateTime(2000, 1, 1, 12, 0, 0, TimeSpan.Zero),
+				Place = new Location("London", 51.3000, -0.0700)
+			};
+			// The chart goes onto the wheel as FrmMain puts it there.
+			Desk.ApplyCharts(ci);
+			return Desk.Charts[0];
+		}
+
+		/// <summary>
+		/// Sun: the Astronomical Almanac's apparent longitude for 2000 Jan 1 12h, 280°22.1'.
+		/// Moon and Ascendant: the Swiss Ephemeris C library (Debian libswe 2.10) run on its own through a
+		/// small C program (swe_calc_ut, swe_houses with 'P'), an independent computation of the published
+		/// algorithms: Moon 223.3238°, Asc 24.0320°, MC 279.5035°.
+		/// </summary>
+		[Fact]
+		public void NatalChartGivesAlmanacSunMoonAndAscendant()
+		{
+			Chart ch = NatalChart();
+			Assert.Equal(280 + 22.1 / 60, (double)ch.Pl[Body.Sun].Lon, ArcMinute);
+			Assert.Equal(223.3238, (double)ch.Pl[Body.Moon].Lon, ArcMinute);
+			Assert.Equal(24.0320, (double)ch.Pl[Body.Asc].Lon, ArcMinute);
+			Assert.Equal(279.5035, (double)ch.Pl[Body.MC].Lon, ArcMinute);
+			// The same run of swe_houses: polar ascendant (M. Munkasey) 187.2925°, East Point 11.2475°.
+			Assert.Equal(187.2925, (double)ch.Pl[Body.PolarAsc].Lon, ArcMinute);
+			Assert.Equal(11.2475, (double)ch.Pl[Body.EastPoint].Lon, ArcMinute);
+		}
+
+		/// <summary> The lot of Fortune's day formula, Asc + Moon - Sun, for the chart above: 24.0320 + 223.3238 - 280.3689 = 326.987°. </summary>
+		[Fact]
+		public void AstroFormulaEvaluatesALotAgainstTheChart()
+		{
+			Chart ch = NatalChart();
+			Assert.Equal(326.987, (double)AstroFormula.Parse("Asc + Moon - Sun", ch), ArcMinute);
+			Assert.Null(AstroFormula.ParsePosition("Asc + (Moon", ch));
+		}
+
+		/// <summary>
+		/// New York in the shipped places/places.csv (America/New_York): UTC-5 on 2021-01-15, UTC-4 on
+		/// 2021-07-15 (US Eastern time, daylight saving from 14 March to 7 November 2021).
+		/// </summary>
+		[Fact]
+		public void PlaceFromThePlaceFileHasWinterAndSummerOffsets()
+		{
+			Config.places.LoadAsync();
+			Config.places.WaitForLoading();
+			Assert.True(Config.places.Loaded);
+			// LocationEdit's search: name, local name or alternative names.
+			var found = new DataView(Config.places.Tables["Place"], "localname LIKE 'NYC*' or name LIKE 'NYC*' or AltNames LIKE '*NYC*'",
+				"fullname", DataViewRowState.CurrentRows);
+			Assert.Equal(1, found.Count);
+			var row = (Places.PlaceRow)found[0].Row;
+			var place = new Location(row.FullName, Misc.ParseDoubleInvariant(row.Lat), Misc.ParseDoubleInvariant(row.Lon))
+			{
+				TZoneID = row.TimeZoneID
+			};
+			Assert.Equal(40.7167, place.Lat, 3);
+			Assert.Equal(TimeSpan.FromHours(-5), place.GetUtcOffset(new EDateTime(2021, 1, 15, 12, 0, 0, TimeSpan.Zero)));
+			Assert.Equal(TimeSpan.FromHours(-4), place.GetUtcOffset(new EDateTime(2021, 7, 15, 12, 0, 0, TimeSpan.Zero)));
+		}
+	}
+}
