@@ -475,6 +475,7 @@ namespace Garvevia.ui
 			this.tabControlTabs.Controls.Add(this.tabSizes);
 			this.tabControlTabs.Controls.Add(this.tabSpeed);
 			resources.ApplyResources(this.tabControlTabs, "tabControlTabs");
+			this.tabControlTabs.Multiline = true;
 			this.tabControlTabs.SelectedIndex = 0;
 			this.tabControlTabs.Name = "tabControlTabs";
 			// 
@@ -847,7 +848,6 @@ namespace Garvevia.ui
 			resources.ApplyResources(this.udHarmonic, "udHarmonic");
 			this.udHarmonic.DecimalPlaces = 2;
 			this.udHarmonic.Maximum = new decimal(new int[] { 360, 0, 0, 0});
-			this.udHarmonic.Minimum = new decimal(new int[] { 1, 0, 0, 0});
 			this.udHarmonic.Name = "udHarmonic";
 			this.udHarmonic.ValueChanged += new EventHandler(this.udHarmonic_ValueChanged);
 			// 
@@ -1358,7 +1358,6 @@ namespace Garvevia.ui
 			// dtbVCstart
 			// 
 			resources.ApplyResources(this.dtbVCstart, "dtbVCstart");
-			this.dtbVCstart.EditMode = DegreeEditMode.ZodiacSign;
 			this.dtbVCstart.Name = "dtbVCstart";
 			// 
 			// lblDiv
@@ -1369,7 +1368,6 @@ namespace Garvevia.ui
 			// dtbVCend
 			// 
 			resources.ApplyResources(this.dtbVCend, "dtbVCend");
-			this.dtbVCend.EditMode = DegreeEditMode.ZodiacSign;
 			this.dtbVCend.Name = "dtbVCend";
 			// 
 			// grbDoryphory
