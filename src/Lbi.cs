@@ -49,10 +49,10 @@ namespace Garvevia
                     r.Locale = Path.GetExtension(fileNameWithoutExt).ToLower();
 
                     // The alias is the path relative to the root, without locale and extension.
-                    // "<root>\sub\natal.en.lbi" gives "\sub\natal", and the leading backslash is
+                    // "<root>\sub\natal.en.lbi" gives "\sub\natal", and the leading separator is
                     // stripped below.
                     r.Alias = Path.Combine(Path.GetDirectoryName(file.FullName.Replace(fullPath, "")), Path.GetFileNameWithoutExtension(fileNameWithoutExt));
-                    if (r.Alias.StartsWith(@"\"))
+                    if (r.Alias.StartsWith(Path.DirectorySeparatorChar.ToString()))
                         r.Alias = r.Alias.Remove(0, 1);
 
                     r.LibPath = rootPath;

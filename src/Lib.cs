@@ -293,9 +293,6 @@ namespace Garvevia
 						{
 							sKey = keyProc.ParseKey(sKey, fileType, false);
 							sDesc = GetDescription(sLine, t.Length);
-							lstValues.Add(sKey, sDesc);
-							emptySb.AppendLine(sLine);
-							continue;
 						}
 					}
 					else

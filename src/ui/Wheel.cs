@@ -436,6 +436,7 @@ namespace Garvevia.ui {
             InitMeasures();
             // With no chart, or in the designer, only the labels are cleared. Positions from an
             // earlier pass are left as they were.
+            Console.WriteLine("W1DBG inval count=" + ChartCount);
             if (DesignMode || ChartCount == 0) {
                 for (var i = 0; i < 2; i++) {
                     ClearAllLabels(i);
@@ -488,7 +489,7 @@ namespace Garvevia.ui {
                 }
                 isInitialized = true;
             }
-            catch {
+            catch (Exception W1ex) { Console.WriteLine("W1DBG " + W1ex);
                 for (var j = 0; j < 2; j++) {
                     ClearAllLabels(j);
                     ClearStarLbs(j);
