@@ -18,7 +18,7 @@ namespace Garvevia
 		/// <param name="calcSpeed">Рассчитывать скорости или нет</param>
 		private void CalcPlanets(IEnumerable<Body> bodies, bool calcSpeed = true)
 		{
-			Position p = null;
+			Position p = new Position();
 			Garvevia.engine.Ephem.SetTopoLocation(this);
 			
 			foreach (Body b in bodies)  {
