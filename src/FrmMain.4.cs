@@ -53,8 +53,11 @@ namespace Garvevia
             wheelCharts.HousesDigChart[1] = Config.My.HousesDigChartInt;
 
             wheelCharts.DrawAspectSymbols = Config.My.WheelDrawAspectSymbols;
+            wheelCharts.DrawExactAspectSymbols = Config.My.WheelDrawExactAspectSymbols;
 
             wheelCharts.HighlightExactAspects = Config.My.WheelHighlightExactAspects;
+            // A stored delta of 0 gives width 1, and a delta of 5 gives width 2.
+            wheelCharts.ExactAspectsWidth = 1f + Config.My.WheelExactAspectsWidthDelta / 5f;
 
             // Visual styles
 
@@ -75,6 +78,12 @@ namespace Garvevia
 
             wheelCharts.ObjHatchLength[0] = Config.My.WheelObjHatchWidthExt;
             wheelCharts.ObjHatchLength[1] = Config.My.WheelObjHatchWidthInt;
+            wheelCharts.ObjHatchInnerLength[0] = Config.My.WheelObjHatchInnerLengthExt;
+            wheelCharts.ObjHatchInnerLength[1] = Config.My.WheelObjHatchInnerLengthInt;
+            // The width passed on is always one more than the stored setting, so a setting of 0 gives
+            // 1.
+            wheelCharts.ObjHatchInnerWidth[0] = Config.My.WheelObjHatchInnerWidthExt + 1;
+            wheelCharts.ObjHatchInnerWidth[1] = Config.My.WheelObjHatchInnerWidthInt + 1;
 
             wheelCharts.AxesOutOffset[0] = Config.My.WheelAxesOutOffsetExt;
             wheelCharts.AxesOutOffset[1] = Config.My.WheelAxesOutOffsetInt;
@@ -103,6 +112,39 @@ namespace Garvevia
             wheelCharts.StarsDelta[1] = Config.My.WheelStarsDeltaInt;
 
             wheelCharts.HousesCrossZodiac = Config.My.WheelHCrossZodiac;
+            wheelCharts.ZodInside = Config.My.WheelZodiacInside;
+            wheelCharts.HideOuterCircle = Config.My.WheelHideOuterCircle;
+            // House labels are hidden when the harmonic is applied to the cusps.
+            wheelCharts.DrawHouseLabels[0] = (Config.My.Harmonic == 1.0 || !Config.My.HarmonicForCusps) && Config.My.WheelDrawHouseLabelsExt;
+            wheelCharts.DrawHouseLabels[1] = (Config.My.Harmonic == 1.0 || !Config.My.HarmonicForCusps) && Config.My.WheelDrawHouseLabelsInt;
+            // This overrides the wheel type set from the settings above.
+            if (Config.My.Harmonic != 1.0 && Config.My.HarmonicForCusps && Config.My.SysCoor != SysCoord.Houses)
+            {
+                wheelCharts.TypeWheel = WheelType.SignsEqual;
+            }
+            wheelCharts.ShowDegreeForObjects = Config.My.WheelShowDegreeForObjects;
+            wheelCharts.ShowDegreeForAxes = Config.My.WheelShowDegreeForAxes;
+            wheelCharts.ShowDegreeForHouses = Config.My.WheelShowDegreeForHouses;
+            wheelCharts.ShowMinForObjects = Config.My.WheelShowMinForObjects;
+            wheelCharts.ShowMinForAxes = Config.My.WheelShowMinForAxes;
+            wheelCharts.ShowMinForHouses = Config.My.WheelShowMinForHouses;
+            wheelCharts.DrawDegreeScale[0] = Config.My.WheelDrawDegreeScaleExt;
+            wheelCharts.DrawDegreeScale[1] = Config.My.WheelDrawDegreeScaleInt;
+            wheelCharts.AlternateViewOfScale[0] = Config.My.WheelAlternateViewOfScaleExt;
+            wheelCharts.AlternateViewOfScale[1] = Config.My.WheelAlternateViewOfScaleInt;
+            wheelCharts.DrawDegreeScaleZod[0] = Config.My.WheelDrawDegreeScaleZodExt;
+            wheelCharts.DrawDegreeScaleZod[1] = Config.My.WheelDrawDegreeScaleZodInt;
+            wheelCharts.ZodScaleSingleChart = Config.My.WheelZodDegreeScaleSingleChart;
+            wheelCharts.AscCap[0] = Config.My.WheelAscCapExt;
+            wheelCharts.AscCap[1] = Config.My.WheelAscCapInt;
+            wheelCharts.DscCap[0] = Config.My.WheelDscCapExt;
+            wheelCharts.DscCap[1] = Config.My.WheelDscCapInt;
+            wheelCharts.MCCap[0] = Config.My.WheelMCCapExt;
+            wheelCharts.MCCap[1] = Config.My.WheelMCCapInt;
+            wheelCharts.ICCap[0] = Config.My.WheelICCapExt;
+            wheelCharts.ICCap[1] = Config.My.WheelICCapInt;
+            wheelCharts.AscCapFilled = Config.My.WheelAscCapFilled;
+            wheelCharts.MCCapFilled = Config.My.WheelMCCapFilled;
 
             // Charts and their image lists are taken through the same index pair, so each chart
             // keeps its own symbols when the rings are swapped.
@@ -171,6 +213,7 @@ namespace Garvevia
             wheelCharts.ForeColor = wcs.WheelForeColor;
 
             wheelCharts.ColorWheel = wcs.WheelColorWheel;
+            wheelCharts.ColorDegreeScale = wcs.WheelColorDegreeScale;
 
             wheelCharts.ColorPoints[0] = wcs.WheelColorPoints;
             wheelCharts.ColorPoints[1] = wcs.WheelColorPoints2;

@@ -78,7 +78,7 @@ namespace Garvevia
                 if (Desk.Charts[0] != null && Config.My.CoodrinatesShowCoLat)
                 {
                     bsCoorList2.DataSource = new BindingSource(
-                        Desk.CoorList[0].Where(item => (double?)item.Lat != 0d || item.Obj == Body.None), null);
+                        Desk.CoorList[0].Where(item => (double?)item.Lat != 0d || item.Obj == Body.None).ToList(), null);
                     dtgPositions2.Tag = 0;
                     dtgPositions2.Columns["Position_2"].DataPropertyName = "LatStr";
                     dtgPositions2.Columns["D_2"].DataPropertyName = "Lat";
@@ -171,7 +171,7 @@ namespace Garvevia
                 // current CoorList whenever updateDS is set.
                 if (updateDS && (int)dtgPositions2.Tag == 0)
                     bsCoorList2.DataSource = new BindingSource(Desk.CoorList[0].Where(item =>
-                        (double?)item.Lat != 0d || item.Obj == Body.None), null);
+                        (double?)item.Lat != 0d || item.Obj == Body.None).ToList(), null);
                 PositionsAutoResize(dtgPositions2);
                 // Uses pnlChart2i's width from before it is set below, so the alignment reflects
                 // the previous width until the next call.

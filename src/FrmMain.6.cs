@@ -177,10 +177,10 @@ namespace Garvevia
 					dgv.AutoResizeColumn(col);
 				}
 			}
-			// Narrow the column at index 3 after auto-sizing, then set the grid width to the sum
-			// of the visible columns so it matches the columns exactly. The grid must have at
-			// least four columns.
-			dgv.Columns[3].Width -= 9;
+			// Narrow the column at index 3 after it was auto-sized (a hidden one is not, and would
+			// shrink on every call), then set the grid width to the sum of the visible columns so
+			// it matches the columns exactly. The grid must have at least four columns.
+			if (dgv.Columns[3].Visible) dgv.Columns[3].Width -= 9;
 			dgv.Width = GetPreferredWidth(dgv);
 		}
 

@@ -135,10 +135,11 @@ namespace Garvevia {
       }
       if (wl == null) {
         wl = new WorkingList();
-        // A fresh list starts with one live mundane chart, and its first save skips the backup
-        // step.
+        // A fresh list starts with one live mundane chart shown in slot 0, and its first save
+        // skips the backup step.
         wl.DontBackup = true;
         wl.ChartList.Add(new ChartInfo(ChartType.Horar) { Live = true });
+        wl.active[0] = 0;
         wl.ChartList.EnableCheck = true;
       } else {
         // This clamps the stored slot indices against the charts actually loaded.

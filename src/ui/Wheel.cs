@@ -425,7 +425,24 @@ namespace Garvevia.ui {
         #endregion
         #region //Проиcходит при перерисовке колеса и перестроении его
 
+        // Under Mono, hiding a label (a child of the wheel) invalidates the wheel again from inside
+        // the layout below and paints it at once, before the layout is done. That nested call is
+        // skipped (the running layout places the labels), and the whole wheel is queued for
+        // painting again once the layout is done.
+        private bool _inLayout;
         private void Wheel_Invalidated(object sender, InvalidateEventArgs e) {
+            if (_inLayout) return;
+            _inLayout = true;
+            try {
+                LayoutWheel();
+                Invalidate();
+            }
+            finally {
+                _inLayout = false;
+            }
+        }
+
+        private void LayoutWheel() {
             // The flag is cleared first and set true only after every chart has been laid out. It
             // stays false on an early return for design mode or no charts, and on any exception.
             isInitialized = false;
@@ -436,7 +453,6 @@ namespace Garvevia.ui {
             InitMeasures();
             // With no chart, or in the designer, only the labels are cleared. Positions from an
             // earlier pass are left as they were.
-            Console.WriteLine("W1DBG inval count=" + ChartCount);
             if (DesignMode || ChartCount == 0) {
                 for (var i = 0; i < 2; i++) {
                     ClearAllLabels(i);
@@ -489,7 +505,7 @@ namespace Garvevia.ui {
                 }
                 isInitialized = true;
             }
-            catch (Exception W1ex) { Console.WriteLine("W1DBG " + W1ex);
+            catch {
                 for (var j = 0; j < 2; j++) {
                     ClearAllLabels(j);
                     ClearStarLbs(j);

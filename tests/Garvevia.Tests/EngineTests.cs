@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.IO;
 using Garvevia;
 using Xunit;
 
@@ -15,6 +16,8 @@ namespace Garvevia.Tests
 			// The program reads its data through paths relative to the folder it starts in (.\places,
 			// .\stars, .\ephem ...): the test starts in the folder the program's files are copied to.
 			Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+			// A new user folder (the program's is "My Apps\Garvevia" in the home folder): the first start fills it.
+			Properties.Settings.Default["ApplicationFolder"] = Path.Combine(Path.GetTempPath(), "garvevia-" + Guid.NewGuid());
 			// FrmMain's constructor: Misc.CheckSetup, then Config.Load.
 			Misc.CheckSetup();
 			Assert.True(Config.Load());
@@ -74,7 +77,7 @@ namespace Garvevia.Tests
 			// LocationEdit's search: name, local name or alternative names.
 			var found = new DataView(Config.places.Tables["Place"], "localname LIKE 'NYC*' or name LIKE 'NYC*' or AltNames LIKE '*NYC*'",
 				"fullname", DataViewRowState.CurrentRows);
-			Assert.Equal(1, found.Count);
+			Assert.Single(found);
 			var row = (Places.PlaceRow)found[0].Row;
 			var place = new Location(row.FullName, Misc.ParseDoubleInvariant(row.Lat), Misc.ParseDoubleInvariant(row.Lon))
 			{
