@@ -461,20 +461,14 @@ namespace Garvevia.engine
 
                 if (calcSpeed)
                 {
-                    // With a non-zero speedStat the return value means stationary, not success.
-                    // pos is filled either way, and a false result makes CalcBody go on to
-                    // CalcBodyAdd.
+                    // With a non-zero speedStat the direction of the speed is looked at too.
                     if (speedStat != 0)
                     {
-                        bool stationary = Math.Abs(pos.SpeedLon) <= speedStat;
-
                         // The speed five days later decides ToRetro, which is true when the
                         // longitude speed is falling. The return code is ignored, and x is
                         // overwritten only after pos was filled.
                         Sweph.swe_calc(dt.JD + 5 + deltat, ipl, flag, x, serr2);
                         pos.ToRetro = x[3] < pos.SpeedLon;
-
-                        return stationary;
                     }
                 }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.IO;
 using Garvevia;
 using Xunit;
 
@@ -16,8 +15,9 @@ namespace Garvevia.Tests
 			// The program reads its data through paths relative to the folder it starts in (.\places,
 			// .\stars, .\ephem ...): the test starts in the folder the program's files are copied to.
 			Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
-			// A new user folder (the program's is "My Apps\Garvevia" in the home folder): the first start fills it.
-			Properties.Settings.Default["ApplicationFolder"] = Path.Combine(Path.GetTempPath(), "garvevia-" + Guid.NewGuid());
+			// The folder beside the exe is the test host's here: the test's folder, which holds the program's
+			// data files, stands in as the user folder (the program's is "My Apps\Garvevia" in the home folder).
+			Properties.Settings.Default["ApplicationFolder"] = AppDomain.CurrentDomain.BaseDirectory;
 			// FrmMain's constructor: Misc.CheckSetup, then Config.Load.
 			Misc.CheckSetup();
 			Assert.True(Config.Load());
@@ -38,9 +38,9 @@ namespace Garvevia.Tests
 
 		/// <summary>
 		/// Sun: the Astronomical Almanac's apparent longitude for 2000 Jan 1 12h, 280°22.1'.
-		/// Moon and Ascendant: the Swiss Ephemeris C library (Debian libswe 2.10) run on its own through a
+		/// Moon, Jupiter and the angles: the Swiss Ephemeris C library (Debian libswe 2.10) run on its own through a
 		/// small C program (swe_calc_ut, swe_houses with 'P'), an independent computation of the published
-		/// algorithms: Moon 223.3238°, Asc 24.0320°, MC 279.5035°.
+		/// algorithms: Moon 223.3238°, Jupiter 25.2531°, Asc 24.0320°, MC 279.5035°.
 		/// </summary>
 		[Fact]
 		public void NatalChartGivesAlmanacSunMoonAndAscendant()
@@ -48,6 +48,7 @@ namespace Garvevia.Tests
 			Chart ch = NatalChart();
 			Assert.Equal(280 + 22.1 / 60, (double)ch.Pl[Body.Sun].Lon, ArcMinute);
 			Assert.Equal(223.3238, (double)ch.Pl[Body.Moon].Lon, ArcMinute);
+			Assert.Equal(25.2531, (double)ch.Pl[Body.Jupiter].Lon, ArcMinute);
 			Assert.Equal(24.0320, (double)ch.Pl[Body.Asc].Lon, ArcMinute);
 			Assert.Equal(279.5035, (double)ch.Pl[Body.MC].Lon, ArcMinute);
 			// The same run of swe_houses: polar ascendant (M. Munkasey) 187.2925°, East Point 11.2475°.
@@ -55,7 +56,7 @@ namespace Garvevia.Tests
 			Assert.Equal(11.2475, (double)ch.Pl[Body.EastPoint].Lon, ArcMinute);
 		}
 
-		/// <summary> The lot of Fortune's day formula, Asc + Moon - Sun, for the chart above: 24.0320 + 223.3238 - 280.3689 = 326.987°. </summary>
+		/// <summary> A lot formula (the lot of Fortune as Ptolemy gives it), Asc + Moon - Sun, for the chart above: 24.0320 + 223.3238 - 280.3689 = 326.987°. </summary>
 		[Fact]
 		public void AstroFormulaEvaluatesALotAgainstTheChart()
 		{
