@@ -31,9 +31,10 @@ namespace Garvevia.ui
         }
 
         /// <summary>
-        /// Left empty so no background is painted over what lies behind.
+        /// Paints no background of its own, so what lies behind stays visible.
         /// </summary>
-        protected override void OnPaintBackground(PaintEventArgs e) { }
+        protected override void OnPaintBackground(PaintEventArgs e)
+            => TransparentPanel.PaintBehind(this, e.Graphics);
         protected override void OnPaint(PaintEventArgs e)
         {
             float offsetX = 0, offsetY = 0;

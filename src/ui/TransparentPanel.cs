@@ -1,4 +1,6 @@
+using System;
 using System.ComponentModel;
+using System.Drawing;
 using System.Windows.Forms;
 
 
@@ -24,7 +26,30 @@ namespace Garvevia.ui
                 return cp;
             }
         }
-        protected override void OnPaintBackground(PaintEventArgs e) { }
+        protected override void OnPaintBackground(PaintEventArgs e)
+            => PaintBehind(this, e.Graphics);
+
+        /// <summary>
+        /// Mono ignores the transparent extended style (0x20): there the controls that lie behind
+        /// c (its later siblings) are painted into its background. On Windows nothing is painted.
+        /// </summary>
+        internal static void PaintBehind(Control c, Graphics g)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT || c.Parent == null)
+                return;
+            var siblings = c.Parent.Controls;
+            for (int i = siblings.Count - 1; i > siblings.GetChildIndex(c); i--)
+            {
+                Control s = siblings[i];
+                if (!s.Visible || !s.Bounds.IntersectsWith(c.Bounds) || s.Width <= 0 || s.Height <= 0)
+                    continue;
+                using (var bmp = new Bitmap(s.Width, s.Height))
+                {
+                    s.DrawToBitmap(bmp, new Rectangle(Point.Empty, s.Size));
+                    g.DrawImage(bmp, s.Left - c.Left, s.Top - c.Top);
+                }
+            }
+        }
 
         /// <summary>
         /// Disposes the component container only on explicit disposal, then runs the base cleanup.
