@@ -28,7 +28,7 @@ namespace Garvevia
 
         public static bool IsAllowed(this ChartType ct)
         {
-            // Any positive oex() result unlocks every chart type; otherwise only LiteCharts pass.
+            // Any positive CheckLicense() result unlocks every chart type; otherwise only LiteCharts pass.
             return (Config.Lic.CheckLicense() > 0 || LiteCharts.Contains(ct));
         }
 

@@ -1,0 +1,55 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Garvevia;
+using Garvevia.engine;
+using Garvevia.ui;
+using Xunit;
+
+// The program keeps its state in statics (Config, Desk): the tests run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Garvevia.Tests
+{
+	/// <summary> The start: the main window as Program.Main makes it, and the licence path it goes through. </summary>
+	public class StartTests
+	{
+		[Fact]
+		public void MainWindowOpensWithTheWorkListChartComputedOnTheWheel()
+		{
+			// Started from the program's folder, with that folder as the user folder (see EngineTests).
+			Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+			Properties.Settings.Default["ApplicationFolder"] = AppDomain.CurrentDomain.BaseDirectory;
+			using (var frm = new FrmMain())
+			{
+				frm.Show();
+				Application.DoEvents();
+				var wheel = (Wheel)typeof(FrmMain).GetField("wheelCharts", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
+				Chart ch = wheel.Chart[0];
+				Assert.NotNull(ch);
+				Assert.Same(Desk.Charts[0], ch);
+				Assert.Equal(Desk.WorkList.ChartList[0], ch);
+				// The Sun on the wheel is the Sun of the chart's moment.
+				var sun = new Position();
+				Assert.True(Ephem.CalcBody(ch.DT, Ephem.DeltaT(ch.DT.MJD), Body.Sun, ref sun));
+				Assert.Equal((double)sun.Lon, (double)ch.Pl[Body.Sun].Lon, 0.01);
+				frm.Close();
+			}
+			// Closing saved the work list into the user folder.
+			Assert.True(File.Exists(Misc.GetUserFolder(Properties.Settings.Default.SavedDeskFileName)));
+		}
+
+		[Fact]
+		public void WithoutALicenceTheKeeperLoadsNothingAndTheGatesAreTheCodes()
+		{
+			var keeper = new LicenseKeeper();
+			keeper.LoadLicense(Path.GetTempPath());
+			Assert.Equal(LicenseEditions.Lite, keeper.MyLicense.LicenseLevel);
+			Assert.Equal(EnumItem<LicenseEditions>.GetEnumDescription(LicenseEditions.Lite), keeper.Edition);
+			// CheckLicense answers as the first commit has it, and the Lite chart types pass either way.
+			Assert.Equal(LicenseEditions.Standard, keeper.CheckLicense());
+			Assert.True(ChartType.Natal.IsAllowed());
+		}
+	}
+}
