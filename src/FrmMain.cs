@@ -195,6 +195,8 @@ namespace Garvevia
                 Settings.Default.Upgrade();
                 Adv.Windows.Forms.DataGridViewSvSetting.Default.Upgrade();
                 Settings.Default.CallUpgrade = false;
+                // The default place gets its name in the interface language.
+                Config.GetDefaultPlaceName();
                 // This marks the first start after an upgrade, so the edition alert can be shown
                 // once later.
                 showLiteAlert = true;
