@@ -7,6 +7,23 @@ namespace Garvevia
   public static partial class Misc
   {
     /// <summary>
+    /// Where Windows' caption drag through user32 is not there (Mono), a press on grip and a move
+    /// with the left button drag grip's form.
+    /// </summary>
+    public static void DragFormBy(Control grip)
+    {
+      if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+        return;
+      System.Drawing.Point start = System.Drawing.Point.Empty;
+      grip.MouseDown += (s, e) => start = e.Location;
+      grip.MouseMove += (s, e) =>
+      {
+        if (e.Button == MouseButtons.Left)
+          grip.FindForm().Location += new System.Drawing.Size(e.X - start.X, e.Y - start.Y);
+      };
+    }
+
+    /// <summary>
     /// Copies every public property that source's type can read and target's type can write
     /// (same name, assignable type, no index).
     /// </summary>

@@ -12,6 +12,7 @@ namespace Garvevia.ui
         public FrmTimeHouses(Point rightBottomCorner = default(Point))
         {
             InitializeComponent();
+            Misc.DragFormBy(panel1);
             if (!Misc.RestoreFormSettings(this))
             {
                 // The window is placed only when the corner exceeds its size, so the location is
@@ -42,7 +43,7 @@ namespace Garvevia.ui
 
         private void panel1_MouseDown(object sender, MouseEventArgs e)
         {
-            if (e.Button == MouseButtons.Left)
+            if (e.Button == MouseButtons.Left && Environment.OSVersion.Platform == PlatformID.Win32NT)
             {
                 // Makes Windows treat a press on the panel as a caption drag.
                 ReleaseCapture();

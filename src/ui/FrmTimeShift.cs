@@ -24,6 +24,7 @@ namespace Garvevia.ui
         public FrmTimeShift(Point rightBottomCorner = default(Point))
         {
             InitializeComponent();
+            Misc.DragFormBy(panel1);
             // Placed by the corner only when no saved position was restored and the corner leaves
             // room, so X and Y stay positive.
             if (!Misc.RestoreFormSettings(this) && rightBottomCorner.X > this.Width && rightBottomCorner.Y > this.Height)
@@ -380,7 +381,7 @@ namespace Garvevia.ui
 
         private void panel1_MouseDown(object sender, MouseEventArgs e)
         {
-            if (e.Button == MouseButtons.Left)
+            if (e.Button == MouseButtons.Left && Environment.OSVersion.Platform == PlatformID.Win32NT)
             {
                 // The panel covers the borderless caption area. Releasing capture and posting a
                 // caption click lets Windows drag the whole form from the panel.
