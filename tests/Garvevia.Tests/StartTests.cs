@@ -21,6 +21,8 @@ namespace Garvevia.Tests
 			// Started from the program's folder, with that folder as the user folder (see EngineTests).
 			Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
 			Properties.Settings.Default["ApplicationFolder"] = AppDomain.CurrentDomain.BaseDirectory;
+			// The settings upgrade of a first start reloads the settings, which would undo the line above.
+			Properties.Settings.Default.CallUpgrade = false;
 			using (var frm = new FrmMain())
 			{
 				frm.Show();
