@@ -38,6 +38,9 @@ namespace Garvevia.Tests
 				Assert.Equal((double)sun.Lon, (double)ch.Pl[Body.Sun].Lon, 0.01);
 				frm.Close();
 			}
+			// The window subscribed to the desk's static event for the life of the program: the other tests
+			// go on without it.
+			typeof(Desk).GetField("ActiveChartsChanged", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 			// Closing saved the work list into the user folder.
 			Assert.True(File.Exists(Misc.GetUserFolder(Properties.Settings.Default.SavedDeskFileName)));
 		}
