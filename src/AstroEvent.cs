@@ -192,7 +192,7 @@ namespace Garvevia
         /// <summary>
         /// No orb is shown for AspectInfo values that are not aspects.
         /// </summary>
-        public Degree? AspectOrbis => AI?.IsAspect == true ? (Degree?)new Degree(AI.OrbReal) : null;
+        public Degree? AspectOrbis => AI?.IsAspect == true ? (Degree?)new Degree(AI.OrbReal, true) : null;
 
         public bool AspectMajor => AI?.Major ?? false;
 

@@ -359,7 +359,9 @@ namespace Garvevia.ui
         /// </summary>
         private void SetRowHeaderSize()
         {
+            AutoResizeRowHeadersWidth(DataGridViewRowHeadersWidthSizeMode.AutoSizeToAllHeaders);
             int w = RowHeadersWidth;
+            System.Console.WriteLine("P2DBG rowheaders " + w);
             RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.EnableResizing;
             RowHeadersWidth = w - 35;
         }

@@ -317,7 +317,8 @@ namespace Garvevia.ui
             // 
             this.Exact.DataPropertyName = "AspectExact";
             resources.ApplyResources(this.Exact, "Exact");
-            this.Exact.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+            // Flat: Mono's check-box cell refuses Popup.
+            this.Exact.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.Exact.Name = "Exact";
             this.Exact.ReadOnly = true;
             // 
@@ -346,7 +347,8 @@ namespace Garvevia.ui
             // 
             this.Major.DataPropertyName = "AspectMajor";
             resources.ApplyResources(this.Major, "Major");
-            this.Major.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+            // Flat: Mono's check-box cell refuses Popup.
+            this.Major.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.Major.Name = "Major";
             this.Major.ReadOnly = true;
             // 

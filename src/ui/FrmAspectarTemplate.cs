@@ -597,12 +597,14 @@ namespace Garvevia.ui
             resources.ApplyResources(this.btnCopyObj2to1, "btnCopyObj2to1");
             this.btnCopyObj2to1.Name = "btnCopyObj2to1";
             this.btnCopyObj2to1.UseVisualStyleBackColor = true;
+            this.btnCopyObj2to1.Click += new System.EventHandler(this.btnCopyObj2to1_Click);
             // 
             // btnCopyObj1to2
             // 
             resources.ApplyResources(this.btnCopyObj1to2, "btnCopyObj1to2");
             this.btnCopyObj1to2.Name = "btnCopyObj1to2";
             this.btnCopyObj1to2.UseVisualStyleBackColor = true;
+            this.btnCopyObj1to2.Click += new System.EventHandler(this.btnCopyObj1to2_Click);
             // 
             // lblCopyObjects
             // 

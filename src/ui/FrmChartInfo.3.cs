@@ -61,9 +61,10 @@ namespace Garvevia.ui
         {
             if (DialogResult != DialogResult.OK)
                 return;
-            // Ctrl-Enter closes without leaving the box being edited: every box is checked and
-            // written to the chart here, and the dialog stays while one is refused.
-            if (!ValidateChildren())
+            // Ctrl-Enter closes without leaving the box being edited: every box shown is checked
+            // and written to the chart here, and the dialog stays while one is refused. The boxes
+            // of the panels this chart type hides are not its own (year, end date, period step).
+            if (!ValidateChildren(ValidationConstraints.Visible | ValidationConstraints.Enabled))
             {
                 e.Cancel = true;
                 return;

@@ -428,8 +428,8 @@ namespace Garvevia.ui
             this.tableLayoutPanel1.Controls.Add(this.cpcWheelColorPoints2, 4, 12);
             this.tableLayoutPanel1.Controls.Add(this.cpcWheelColorFictive2, 4, 10);
             this.tableLayoutPanel1.Controls.Add(this.cpcWheelColorAsteroids2, 4, 9);
-            this.tableLayoutPanel1.Controls.Add(this.cpcWheelColorNodes2, 4, 7);
-            this.tableLayoutPanel1.Controls.Add(this.cpcWheelColorPlanets2, 4, 8);
+            this.tableLayoutPanel1.Controls.Add(this.cpcWheelColorNodes2, 4, 8);
+            this.tableLayoutPanel1.Controls.Add(this.cpcWheelColorPlanets2, 4, 7);
             this.tableLayoutPanel1.Controls.Add(this.cpcWheelColorMainPlanets2, 4, 6);
             this.tableLayoutPanel1.Controls.Add(this.cpcWheelColorOtherBodies2, 4, 11);
             this.tableLayoutPanel1.Controls.Add(this.cpcWheelColorAxes2, 4, 3);

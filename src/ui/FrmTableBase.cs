@@ -185,13 +185,13 @@ namespace Garvevia.ui
             {
                 // The house column is kept at least as wide as "VIII", the longest numeral by
                 // letters, plus one pixel.
-                dgvTable.Columns["house"].Width = Math.Max(dgvTable.Columns["house"].Width, TextRenderer.MeasureText("VIII", dgvTable.Columns["house"].DefaultCellStyle.Font).Width + 1);
+                dgvTable.Columns["house"].Width = Math.Max(dgvTable.Columns["house"].Width, TextRenderer.MeasureText("VIII", dgvTable.Columns["house"].DefaultCellStyle.Font ?? dgvTable.Font).Width + 1);
             }
 
             //Номер второго дома
             if (dgvTable.Columns.Contains("house2"))
             {
-                dgvTable.Columns["house2"].Width = Math.Max(dgvTable.Columns["house2"].Width, TextRenderer.MeasureText("VIII", dgvTable.Columns["house2"].DefaultCellStyle.Font).Width + 1);
+                dgvTable.Columns["house2"].Width = Math.Max(dgvTable.Columns["house2"].Width, TextRenderer.MeasureText("VIII", dgvTable.Columns["house2"].DefaultCellStyle.Font ?? dgvTable.Font).Width + 1);
             }
 
             //Долгота во втором доме не уже долготы в доме

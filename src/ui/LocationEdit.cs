@@ -743,7 +743,6 @@ namespace Garvevia.ui
             this.placeBindingSource.DataMember = "Place";
             this.placeBindingSource.DataSource = places;
             this.placeBindingSource.Filter = "name='1'";
-            this.placeBindingSource.Sort = "fullname";
             this.placeBindingSource.CurrentItemChanged += new System.EventHandler(this.placeBindingSource_CurrentItemChanged);
             // 
             // dtbLongitude
@@ -809,6 +808,8 @@ namespace Garvevia.ui
             this.toolTip1.SetToolTip(this, resources.GetString("$this.ToolTip"));
             ((System.ComponentModel.ISupportInitialize)(places)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.placeBindingSource)).EndInit();
+            // Mono refuses a sort while the source is initialising: it is set once the list is there.
+            this.placeBindingSource.Sort = "fullname";
             this.cmsTimeZone.ResumeLayout(false);
             this.grbPlace.ResumeLayout(false);
             this.grbPlace.PerformLayout();

@@ -294,6 +294,8 @@ namespace Garvevia.ui
                     cnt.Text = Str.BodyName(pb, true, (NameFlags) (_houseJustNumbers ? 4 : 0));
                     cnt.Font = _font;
                     cnt.AutoSize = true;
+                    // Mono's TextRenderer draws no text in a label with a border.
+                    cnt.UseCompatibleTextRendering = true;
                     ApplyStyle(cnt, pb);
                     cnt.Margin = new Padding(3);
                     cnt.Name = pb.ToString();
