@@ -1,0 +1,40 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using Garvevia;
+using Xunit;
+
+namespace Garvevia.Tests
+{
+	/// <summary> The chart database that the chart list's "add to database" and New chart > Database go through. </summary>
+	public class ChartsTableTests
+	{
+		[Fact]
+		public void ATableStoresAChartWithItsPictureAndIdAndReadsThemBack()
+		{
+			Properties.Settings.Default["ApplicationFolder"] = AppDomain.CurrentDomain.BaseDirectory;
+			Directory.CreateDirectory(ChartsTable.ChartsDatabasePath);
+			var ci = new ChartInfo(ChartType.Natal)
+			{
+				Name = "Stored",
+				DT = new EDateTime(1990, 5, 1, 14, 30, 0, TimeSpan.FromHours(1)),
+				Place = new Location("London", 51.3000, -0.0700),
+				Picture = new Bitmap(4, 3)
+			};
+			var table = new ChartsTable("Test table");
+			table.ChartList.Add(ci);
+			Assert.True(table.Save());
+
+			ChartsTable.Load(out ChartsTable back, "Test table");
+			ChartInfo got = back.ChartList.Single();
+			Assert.Equal(ci.InstanceID, got.InstanceID);
+			Assert.Equal("Stored", got.Name);
+			Assert.Equal(new Size(4, 3), got.Picture.Size);
+			Assert.Equal(ci.DT.DateTime, got.DT.DateTime);
+			Assert.Equal(TimeSpan.FromHours(1), got.DT.Offset);
+			back.Delete();
+			Assert.False(back.FileExists());
+		}
+	}
+}
