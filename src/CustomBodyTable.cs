@@ -285,13 +285,13 @@ public class CustomBodyTable : List<CustomBody>
 
 
    /// <summary>
-   /// Max throws when no body of this kind exists. For example, a highest GenIDNum of 7 gives the
+   /// The first body of a kind gets number 1. For example, a highest GenIDNum of 7 gives the
    /// kind's first letter followed by 8.
    /// </summary>
    public static string GenerateID( IList<CustomBody> list, CustomBodyKind kind )
    {
       int id;
-      id = list.Where( cb => cb.Kind == kind ).Max( cb => cb.GenIDNum );
+      id = list.Where( cb => cb.Kind == kind ).Select( cb => cb.GenIDNum ).DefaultIfEmpty( 0 ).Max();
       id++;
 
       return string.Format( "{0}{1}", kind.ToString()[0], id );

@@ -1432,9 +1432,12 @@ namespace Garvevia
     {
       /// Этот вызов определяет настройки глобальные и не изменяемые локально
       /// По своему смыслу то, что возвращает этот метод ближе к параметрам локализации Window-GUI
-      // kernel32 is there on Windows only; elsewhere the culture the system was installed with.
-      return Environment.OSVersion.Platform == PlatformID.Win32NT
-        ? CultureInfo.GetCultureInfo(GetUserDefaultUILanguage()) : CultureInfo.InstalledUICulture;
+      // kernel32 is there on Windows only; elsewhere the culture the system was installed with,
+      // or, where none is set (no LANG), the language of the program's own resources.
+      if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+        return CultureInfo.GetCultureInfo(GetUserDefaultUILanguage());
+      return CultureInfo.InstalledUICulture.Name.Length > 0
+        ? CultureInfo.InstalledUICulture : CultureInfo.GetCultureInfo(Config.NeutralResourceCultureName);
     }
 
     /// <summary>

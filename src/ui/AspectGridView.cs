@@ -361,7 +361,6 @@ namespace Garvevia.ui
         {
             AutoResizeRowHeadersWidth(DataGridViewRowHeadersWidthSizeMode.AutoSizeToAllHeaders);
             int w = RowHeadersWidth;
-            System.Console.WriteLine("P2DBG rowheaders " + w);
             RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.EnableResizing;
             RowHeadersWidth = w - 35;
         }

@@ -35,7 +35,6 @@ namespace Garvevia.ui
             flowLayoutPanel1.Controls.Add(_grid);
             _grid.Build();
             _grid.FillTable();
-            foreach (DataGridViewRow rr in _grid.Rows) foreach (DataGridViewCell cc in rr.Cells) if (cc.Value != null) System.Console.WriteLine("P2DBG cell " + rr.Index + "," + cc.ColumnIndex + " [" + cc.Value + "] fmt [" + cc.FormattedValue + "]");
             _grid.Size = _grid.PreferredSize;
         }
 

@@ -28,7 +28,9 @@ namespace Garvevia.ui
             lblZoom.Font = new Font(AstroFontMap.FontFamily, 28);
             // The glyph table is read straight from the font file's cmap (WPF's GlyphTypeface is
             // not there on Mono).
-            SortedSet<int> codes = FontCodes(AstroFontMap.FontFileName);
+            // An installed font has no file beside the program: fontconfig names its file.
+            string fontFile = AstroFontMap.FontInstalled ? InstalledFontFile(AstroFontMap.FontFamily.Name) : AstroFontMap.FontFileName;
+            SortedSet<int> codes = FontCodes(fontFile);
             if (codes.Count > 0)
             {
                 // Sorting by code point puts the buttons, and so their tab order, in ascending
@@ -56,6 +58,22 @@ namespace Garvevia.ui
                 // Set after the grid is filled so the setter can find and focus the matching
                 // button.
                 SelectedGlyph = "♈";
+            }
+        }
+
+        /// <summary> File of an installed font family as fontconfig matches it; empty when fc-match is not there. </summary>
+        private static string InstalledFontFile(string family)
+        {
+            try
+            {
+                var psi = new System.Diagnostics.ProcessStartInfo("fc-match", "-f %{file} \"" + family + "\"")
+                    { UseShellExecute = false, RedirectStandardOutput = true, CreateNoWindow = true };
+                using (var p = System.Diagnostics.Process.Start(psi))
+                    return p.StandardOutput.ReadToEnd().Trim();
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+                return "";
             }
         }
 

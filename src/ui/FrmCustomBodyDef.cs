@@ -23,13 +23,14 @@ namespace Garvevia.ui
 		/// <summary>
 		/// Builds one radio button's binding to BodyType. Format checks the button only when
 		/// BodyType equals cbt, and Parse turns a checked state into cbt, so each of the four
-		/// buttons owns exactly one type value.
+		/// buttons owns exactly one type value. An unchecked button writes back the current type (Mono's
+		/// Binding throws on a value it cannot convert where .NET skips the write).
 		/// </summary>
 		private Binding GetTypeBinding(CustomBodyType cbt)
 		{
 			Binding bd = new Binding("Checked", bsCustomBody, "BodyType", false, DataSourceUpdateMode.OnPropertyChanged);
 			bd.Format += (s, args) => args.Value = (CustomBodyType)args.Value == cbt;
-			bd.Parse += (s, args) => { if ((bool)args.Value) args.Value = cbt; };
+			bd.Parse += (s, args) => args.Value = (bool)args.Value ? cbt : cBody.BodyType;
 			return bd;
 		}
 
