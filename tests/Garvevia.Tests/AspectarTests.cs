@@ -8,14 +8,7 @@ namespace Garvevia.Tests
 	/// <summary> The aspect search over a period, run as FrmMain's Aspectar menu runs it. </summary>
 	public class AspectarTests
 	{
-		static AspectarTests()
-		{
-			// As EngineTests: the program's data files beside the test, then FrmMain's Misc.CheckSetup and Config.Load.
-			Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
-			Properties.Settings.Default["ApplicationFolder"] = AppDomain.CurrentDomain.BaseDirectory;
-			Misc.CheckSetup();
-			Assert.True(Config.Load());
-		}
+		static AspectarTests() => ProgramStart.Done();
 
 		/// <summary>
 		/// Aspectar > Current aspects (Tag Horar, internal aspects) over January and February 2024 finds the Sun-Moon

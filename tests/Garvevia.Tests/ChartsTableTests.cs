@@ -13,7 +13,7 @@ namespace Garvevia.Tests
 		[Fact]
 		public void ATableStoresAChartWithItsPictureAndIdAndReadsThemBack()
 		{
-			Properties.Settings.Default["ApplicationFolder"] = AppDomain.CurrentDomain.BaseDirectory;
+			ProgramStart.Done();
 			Directory.CreateDirectory(ChartsTable.ChartsDatabasePath);
 			var ci = new ChartInfo(ChartType.Natal)
 			{

@@ -10,18 +10,7 @@ namespace Garvevia.Tests
 	{
 		private const double ArcMinute = 1.0 / 60;
 
-		static EngineTests()
-		{
-			// The program reads its data through paths relative to the folder it starts in (.\places,
-			// .\stars, .\ephem ...): the test starts in the folder the program's files are copied to.
-			Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
-			// The folder beside the exe is the test host's here: the test's folder, which holds the program's
-			// data files, stands in as the user folder (the program's is "My Apps\Garvevia" in the home folder).
-			Properties.Settings.Default["ApplicationFolder"] = AppDomain.CurrentDomain.BaseDirectory;
-			// FrmMain's constructor: Misc.CheckSetup, then Config.Load.
-			Misc.CheckSetup();
-			Assert.True(Config.Load());
-		}
+		static EngineTests() => ProgramStart.Done();
 
 		// J2000.0 (2000-01-01 12:00 UT) at London as the shipped place file holds it (51°30' N, 0°07' W).
 		private static Chart NatalChart()
