@@ -266,6 +266,9 @@ namespace Garvevia.ui
             this.chkSaveDate.Checked = this.UseSavedDT;
 
             this.lePlace.PropertyChanged += this.LePlace_PropertyChanged;
+            // The presets showed and hid panels; an auto-sized form under Mono lays its docked panels out again
+            // only when its size changes.
+            LayoutEngine.Layout(this, new LayoutEventArgs(this, "Visible"));
         }
 
         private void LePlace_PropertyChanged(object sender, PropertyChangedEventArgs e)
