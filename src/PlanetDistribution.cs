@@ -47,6 +47,8 @@ namespace Garvevia
         {
             _chart = chart;
             _inHouses = inHouses;
+            // Only the planets the chart computed (those of its object set) have a position to distribute.
+            planets.RemoveWhere(b => !chart.Enabled(b));
             Calc(inHouses);
         }
 

@@ -323,10 +323,11 @@ namespace Garvevia.ui
                     continue;
                 DataGridViewColumn col = new DataGridViewRichTextBoxColumn();
                 Body body = bc;
+                // The name goes first: Mono's Name setter also writes the header cell's value.
+                col.Name = bc.ToString();
                 col.HeaderCell.Value = _charts[j].BodyGlyph(body, !TextHeaders, !NoRetrogradeInHeaders);
                 col.HeaderCell.ToolTipText = HeaderToolTipText(j, body);
                 col.Tag = body;
-                col.Name = bc.ToString();
                 lsCols.Add(col);
             }
 
