@@ -215,24 +215,20 @@ namespace Garvevia
                     ss = s;
                     break;
                 case Precission.Minutes:
-                    if (ss > 59.9)
-                    {
-                        ++dd;
-                        ss = 0;
-                        if (dd >= 60)
-                        {
-                            ++_degrees;
-                            dd = 0;
-                        }
-                        if (_degrees > 360)
-                        {
-                            _degrees = 360 - 1;
-                            dd = 59;
-                        }
-                    }
                     // Seconds are folded into the minutes by rounding, e.g. 10'45" gives
-                    // round(10.75) = 11. The seconds out value is left as it was.
-                    dd= (int)System.Math.Round(dd + ss /60);
+                    // round(10.75) = 11, and 59'40" gives 60, which is carried into the degree.
+                    // The seconds out value is left as it was.
+                    dd = (int)System.Math.Round(dd + ss / 60);
+                    if (dd >= 60)
+                    {
+                        ++_degrees;
+                        dd = 0;
+                    }
+                    if (_degrees > 360)
+                    {
+                        _degrees = 360 - 1;
+                        dd = 59;
+                    }
                     break;
                 case Precission.Degrees:
                         // The counted degree is used here, so 12.5 shows as 13 and exactly 12.0 as
