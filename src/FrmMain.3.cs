@@ -289,7 +289,7 @@ namespace Garvevia
 				dtgPositions2.PreferredSize.Height + dtgPositions2.Location.Y));
 			using (var bm = new Bitmap(pnlChart.Width, pnlChart.Height, pnlChart.CreateGraphics()))
 			{
-				pnlChart.DrawToBitmap(bm, pnlChart.ClientRectangle);
+				Misc.DrawToBitmap(pnlChart, bm, pnlChart.ClientRectangle);
 				// The aspect ratio is kept when scaling to the margin width. For example, a
 				// 1001x804 bitmap on a 700-unit-wide page is drawn about 562 units tall, and y
 				// moves down by that much.

@@ -195,7 +195,7 @@ namespace Garvevia
             // disposed after copying, because the clipboard keeps its own copy of the image.
             using (var bmpTest = new Bitmap(p.Width, p.Height, p.CreateGraphics()))
             {
-                p.DrawToBitmap(bmpTest, p.ClientRectangle);
+                Misc.DrawToBitmap(p, bmpTest, p.ClientRectangle);
                 Clipboard.SetImage(bmpTest);
             }
         }

@@ -24,6 +24,29 @@ namespace Garvevia
     }
 
     /// <summary>
+    /// c.DrawToBitmap into bm at r, with c's visible child controls drawn over it where the framework
+    /// leaves them out (Mono draws the control alone).
+    /// </summary>
+    public static void DrawToBitmap(Control c, System.Drawing.Bitmap bm, System.Drawing.Rectangle r)
+    {
+      c.DrawToBitmap(bm, r);
+      if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+        return;
+      using (var g = System.Drawing.Graphics.FromImage(bm))
+        for (int i = c.Controls.Count - 1; i >= 0; i--)
+        {
+          Control child = c.Controls[i];
+          if (!child.Visible || child.Width <= 0 || child.Height <= 0)
+            continue;
+          using (var cb = new System.Drawing.Bitmap(child.Width, child.Height))
+          {
+            DrawToBitmap(child, cb, new System.Drawing.Rectangle(0, 0, child.Width, child.Height));
+            g.DrawImage(cb, r.X + child.Left, r.Y + child.Top, child.Width, child.Height);
+          }
+        }
+    }
+
+    /// <summary>
     /// Copies every public property that source's type can read and target's type can write
     /// (same name, assignable type, no index).
     /// </summary>

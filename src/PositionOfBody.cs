@@ -121,6 +121,13 @@ public class PositionOfBody : Position
 
 	public Degree? LatBase => base.Lat;
 
+	/// <summary>
+	/// Longitude and latitude in one text, as the positions grid's D, S and M columns show them apart.
+	/// </summary>
+	public string LonStr => Lon?.ToString("D$m", null);
+
+	public string LatStr => Lat?.ToString("dNm", null);
+
 	public Degree? LatToShow => Obj switch
 	{
 		Body.None => null,

@@ -340,8 +340,8 @@ namespace Garvevia.ui
 
         private void btnRestoreDefaults_Click(object sender, EventArgs e)
         {
-            // The settings dialog closes only when the restore dialog returns Yes.
-            if (new FrmRestoreDefaults().ShowDialog() == System.Windows.Forms.DialogResult.Yes)
+            // The settings dialog closes when the restore dialog restored something (OK).
+            if (new FrmRestoreDefaults().ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 this.Close();
             }

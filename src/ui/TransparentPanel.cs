@@ -30,13 +30,16 @@ namespace Garvevia.ui
             => PaintBehind(this, e.Graphics);
 
         /// <summary>
-        /// Mono ignores the transparent extended style (0x20): there the controls that lie behind
-        /// c (its later siblings) are painted into its background. On Windows nothing is painted.
+        /// Mono ignores the transparent extended style (0x20): there the parent's back colour and
+        /// the controls that lie behind c (its later siblings) are painted into its background. On
+        /// Windows nothing is painted.
         /// </summary>
         internal static void PaintBehind(Control c, Graphics g)
         {
             if (Environment.OSVersion.Platform == PlatformID.Win32NT || c.Parent == null)
                 return;
+            using (var b = new SolidBrush(c.Parent.BackColor))
+                g.FillRectangle(b, new Rectangle(Point.Empty, c.Size));
             var siblings = c.Parent.Controls;
             for (int i = siblings.Count - 1; i > siblings.GetChildIndex(c); i--)
             {
