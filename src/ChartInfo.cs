@@ -423,14 +423,15 @@ namespace Garvevia
 		{
 			CopyData(src);
 			PreCalc();
-			OnPropertyChanged(String.Empty);
+			// Named: a change without a name is a reset to the work list's BindingList, which makes its last chart chart 1.
+			OnPropertyChanged(nameof(DisplayName));
 
 			if (list != null)
 				foreach (ChartInfo ci in list)
 					if (!ReferenceEquals(ci, this) && ci._instanceID == _instanceID)
 					{
 						ci.CopyData(this);
-						ci.OnPropertyChanged(String.Empty);
+						ci.OnPropertyChanged(nameof(DisplayName));
 					}
 
 			UpdateInheritors(list, other);
@@ -473,7 +474,7 @@ namespace Garvevia
 			}
 			refs[i] = ci == null ? null : new ChartInfo(ci);
 			PreCalc();
-			OnPropertyChanged(String.Empty);
+			OnPropertyChanged(nameof(DisplayName));
 		}
 
 		/// <summary>
@@ -488,6 +489,10 @@ namespace Garvevia
 					return false;
 			}
 			UpdateData(ci, list);
+			// The desk's charts are copies of the list's: they take the new data, and the desk recalculates them.
+			foreach (Chart ch in Desk.Charts)
+				if (ch != null && list?.FirstOrDefault(l => l.InstanceID == ch.InstanceID) is ChartInfo src)
+					ch.UpdateData(src, null);
 			return true;
 		}
 		#endregion

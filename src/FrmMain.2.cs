@@ -242,11 +242,12 @@ namespace Garvevia
 				!= DialogResult.OK)
 				return;
 
-			// Rows are removed from the grid, which passes the removal to the bound chart list;
+			// The charts of the selected rows are removed from the bound chart list;
 			// the desk and bindings are refreshed afterwards.
 			foreach (DataGridViewRow row in dgvChartList.SelectedRows)
 			{
-				dgvChartList.Rows.Remove(row);
+				// Through the binding source: Mono's grid takes a bound row off the grid only, not off the list.
+				bsChartList.Remove(row.DataBoundItem);
 			}
 			Desk.Invalidate(false, false);
 			bsChartList.ResetBindings(false);

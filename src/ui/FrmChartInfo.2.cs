@@ -267,8 +267,8 @@ namespace Garvevia.ui
 
             this.lePlace.PropertyChanged += this.LePlace_PropertyChanged;
             // The presets showed and hid panels; an auto-sized form under Mono lays its docked panels out again
-            // only when its size changes.
-            LayoutEngine.Layout(this, new LayoutEventArgs(this, "Visible"));
+            // only when its size changes: they are laid out once the form has its size.
+            Shown += (s, a) => LayoutEngine.Layout(this, new LayoutEventArgs(this, "Visible"));
         }
 
         private void LePlace_PropertyChanged(object sender, PropertyChangedEventArgs e)
