@@ -1,0 +1,105 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Garvevia;
+using Garvevia.ui;
+using Xunit;
+
+namespace Garvevia.Tests
+{
+	/// <summary> The chart dialog as New chart and Edit data open it, and the rules of the charts it builds. </summary>
+	public class ChartDialogTests
+	{
+		static T Field<T>(FrmChartInfo frm, string name) =>
+			(T)typeof(FrmChartInfo).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
+
+		/// <summary> Runs show while a timer types into the dialog it opens, as a user would, and presses OK. </summary>
+		static T Answer<T>(Func<T> show, Action<FrmChartInfo> fill)
+		{
+			using (var timer = new Timer { Interval = 50 })
+			{
+				timer.Tick += (s, e) =>
+				{
+					FrmChartInfo frm = Application.OpenForms.OfType<FrmChartInfo>().FirstOrDefault(f => f.Visible);
+					if (frm == null) return;
+					timer.Stop();
+					fill(frm);
+					Field<Button>(frm, "btnOK").PerformClick();
+				};
+				timer.Start();
+				return show();
+			}
+		}
+
+		/// <summary> The text of a date as the date box shows it (its culture and field order). </summary>
+		static string DateText(AMS.TextBox.DateTextBox box, DateTime date)
+		{
+			box.Value = date;
+			return box.Text;
+		}
+
+		static ChartInfo Natal(string name, int year, int hour, double lat, double lon) => new ChartInfo(ChartType.Natal)
+		{
+			Name = name, DT = new EDateTime(year, 3, 1, hour, 0, 0, TimeSpan.Zero), Place = new Location(lat, lon, name)
+		};
+
+		[Fact]
+		public void ANewChartTakesTheDateAndTimeTypedInTheDialog()
+		{
+			ProgramStart.Done();
+			var ci = new ChartInfo(ChartType.Natal);
+			using (var frm = new FrmChartInfo(ci, "", new ChartInfoList(), CIFlags.Default))
+				Assert.Equal(DialogResult.OK, Answer(frm.ShowDialog, f =>
+				{
+					var date = Field<AMS.TextBox.DateTextBox>(f, "dtbDate");
+					date.Text = DateText(new AMS.TextBox.DateTextBox { Flags = date.Flags }, new DateTime(2000, 1, 15));
+					Field<Control>(f, "ttbTime").Text = "10:30:00";
+				}));
+			Assert.Equal(new DateTime(2000, 1, 15, 10, 30, 0), ci.DT.DateTime);
+		}
+
+		[Fact]
+		public void EditingATimeMovesTheChartAndTheMidChartBuiltFromIt()
+		{
+			ProgramStart.Done();
+			ChartInfo a = Natal("A", 1980, 6, 50, 10), b = Natal("B", 1990, 6, 40, 0);
+			var mid = new ChartInfo(ChartType.MidChart, a, b);
+			mid.PreCalc();
+			var list = new ChartInfoList { a, b, mid };
+			DateTimeOffset before = mid.DisplayDT.DT;
+			Assert.True(Answer(() => a.EditData(list), f => Field<Control>(f, "ttbTime").Text = "08:00:00"));
+			Assert.Equal(new DateTime(1980, 3, 1, 8, 0, 0), a.DT.DateTime);
+			// The mid chart lies midway: two hours more on one side move it by one.
+			Assert.Equal(1, (mid.DisplayDT.DT - before).TotalHours, 6);
+		}
+
+		[Fact]
+		public void TwoChartsCombineMidwayInTimePlaceAndPositions()
+		{
+			ProgramStart.Done();
+			ChartInfo a = Natal("A", 1980, 6, 50, 10), b = Natal("B", 1990, 6, 40, 0);
+			var mid = new ChartInfo(ChartType.MidChart, a, b);
+			mid.PreCalc();
+			Assert.Equal(new DateTimeOffset(1985, 3, 1, 6, 0, 0, TimeSpan.Zero), mid.DisplayDT.DT.ToUniversalTime());
+			Assert.Equal(45, (double)mid.Place.Lat, 6);
+			Assert.Equal(5, (double)mid.Place.Lon, 6);
+			var comp = new Chart(new ChartInfo(ChartType.Composit, a, b));
+			comp.Calc(true);
+			Chart ca = new Chart(a), cb = new Chart(b);
+			ca.Calc(true); cb.Calc(true);
+			Assert.Equal((double)Position.MidPoint(ca.Pl[Body.Sun], cb.Pl[Body.Sun]).Lon, (double)comp.Pl[Body.Sun].Lon, 6);
+		}
+
+		[Fact]
+		public void TheDateAndTimeBoxesRefuseMonth13AndHour25()
+		{
+			ProgramStart.Done();
+			var date = new AMS.TextBox.DateTextBox();
+			date.Text = DateText(date, new DateTime(2000, 1, 15)).Replace("01", "13");
+			var time = new AMS.TextBox.TimeTextBox { Text = "25:00:00" };
+			Assert.False(date.IsValid());
+			Assert.False(time.IsValid());
+		}
+	}
+}
