@@ -68,8 +68,13 @@ namespace Garvevia.Tests
 			mid.PreCalc();
 			var list = new ChartInfoList { a, b, mid };
 			DateTimeOffset before = mid.DisplayDT.DT;
-			Assert.True(Answer(() => a.EditData(list), f => Field<Control>(f, "ttbTime").Text = "08:00:00"));
+			// The wheel shows a copy of the chart, which takes the new time too.
+			Chart kept = Desk.Charts[0], shown = new Chart(a);
+			Desk.Charts[0] = shown;
+			try { Assert.True(Answer(() => a.EditData(list), f => Field<Control>(f, "ttbTime").Text = "08:00:00")); }
+			finally { Desk.Charts[0] = kept; }
 			Assert.Equal(new DateTime(1980, 3, 1, 8, 0, 0), a.DT.DateTime);
+			Assert.Equal(a.DT.DateTime, shown.DT.DateTime);
 			// The mid chart lies midway: two hours more on one side move it by one.
 			Assert.Equal(1, (mid.DisplayDT.DT - before).TotalHours, 6);
 		}
