@@ -426,20 +426,20 @@ namespace Garvevia
 			// Named: a change without a name is a reset to the work list's BindingList, which makes its last chart chart 1.
 			OnPropertyChanged(nameof(DisplayName));
 
-			if (list != null)
-				foreach (ChartInfo ci in list)
-					if (!ReferenceEquals(ci, this) && ci._instanceID == _instanceID)
-					{
-						ci.CopyData(this);
-						ci.OnPropertyChanged(nameof(DisplayName));
-					}
+			// The wheel's charts are copies too: the desk recalculates them with the new data.
+			foreach (ChartInfo ci in (list ?? Enumerable.Empty<ChartInfo>()).Concat(Desk.Charts))
+				if (ci != null && !ReferenceEquals(ci, this) && ci._instanceID == _instanceID)
+				{
+					ci.CopyData(this);
+					ci.OnPropertyChanged(nameof(DisplayName));
+				}
 
 			UpdateInheritors(list, other);
 		}
 
 		private void UpdateInheritors(IList<ChartInfo> list, ChartInfo other)
 		{
-			IEnumerable<ChartInfo> charts = list ?? Enumerable.Empty<ChartInfo>();
+			IEnumerable<ChartInfo> charts = (list ?? Enumerable.Empty<ChartInfo>()).Concat(Desk.Charts);
 			if (other != null)
 				charts = charts.Concat(new ChartInfo[] { other });
 
@@ -489,10 +489,6 @@ namespace Garvevia
 					return false;
 			}
 			UpdateData(ci, list);
-			// The desk's charts are copies of the list's: they take the new data, and the desk recalculates them.
-			foreach (Chart ch in Desk.Charts)
-				if (ch != null && list?.FirstOrDefault(l => l.InstanceID == ch.InstanceID) is ChartInfo src)
-					ch.UpdateData(src, null);
 			return true;
 		}
 		#endregion

@@ -917,7 +917,11 @@ namespace DataGridViewLib
                 {
                     foreach (DataGridViewRow dgvr in dgv.SelectedRows)
                     {
-                        dgv.Rows.Remove(dgvr);
+                        // A bound row goes through its list: Mono's grid takes it off the grid only.
+                        if (dgv.DataSource is System.Collections.IList bound)
+                            bound.Remove(dgvr.DataBoundItem);
+                        else
+                            dgv.Rows.Remove(dgvr);
                     }
                 }
 
