@@ -423,22 +423,23 @@ namespace Garvevia
 		{
 			CopyData(src);
 			PreCalc();
-			OnPropertyChanged(String.Empty);
+			// Named: a change without a name is a reset to the work list's BindingList, which makes its last chart chart 1.
+			OnPropertyChanged(nameof(DisplayName));
 
-			if (list != null)
-				foreach (ChartInfo ci in list)
-					if (!ReferenceEquals(ci, this) && ci._instanceID == _instanceID)
-					{
-						ci.CopyData(this);
-						ci.OnPropertyChanged(String.Empty);
-					}
+			// The wheel's charts are copies too: the desk recalculates them with the new data.
+			foreach (ChartInfo ci in (list ?? Enumerable.Empty<ChartInfo>()).Concat(Desk.Charts))
+				if (ci != null && !ReferenceEquals(ci, this) && ci._instanceID == _instanceID)
+				{
+					ci.CopyData(this);
+					ci.OnPropertyChanged(nameof(DisplayName));
+				}
 
 			UpdateInheritors(list, other);
 		}
 
 		private void UpdateInheritors(IList<ChartInfo> list, ChartInfo other)
 		{
-			IEnumerable<ChartInfo> charts = list ?? Enumerable.Empty<ChartInfo>();
+			IEnumerable<ChartInfo> charts = (list ?? Enumerable.Empty<ChartInfo>()).Concat(Desk.Charts);
 			if (other != null)
 				charts = charts.Concat(new ChartInfo[] { other });
 
@@ -473,7 +474,7 @@ namespace Garvevia
 			}
 			refs[i] = ci == null ? null : new ChartInfo(ci);
 			PreCalc();
-			OnPropertyChanged(String.Empty);
+			OnPropertyChanged(nameof(DisplayName));
 		}
 
 		/// <summary>
