@@ -1,0 +1,167 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Garvevia;
+using Garvevia.ui;
+using Xunit;
+
+namespace Garvevia.Tests
+{
+	/// <summary>
+	/// The Analysis menu's windows, opened as its handlers open them, on the J2000 London chart of EngineTests
+	/// (Sun 280°22', Moon 223°19', Jupiter 25°15').
+	/// </summary>
+	public class AnalysisTests
+	{
+		static AnalysisTests() => ProgramStart.Done();
+
+		private static Chart NatalChart()
+		{
+			Desk.ApplyCharts(new ChartInfo(ChartType.Natal)
+			{
+				DT = new EDateTime(2000, 1, 1, 12, 0, 0, TimeSpan.Zero),
+				Place = new Location("London", 51.3000, -0.0700)
+			});
+			return Desk.Charts[0];
+		}
+
+		/// <summary> Shows a window, hands its grid's rows (bound items) to check, and closes it. </summary>
+		private static void InWindow<T>(FrmTableBase frm, Action<T[], DataGridView> check)
+		{
+			using (frm)
+			{
+				frm.Show();
+				Application.DoEvents();
+				check(frm.dgvTable.Rows.Cast<DataGridViewRow>().Select(r => r.DataBoundItem).OfType<T>().ToArray(), frm.dgvTable);
+				frm.Close();
+			}
+		}
+
+		[Fact]
+		public void CoordinatesListTheChartsBodies()
+		{
+			Chart ch = NatalChart();
+			InWindow<PositionOfBody>(new FrmCoorList(), (rows, g) =>
+				Assert.Equal((double)ch.Pl[Body.Sun].Lon, (double)rows.Single(p => p.Obj == Body.Sun).Lon, 6));
+		}
+
+		/// <summary> Mono's grid binds rows without RowsAdded, which left the spectrum black on its black cells. </summary>
+		[Fact]
+		public void StarsListTheStarsWithTheirSpectrumColour()
+		{
+			NatalChart();
+			InWindow<PositionOfBody>(new FrmCoorListStars(""), (rows, g) =>
+			{
+				int i = Array.FindIndex(rows, p => p.Name == "Aldebaran");
+				Assert.StartsWith("K5", rows[i].Spectrum);
+				Assert.Equal(rows[i].StarColor, g.Rows[i].Cells["Spectrum"].InheritedStyle.ForeColor);
+			});
+		}
+
+		[Fact]
+		public void MidpointsListTheSunMoonMidpoint()
+		{
+			NatalChart();
+			InWindow<PositionOfBody>(new FrmMidpointsList(), (rows, g) =>
+				Assert.Equal((280.3747 + 223.3239) / 2, (double)rows.First().Lon, 2));
+		}
+
+		[Fact]
+		public void AspectListHoldsTheSeparatingSunMoonSextile()
+		{
+			NatalChart();
+			InWindow<AstroEvent>(new FrmAspectList(), (rows, g) =>
+			{
+				AstroEvent e = rows.Single(a => new[] { a.Pos[0].Obj, a.Pos[1].Obj }.OrderBy(b => b).SequenceEqual(new[] { Body.Sun, Body.Moon }));
+				Assert.Equal(60, e.AI.Value);
+				Assert.False(e.AI.Applying);
+			});
+		}
+
+		/// <summary>
+		/// Sun-Moon 57.05°: a sextile 2.95° wide, separating (the Moon runs on toward the conjunction), so the real orb
+		/// is positive; Sun-Jupiter 104.9° is in no orb (180 marks "no aspect").
+		/// </summary>
+		[Fact]
+		public void AspectTableGivesOrbAndSeparationAndNoAspectOutsideTheOrb()
+		{
+			NatalChart();
+			AspectInfo sextile = Desk.AspTbl[0].Asp(Body.Sun, Body.Moon), none = Desk.AspTbl[0].Asp(Body.Sun, Body.Jupiter);
+			Assert.True(sextile.IsAspect);
+			Assert.Equal(2.95, sextile.OrbReal, 2);
+			Assert.False(none.IsAspect);
+			Assert.Equal(180, none.OrbReal);
+		}
+
+		/// <summary>
+		/// The table's rich-text cell shows the aspect glyph (Mono's RichTextBox writes it as RTF no reader takes back)
+		/// and paints it (Mono draws no text in a row of just the height the cell asks for).
+		/// </summary>
+		[Fact]
+		public void AspectTableWindowShowsAndPaintsTheAspectGlyph()
+		{
+			NatalChart();
+			var sets = new ObjSet[2];
+			for (int i = 0; i <= 1; i++) { sets[i] = new ObjSet(Config.My.AspectTableSet[i]); sets[i].Load(); }
+			using (var frm = new FrmAspectTable(Desk.Charts, Desk.AspTbl, sets, 0))
+			{
+				frm.Show();
+				Application.DoEvents();
+				var g = (AspectGridView)frm.flowLayoutPanel1.Controls[0];
+				DataGridViewCell cell = g.Rows[0].Cells[1];
+				Assert.Contains(Desk.AspTbl[0].Asp(Body.Sun, Body.Moon).Symbol, (string)cell.FormattedValue);
+				Rectangle r = g.GetCellDisplayRectangle(1, 0, false);
+				using (var bmp = new Bitmap(g.Width, g.Height))
+				{
+					g.DrawToBitmap(bmp, new Rectangle(0, 0, g.Width, g.Height));
+					Assert.Contains(Enumerable.Range(r.Left + 2, r.Width - 4).SelectMany(x => Enumerable.Range(r.Top + 2, r.Height - 4).Select(y => bmp.GetPixel(x, y))), c => c.GetBrightness() < 0.5);
+				}
+				frm.Close();
+			}
+		}
+
+		/// <summary> London, 1 January 2000: the Sun rises at 8:06 and sets at 16:02 UT (HM Nautical Almanac Office). </summary>
+		[Fact]
+		public void RisesAndSetsGiveTheSunsTimesForThePlace()
+		{
+			NatalChart();
+			InWindow<DataRowView>(new FrmRiseSets(true, false), (rows, g) =>
+			{
+				DataRow sun = rows.Single(r => (string)r["Name"] == Str.BodyName(Body.Sun, false, NameFlags.None)).Row;
+				Assert.Equal(new TimeSpan(8, 6, 0).TotalMinutes, ((DateTimeOffset)sun["Rise"]).UtcDateTime.TimeOfDay.TotalMinutes, 0);
+				Assert.Equal(new TimeSpan(16, 2, 0).TotalMinutes, ((DateTimeOffset)sun["Set"]).UtcDateTime.TimeOfDay.TotalMinutes, 0);
+			});
+		}
+
+		/// <summary> The planets of the distribution the chart does not compute (no Isida, Vulcanus, White Moon here) are left out. </summary>
+		[Fact]
+		public void CoordinatesReportDistributesThePlanetsTheChartHas()
+		{
+			Chart ch = NatalChart();
+			string html = new RptStatistics(ch).TransformText();
+			Assert.Contains(Str.GetResourceString("txtRptPlnDistribution", "Distribution of Planets"), html);
+			Assert.DoesNotContain(Body.Isida, new PlanetDistribution(ch).planets);
+		}
+
+		/// <summary> 10°59'40" to the minute is 11°00, not 10°60. </summary>
+		[Fact]
+		public void DegreeToTheMinuteCarriesSixtyMinutes()
+		{
+			Assert.Equal("11°00", string.Format("{0:dm}", new Degree(10, 59, 40)));
+		}
+
+		/// <summary> Mono's settings provider ignores SettingsKey: one window's placement became every window's. </summary>
+		[Fact]
+		public void EachWindowKeepsItsOwnPlacement()
+		{
+			using (Form a = new Form { Name = "TestFormA", Size = new Size(500, 400) }, b = new Form { Name = "TestFormB", Size = new Size(300, 200) })
+			{
+				a.SaveFormSettings();
+				b.SaveFormSettings();
+				Assert.Equal(new Size(500, 400), a.GetFormSettings().Size);
+			}
+		}
+	}
+}
