@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 
 namespace Garvevia.ui
@@ -40,9 +41,14 @@ namespace Garvevia.ui
 
         private void FrmAspectTable_Load(object sender, System.EventArgs e)
         {
+            // The panel scrolls: a table larger than the screen opens at the screen's size.
+            System.Drawing.Rectangle screen = Screen.FromControl(this).WorkingArea;
             if (!Misc.RestoreFormSettings(this, false, true))
-                ClientSize = new System.Drawing.Size(_grid.Width + flowLayoutPanel1.Padding.Horizontal + 20,
-                    _grid.Height + flowLayoutPanel1.Padding.Vertical + 20);
+            {
+                ClientSize = new System.Drawing.Size(Math.Min(_grid.Width + flowLayoutPanel1.Padding.Horizontal + 20, screen.Width - (Width - ClientSize.Width)),
+                    Math.Min(_grid.Height + flowLayoutPanel1.Padding.Vertical + 20, screen.Height - (Height - ClientSize.Height)));
+                Misc.ToScreenCenter(this);
+            }
         }
 
         private void FrmAspectTable_FormClosing(object sender, FormClosingEventArgs e)
