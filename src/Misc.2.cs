@@ -1095,8 +1095,12 @@ namespace Garvevia
       // Width is the form chrome plus the grid's preferred width, at least minWidth and at most
       // the room right of the form. A form of 600 with a grid of 500 preferring 900 gives 1000,
       // capped at 920 if only 920 pixels remain. Height has no minimum.
-      frm.Width = Math.Min(Math.Max(frm.Width - dgv.Width + dgv.PreferredSize.Width, minWidth), screenSize.Width);
-      frm.Height = Math.Min(frm.Height - dgv.Height + dgv.PreferredSize.Height, screenSize.Height);
+      // Mono's grid gives its present size as its preferred size; there the size of its columns and rows is taken.
+      Size preferred = Type.GetType("Mono.Runtime") == null ? dgv.PreferredSize : new Size(
+        dgv.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Sum(c => c.Width) + (dgv.RowHeadersVisible ? dgv.RowHeadersWidth : 0) + 2,
+        dgv.Rows.Cast<DataGridViewRow>().Where(r => r.Visible).Sum(r => r.Height) + (dgv.ColumnHeadersVisible ? dgv.ColumnHeadersHeight : 0) + 2);
+      frm.Width = Math.Min(Math.Max(frm.Width - dgv.Width + preferred.Width, minWidth), screenSize.Width);
+      frm.Height = Math.Min(frm.Height - dgv.Height + preferred.Height, screenSize.Height);
     }
 
     public static void ErrorMessage(string text, string caption = null)

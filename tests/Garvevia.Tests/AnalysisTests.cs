@@ -39,12 +39,16 @@ namespace Garvevia.Tests
 			}
 		}
 
+		/// <summary> The window opens fitted to its grid's columns (Mono's grid reports its present size as preferred). </summary>
 		[Fact]
-		public void CoordinatesListTheChartsBodies()
+		public void CoordinatesListTheChartsBodiesInAWindowFittingTheColumns()
 		{
 			Chart ch = NatalChart();
 			InWindow<PositionOfBody>(new FrmCoorList(), (rows, g) =>
-				Assert.Equal((double)ch.Pl[Body.Sun].Lon, (double)rows.Single(p => p.Obj == Body.Sun).Lon, 6));
+			{
+				Assert.Equal((double)ch.Pl[Body.Sun].Lon, (double)rows.Single(p => p.Obj == Body.Sun).Lon, 6);
+				Assert.True(g.Width >= g.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Sum(c => c.Width) + g.RowHeadersWidth);
+			});
 		}
 
 		/// <summary> Mono's grid binds rows without RowsAdded, which left the spectrum black on its black cells. </summary>
