@@ -344,7 +344,7 @@ namespace Garvevia
                 var period = new IntPeriod();
 
                 if (new FrmChartInfo(ci, tsmi.Text, Desk.WorkList.ChartList, period,
-                    CIFlags.HideHS | CIFlags.HideMemo | CIFlags.HideMethod | CIFlags.DisableSourceChart| CIFlags.ShowGestationalAge)
+                    CIFlags.HideHS | CIFlags.HideMemo | CIFlags.HideMethod | CIFlags.DisableSourceChart| CIFlags.ShowGestationalAge | CIFlags.ShowThAdvanced)
                 {
                     lblSource1 = {Text = Str.GetResourceString("Chart for Rectification")},
                     PlaceTitle = Str.GetResourceString("Place of conception")

@@ -19,7 +19,9 @@ namespace Garvevia
     BindingList<ChartInfo> _workList;
     AstroEventList _eventList = new AstroEventList();
     IntPeriod _param;
-    static double[] TrutinaDays = new double[] { 0, 3, 14 };
+    // Days from conception to birth for each GestationalAge, 6 to 10 months; nine months are the
+    // Trutina's 273 days.
+    static double[] TrutinaDays = new double[] { 182, 212, 243, 273, 303 };
 
     public AspectSystem SA { get { return _SA; } set { _SA = value; } }
     public AstroEventList EventList { get { return _eventList; } }
@@ -328,7 +330,6 @@ namespace Garvevia
         Ephem.SetTopoLocation(_natal);
         _natal.Calc(objset, false);
 
-        // gAge indexes TrutinaDays, so it must be 0, 1 or 2.
         bool conc = TrutinaHermetis(_natal, prepos_L, TrutinaDays[(int)_param.gAge], out concDt, out orb, out house, out Point, out eps, out pnHouse);
         asp = new AspectInfo();
         // Only events within orb get an aspect; Arc keeps the signed orb for every event.

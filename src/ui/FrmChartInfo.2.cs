@@ -174,11 +174,15 @@ namespace Garvevia.ui
             this.dtbDateEnd.DataBindings.Add("Value", _aParams, "DtEnd.Date");
         }
 
+        /// <summary>The start date the period end was last counted from.</summary>
+        private DateTime _periodStart;
+
         private void Params_PeriodChanged(object sender, EventArgs e)
         {
             // The end is the last tick of the final day of the period. Example: date 1 March and
             // Period 10 give 10 March 23:59:59.9999999 at the chart's offset.
             _aParams.DtEnd = new EDateTime(_ci.DT.Date.AddDays(_aParams.Period).AddTicks(-1), _ci.DT.Offset);
+            _periodStart = _ci.DT.Date;
             // DtEnd is replaced by a new object, so the binding on DtEnd.Date is reread explicitly
             // to show the new value. The checks skip this until the binding exists.
             if (this.dtbDateEnd.Visible)

@@ -163,7 +163,8 @@ namespace Garvevia.ui
         private void cmbEra_Validated(object sender, EventArgs e)
         {
             lePlace.UpdateTZoffset();
-            if (_aParams != null)
+            // Only a new start moves the end: validating the boxes again on OK keeps the end typed.
+            if (_aParams != null && _ci.DT.Date != _periodStart)
                 Params_PeriodChanged(sender, e);
         }
 

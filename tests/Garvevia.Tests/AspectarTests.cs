@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Linq;
 using Garvevia;
 using Xunit;
@@ -14,23 +15,48 @@ namespace Garvevia.Tests
 		/// Aspectar > Current aspects (Tag Horar, internal aspects) over January and February 2024 finds the Sun-Moon
 		/// conjunctions at the new moons the US Naval Observatory publishes: 2024-01-11 11:57 UT and 2024-02-09 22:59 UT.
 		/// </summary>
+		internal static ChartInfo Natal() => new ChartInfo(ChartType.Natal)
+		{
+			DT = new EDateTime(2000, 1, 1, 12, 0, 0, TimeSpan.Zero),
+			Place = new Location("London", 51.3000, -0.0700)
+		};
+
+		/// <summary>
+		/// tsmiAspectar_Click, aspectarDialog, then what FrmChartInfo sets: the start at midnight, the period's end, the
+		/// aspected chart (cmbAspectedChart: the source chart, or none for internal aspects) and the template's choices.
+		/// </summary>
+		static Aspectar Run(ChartInfo ci, DateTime start, int days, ChartInfo fixedCI, Action<AspectarParams> template = null)
+		{
+			ci.DT = new EDateTime(start, TimeSpan.Zero);
+			var prms = new AspectarParams(ci.MeanType, ci.MeanType) { Period = days };
+			prms.DtEnd = new EDateTime(start.AddDays(days).AddTicks(-1), TimeSpan.Zero);
+			prms.FixedCI = fixedCI;
+			template?.Invoke(prms);
+			var asp = new Aspectar(ci, prms, null);
+			asp.Calc(null);
+			return asp;
+		}
+
+		/// <summary> The aspect table of the charts a row shows on the wheel, cast some minutes after the event. </summary>
+		static AspectInfo CastAt(Aspectar asp, AstroEvent ev, double minutes = 0)
+		{
+			var bodies = new[] { ev.Pos[0].Obj, ev.Pos[1].Obj };
+			var moving = new Chart(new ChartInfo(asp.TransitCI) { DT = new EDateTime(ev.Dt.MJD + minutes / 1440, ev.Dt.Offset) });
+			moving.Calc(bodies, true);
+			Chart fixedChart = moving;
+			if (asp.AParams.FixedCI != null)
+				(fixedChart = new Chart(asp.AParams.FixedCI)).Calc(bodies, true);
+			return new AspectTable(asp.AParams.SA, fixedChart, moving, asp.AParams.Apoints).AspArc(ev.Pos[1].Obj, ev.Pos[0].Obj, ev.AI.a);
+		}
+
+		/// <summary>
+		/// Aspectar > Current aspects (Tag Horar, internal aspects) over January and February 2024 finds the Sun-Moon
+		/// conjunctions at the new moons the US Naval Observatory publishes: 2024-01-11 11:57 UT and 2024-02-09 22:59 UT.
+		/// </summary>
 		[Fact]
 		public void CurrentAspectsFindTheNewMoonsWithinMinutes()
 		{
-			var natal = new ChartInfo(ChartType.Natal)
-			{
-				DT = new EDateTime(2000, 1, 1, 12, 0, 0, TimeSpan.Zero),
-				Place = new Location("London", 51.3000, -0.0700)
-			};
-			// tsmiAspectar_Click, aspectarDialog, then what FrmChartInfo sets: the start at midnight, the period's end,
-			// and no aspected chart (the first entry, internal aspects, for a chart without a reference).
-			var ci = new ChartInfo(ChartType.Horar, natal) { DT = new EDateTime(2024, 1, 1, 0, 0, 0, TimeSpan.Zero) };
-			var prms = new AspectarParams(ci.MeanType, ci.MeanType);
-			prms.Period = 60;
-			prms.DtEnd = new EDateTime(ci.DT.Date.AddDays(prms.Period).AddTicks(-1), ci.DT.Offset);
-			prms.FixedCI = null;
-			var asp = new Aspectar(ci, prms, null);
-			asp.Calc(null);
+			var asp = Run(new ChartInfo(ChartType.Horar, Natal()), new DateTime(2024, 1, 1), 60, null);
 
 			var newMoons = asp.EventList.Where(ev => ev.Kind == EventKind.Aspect && ev.AI.Value == 0
 				&& new[] { ev.Pos[0].Obj, ev.Pos[1].Obj }.OrderBy(b => b).SequenceEqual(new[] { Body.Sun, Body.Moon }.OrderBy(b => b)))
@@ -38,6 +64,122 @@ namespace Garvevia.Tests
 			Assert.Equal(2, newMoons.Count);
 			Assert.InRange((newMoons[0] - new DateTime(2024, 1, 11, 11, 57, 0)).TotalMinutes, -2, 2);
 			Assert.InRange((newMoons[1] - new DateTime(2024, 2, 9, 22, 59, 0)).TotalMinutes, -2, 2);
+		}
+
+		/// <summary>
+		/// Aspectar > Progressions > Custom with the source chart aspected: every aspect of the progressed chart to the
+		/// natal one over a year is exact in the aspect table of the two charts the row puts on the wheel.
+		/// </summary>
+		[Fact]
+		public void ProgressionsToNatalAreExactInTheChartsOfTheirRows()
+		{
+			var natal = Natal();
+			var asp = Run(new ChartInfo(ChartType.Progressions, natal), new DateTime(2024, 1, 1), 366, natal);
+
+			Assert.Contains(asp.EventList, ev => ev.Kind == EventKind.Aspect && ev.Pos[0].Obj == Body.Moon);
+			Assert.All(asp.EventList.Where(ev => ev.Kind == EventKind.Aspect), ev => Assert.InRange(CastAt(asp, ev).OrbAbs, 0, 0.01));
+		}
+
+		/// <summary>
+		/// Analysis > Leave of Moon from a chart: the Moon's last aspect in its sign is exact at its time, and the list
+		/// ends with the Moon on the border of the next sign.
+		/// </summary>
+		[Fact]
+		public void LeaveOfMoonGivesTheLastAspectAndTheSignExit()
+		{
+			var ci = new ChartInfo(Natal());
+			Aspectar.MoonLeave(ci, out Aspectar asp, null);
+
+			AstroEvent last = Assert.Single(asp.EventList, ev => ev.Kind == EventKind.Aspect);
+			Assert.InRange(CastAt(asp, last).OrbAbs, 0, 0.01);
+			AstroEvent exit = asp.EventList.Last();
+			Assert.Equal(EventKind.Ingress, exit.Kind);
+			var moon = new Chart(new ChartInfo(ci) { DT = exit.Dt });
+			moon.Calc(new[] { Body.Moon }, true);
+			double lon = (double)moon.Coor(Body.Moon).Lon;
+			Assert.InRange(Misc.Range(lon - Math.Round(lon / 30) * 30, -180, 180), -0.01, 0.01);
+			Assert.True(last.Dt.MJD < exit.Dt.MJD);
+		}
+
+		/// <summary>
+		/// The event rules, internal aspects from 15 March 2024 for 45 days: Mercury's stations at the published
+		/// 2024-04-01 22:14 UT (retrograde) and 2024-04-25 12:54 UT (direct), the Sun into Aries at the equinox
+		/// 2024-03-20 03:06 UT, and each entering or leaving of an orb where a chart a minute before and one a minute
+		/// after lie on the two sides of the orb. Published times are of apparent positions: light time is set on.
+		/// </summary>
+		[Fact]
+		public void EventRulesStationsIngressAndOrbBounds()
+		{
+			bool light = Config.My.LightSpeedCorr;
+			Config.My.LightSpeedCorr = true;
+			try
+			{
+				var asp = Run(new ChartInfo(ChartType.Horar, Natal()), new DateTime(2024, 3, 15), 45, null,
+					p => { p.CalcStations = true; p.CalcIngress = true; p.WithOrbs = true; });
+				double Off(EventKind kind, Body b, DateTime published) =>
+					(asp.EventList.First(ev => ev.Kind == kind && ev.Pos[0].Obj == b).Dt.DT.UtcDateTime - published).TotalMinutes;
+
+				Assert.InRange(Off(EventKind.StationR, Body.Mercury, new DateTime(2024, 4, 1, 22, 14, 0)), -2, 2);
+				Assert.InRange(Off(EventKind.StationD, Body.Mercury, new DateTime(2024, 4, 25, 12, 54, 0)), -2, 2);
+				Assert.InRange(Off(EventKind.Ingress, Body.Sun, new DateTime(2024, 3, 20, 3, 6, 0)), -2, 2);
+				var bounds = asp.EventList.Where(ev => ev.Kind == EventKind.Aspect && ev.AI.OrbAbs > 0).Take(30).ToList();
+				Assert.NotEmpty(bounds);
+				Assert.All(bounds, ev => Assert.NotEqual(CastAt(asp, ev, -1).IsAspect, CastAt(asp, ev, 1).IsAspect));
+			}
+			finally { Config.My.LightSpeedCorr = light; }
+		}
+	}
+
+	/// <summary> Rectification > First wedding and > Trutina Hermetis, run as FrmMain's menu handlers run them. </summary>
+	public class RectificationTests
+	{
+		static RectificationTests() => ProgramStart.Done();
+
+		/// <summary>
+		/// First wedding: the natal hour around the chart's time, a row a minute, each giving the profected aspect; the
+		/// rows proposed (highlighted) are where an aspect is closest to exact.
+		/// </summary>
+		[Fact]
+		public void FirstWeddingListsTheHourAroundBirthAndMarksTheClosestAspect()
+		{
+			var natal = AspectarTests.Natal();
+			var ci = new ChartInfo(ChartType.Directions, natal) { DT = new EDateTime(2026, 6, 20, 12, 0, 0, TimeSpan.Zero) };
+			ci.CalcMethod.Degrees = 30d;
+			ci.CalcMethod.ForDays = 365.25;
+			ci.CalcMethod.Name = "Profections";
+			var rect = new Rectification(ci, new BindingList<ChartInfo>(), new IntPeriod(), null);
+			rect.FirstWedding();
+
+			var list = rect.EventList;
+			Assert.Equal(121, list.Count);
+			Assert.Equal(natal.DT.MJD - 1 / 24d, list[0].Dt.MJD, 6);
+			double Orb(int i) => Math.Abs((double?)list[i].AspectOrbis ?? 100);
+			var marked = Enumerable.Range(1, list.Count - 2).Where(i => list[i].Highlight).ToList();
+			Assert.NotEmpty(marked);
+			Assert.All(marked, i => Assert.True(Orb(i) <= Orb(i - 1) && Orb(i) <= Orb(i + 1)));
+		}
+
+		/// <summary>
+		/// Trutina Hermetis with 10 months (the last gestational age) and the orb set in FrmChartInfo (THOrb): each
+		/// candidate's conception lies within a lunar month of 10 months before, and the candidates kept are within the orb.
+		/// </summary>
+		[Fact]
+		public void TrutinaHermetisFindsConceptionsTenMonthsEarlierWithinTheOrbSet()
+		{
+			var natal = AspectarTests.Natal();
+			var ci = new ChartInfo(ChartType.Phenomena, natal);
+			ci.Place = new Location(ci.CalcMethod.Reference[0].Place);
+			var period = new IntPeriod { inInt = DateInterval.Minute, inInc = 30, stepInc = 5, gAge = GestationalAge.GestationalAge10 };
+			var rect = new Rectification(ci, new BindingList<ChartInfo>(), period, null);
+			decimal orb = Properties.Settings.Default.THOrb;
+			Properties.Settings.Default.THOrb = 5;
+			try { rect.PreNat(); }
+			finally { Properties.Settings.Default.THOrb = orb; }
+
+			Assert.Equal(natal.DT.MJD - 30 / 1440d, rect.EventList[0].Dt.MJD, 6);
+			Assert.All(rect.EventList, ev => Assert.InRange(-(double)ev.DaysToRef, 303 - 28, 303 + 28));
+			Assert.Contains(rect.EventList, ev => ev.AI.a != null);
+			Assert.All(rect.EventList.Where(ev => ev.AI.a != null), ev => Assert.InRange(Math.Abs(ev.AI.Arc), 0, 5));
 		}
 	}
 }
