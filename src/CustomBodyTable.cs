@@ -240,8 +240,9 @@ public class CustomBodyTable : List<CustomBody>
          { }
       }
 
-      filtered = new HashSet<CustomBody>( this.Where( b => !checkModified ||
-         b.ModifiedLoc || ((b.IsUser || b.Modified) && b.HasLocale) ) );
+      // Where the text language has no file of its own, fileLoc is the table file just written.
+      filtered = new HashSet<CustomBody>( this.Where( b => fileLoc != file && (!checkModified ||
+         b.ModifiedLoc || ((b.IsUser || b.Modified) && b.HasLocale)) ) );
       if ( filtered.Any() )
       {
          StreamWriter sl = null;
@@ -268,7 +269,7 @@ public class CustomBodyTable : List<CustomBody>
             sl.Close();
          }
       }
-      else
+      else if ( fileLoc != file )
       {
          try {
             File.Delete( fileLoc );

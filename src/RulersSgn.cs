@@ -318,10 +318,11 @@ namespace Garvevia
 				}
 				Rulers[i] = ParseString(arrText[i]);
 			}
-			// These go through the properties, so a non-blank row 13 (Nocturnal) clears a retro
-			// flag set by the line above, and both lines mark the table unsaved.
-			R2Retro = arrText.Count > 12 && !string.IsNullOrWhiteSpace(arrText[12]);
-			R2Night = arrText.Count > 13 && !string.IsNullOrWhiteSpace(arrText[13]);
+			// The line after the twelve signs names the mode ToString wrote ("Ruler2 = Retrograde" or
+			// "Ruler2 = Nocturnal"); blank lines were skipped. Both go through the properties, so
+			// they mark the table unsaved.
+			R2Retro = arrText.Count > 12 && arrText[12].Contains("Retrograde");
+			R2Night = arrText.Count > 12 && arrText[12].Contains("Nocturnal");
 			SetChangedEvents();
 		}
 

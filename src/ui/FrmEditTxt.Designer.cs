@@ -39,7 +39,7 @@ namespace Garvevia.ui
             this.pnlBottom.Controls.Add(this.btnOK);
             this.pnlBottom.Controls.Add(this.btnCancel);
             this.pnlBottom.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.pnlBottom.Height = 40;
+            this.pnlBottom.Size = new System.Drawing.Size(590, 40);
             this.pnlBottom.Name = "pnlBottom";
             this.pnlBottom.TabIndex = 1;
             // 

@@ -38,6 +38,7 @@ namespace Garvevia.ui
             for (var i = 0; i < 3; i++)
             {
                 var bd = (DataGridViewComboBoxColumn)dgvRulers.Columns[i];
+                bd.CellTemplate = new ListComboCell();
                 bd.DataSource = bodies;
                 // Only the second-ruler column can carry the retrograde mark.
                 bd.DisplayMember = (i == 1) && (Rulers?.R2Retro ?? false) ? "GlyphRetro" : "Glyph";
@@ -73,6 +74,7 @@ namespace Garvevia.ui
             for (var i = 0; i < 2; i++)
             {
                 var bd = (DataGridViewComboBoxColumn)dgvRulers.Columns[i];
+                bd.CellTemplate = new ListComboCell();
                 bd.DataSource = bodies;
                 bd.DisplayMember = "GlyphedName"; 
                 bd.ValueMember = "Obj";
