@@ -166,7 +166,9 @@ namespace Garvevia
 				}
 				else
 				{
-					dgv.Rows[row].Height = dgv.DefaultCellStyle.Font.Height + 2;
+					// Mono draws no cell text line taller than the cell less 2 pixels, so there the
+					// row is a pixel taller.
+					dgv.Rows[row].Height = dgv.DefaultCellStyle.Font.Height + 2 + (Environment.OSVersion.Platform == PlatformID.Win32NT ? 0 : 1);
 				}
 				row++;
 			}
