@@ -417,7 +417,8 @@ namespace Garvevia
 
 		/// <summary>
 		/// Takes the data of src, finds the event moment again, and updates the copies of this chart
-		/// in list and the charts built from it in list and in other.
+		/// in list and on the desk (Desk.Charts, which Desk.Invalidate recalculates), and the charts
+		/// built from it in list and in other.
 		/// </summary>
 		public void UpdateData(ChartInfo src, IList<ChartInfo> list, ChartInfo other = null)
 		{
@@ -432,6 +433,9 @@ namespace Garvevia
 						ci.CopyData(this);
 						ci.OnPropertyChanged(String.Empty);
 					}
+			foreach (ChartInfo ci in Desk.Charts)
+				if (ci != null && !ReferenceEquals(ci, this) && ci._instanceID == _instanceID)
+					ci.CopyData(this);
 
 			UpdateInheritors(list, other);
 		}

@@ -192,11 +192,12 @@ namespace Garvevia
         {
             Panel p = pnlChart;
             // The bitmap is made from the panel's Graphics so it gets the screen resolution. It is
-            // disposed after copying, because the clipboard keeps its own copy of the image.
+            // disposed after copying, because the clipboard is given its own copy of the image
+            // (Mono's clipboard keeps the very image it is given).
             using (var bmpTest = new Bitmap(p.Width, p.Height, p.CreateGraphics()))
             {
                 Misc.DrawToBitmap(p, bmpTest, p.ClientRectangle);
-                Clipboard.SetImage(bmpTest);
+                Clipboard.SetImage(new Bitmap(bmpTest));
             }
         }
 
