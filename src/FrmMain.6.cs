@@ -340,6 +340,9 @@ namespace Garvevia
 
 		private void bsChartList_CurrentItemChanged(object sender, EventArgs e)
 		{
+			// Mono's bindings don't follow a chart's property changes (a picture added, data edited): read them again.
+			pbxPicture.DataBindings[0].ReadValue();
+			txbChartInfo.DataBindings[0].ReadValue();
 			RefreshPictureBox();
 		}
 

@@ -106,5 +106,32 @@ namespace Garvevia.Tests
 			Assert.False(date.IsValid());
 			Assert.False(time.IsValid());
 		}
+
+		[Fact]
+		public void APictureAddedToTheCurrentChartShowsBesideItsInfoAndGoesWithDelete()
+		{
+			ProgramStart.Done();
+			string file = System.IO.Path.GetTempFileName();
+			using (var bm = new System.Drawing.Bitmap(20, 30))
+				bm.Save(file, System.Drawing.Imaging.ImageFormat.Png);
+			Properties.Settings.Default.CallUpgrade = false;
+			using (var frm = new FrmMain())
+			{
+				frm.Show();
+				Application.DoEvents();
+				var pbx = (PictureBox)typeof(FrmMain).GetField("pbxPicture", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
+				Action<string> click = name => typeof(FrmMain).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { null, EventArgs.Empty });
+				// Add picture loads the file into the current chart and refreshes the list's current item.
+				Desk.WorkList.ChartList[0].LoadPicture(file);
+				click("bsChartList_CurrentItemChanged");
+				Assert.True(pbx.Visible);
+				Assert.Equal(20, pbx.Image.Width);
+				click("deletePictureToolStripMenuItem_Click");
+				Assert.False(pbx.Visible);
+				Assert.Null(Desk.WorkList.ChartList[0].Picture);
+				frm.Close();
+			}
+			typeof(Desk).GetField("ActiveChartsChanged", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		}
 	}
 }
