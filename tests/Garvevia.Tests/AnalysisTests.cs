@@ -101,7 +101,7 @@ namespace Garvevia.Tests
 
 		/// <summary>
 		/// The table's rich-text cell shows the aspect glyph (Mono's RichTextBox writes it as RTF no reader takes back)
-		/// and paints it (Mono draws no text in a row of just the height the cell asks for).
+		/// and paints it (Mono draws no text in a row of just the height the cell asks for); the headers are glyphs.
 		/// </summary>
 		[Fact]
 		public void AspectTableWindowShowsAndPaintsTheAspectGlyph()
@@ -114,6 +114,8 @@ namespace Garvevia.Tests
 				frm.Show();
 				Application.DoEvents();
 				var g = (AspectGridView)frm.flowLayoutPanel1.Controls[0];
+				// The Sun's column shows its glyph as its row does (Mono's column Name setter overwrote it with the name).
+				Assert.Equal(g.Rows[0].HeaderCell.Value, g.Columns[0].HeaderCell.Value);
 				DataGridViewCell cell = g.Rows[0].Cells[1];
 				Assert.Contains(Desk.AspTbl[0].Asp(Body.Sun, Body.Moon).Symbol, (string)cell.FormattedValue);
 				Rectangle r = g.GetCellDisplayRectangle(1, 0, false);
