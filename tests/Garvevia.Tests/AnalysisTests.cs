@@ -151,6 +151,15 @@ namespace Garvevia.Tests
 			Assert.DoesNotContain(Body.Isida, new PlanetDistribution(ch).planets);
 		}
 
+		/// <summary> The shipped library's text for the Sun in Capricorn (the J2000 Sun at 280°) is in the chart's interpretation. </summary>
+		[Fact]
+		public void InterpretationGivesTheTextOfTheSunsSign()
+		{
+			NatalChart();
+			string text = new Interpretation(Desk.Charts, Desk.AspTbl, Config.ilChart[0], false, null).InterpretationText();
+			Assert.Contains("Serious and ambitious.", text);
+		}
+
 		/// <summary> 10°59'40" to the minute is 11°00, not 10°60. </summary>
 		[Fact]
 		public void DegreeToTheMinuteCarriesSixtyMinutes()
