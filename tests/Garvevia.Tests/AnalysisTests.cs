@@ -101,7 +101,7 @@ namespace Garvevia.Tests
 
 		/// <summary>
 		/// The table's rich-text cell shows the aspect glyph (Mono's RichTextBox writes it as RTF no reader takes back)
-		/// and paints it (Mono draws no text in a row of just the height the cell asks for).
+		/// and paints it (Mono draws no text in a row of just the height the cell asks for); the headers are glyphs.
 		/// </summary>
 		[Fact]
 		public void AspectTableWindowShowsAndPaintsTheAspectGlyph()
@@ -114,6 +114,8 @@ namespace Garvevia.Tests
 				frm.Show();
 				Application.DoEvents();
 				var g = (AspectGridView)frm.flowLayoutPanel1.Controls[0];
+				// The Sun's column shows its glyph as its row does (Mono's column Name setter overwrote it with the name).
+				Assert.Equal(g.Rows[0].HeaderCell.Value, g.Columns[0].HeaderCell.Value);
 				DataGridViewCell cell = g.Rows[0].Cells[1];
 				Assert.Contains(Desk.AspTbl[0].Asp(Body.Sun, Body.Moon).Symbol, (string)cell.FormattedValue);
 				Rectangle r = g.GetCellDisplayRectangle(1, 0, false);
@@ -147,6 +149,15 @@ namespace Garvevia.Tests
 			string html = new RptStatistics(ch).TransformText();
 			Assert.Contains(Str.GetResourceString("txtRptPlnDistribution", "Distribution of Planets"), html);
 			Assert.DoesNotContain(Body.Isida, new PlanetDistribution(ch).planets);
+		}
+
+		/// <summary> The shipped library's text for the Sun in Capricorn (the J2000 Sun at 280°) is in the chart's interpretation. </summary>
+		[Fact]
+		public void InterpretationGivesTheTextOfTheSunsSign()
+		{
+			NatalChart();
+			string text = new Interpretation(Desk.Charts, Desk.AspTbl, Config.ilChart[0], false, null).InterpretationText();
+			Assert.Contains("Serious and ambitious.", text);
 		}
 
 		/// <summary> 10°59'40" to the minute is 11°00, not 10°60. </summary>
