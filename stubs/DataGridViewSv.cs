@@ -105,6 +105,30 @@ namespace Adv.Windows.Forms
 				RestoreColumns();
 		}
 
+		private System.ComponentModel.IBindingList _boundList;
+
+		/// <summary>
+		/// Mono adds the rows of a bound list without raising RowsAdded, where the forms style their rows: here it is
+		/// raised for all rows after the list is reset.
+		/// </summary>
+		protected override void OnDataSourceChanged(EventArgs e)
+		{
+			base.OnDataSourceChanged(e);
+			if (Type.GetType("Mono.Runtime") == null)
+				return;
+			if (_boundList != null)
+				_boundList.ListChanged -= BoundList_ListChanged;
+			_boundList = DataSource as System.ComponentModel.IBindingList;
+			if (_boundList != null)
+				_boundList.ListChanged += BoundList_ListChanged;
+		}
+
+		private void BoundList_ListChanged(object sender, System.ComponentModel.ListChangedEventArgs e)
+		{
+			if (e.ListChangedType == System.ComponentModel.ListChangedType.Reset && RowCount > 0)
+				OnRowsAdded(new DataGridViewRowsAddedEventArgs(0, RowCount));
+		}
+
 		private void Form_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			if (e.Cancel)
