@@ -148,13 +148,15 @@ namespace Garvevia
 
 			double m0 = TransitCI.ToMethodDT(StartDt).MJD;
 			double m1 = TransitCI.ToMethodDT(EndDt).MJD;
-			int n = (int)Math.Ceiling((m1 - m0) / AParams.Step);
+			// Converse methods run the moving chart's time backward; an end before the start finds nothing.
+			int dir = m1 < m0 ? -1 : 1;
+			int n = EndDt.MJD > StartDt.MJD ? (int)Math.Ceiling(Math.Abs(m1 - m0) / AParams.Step) : 0;
 			PB_Init(pb, n);
 
 			Sample prev = TakeSample(StartDt.MJD);
 			for (int i = 1; i <= n; i++)
 			{
-				double m = Math.Min(m0 + i * AParams.Step, m1);
+				double m = m0 + dir * Math.Min(i * AParams.Step, Math.Abs(m1 - m0));
 				Sample cur = TakeSample(i == n ? EndDt.MJD : RealMjd(m));
 				Compare(prev, cur);
 				prev = cur;
@@ -172,7 +174,7 @@ namespace Garvevia
 
 			if (AParams.CalcStations && AParams.CalcShadowPoints)
 				foreach (Body b in _movingBodies)
-					CalcShadows(b, m0, m1);
+					CalcShadows(b, Math.Min(m0, m1), Math.Max(m0, m1));
 			if (AParams.LastAspect)
 				KeepLastAspects();
 			EventList.SortByDate();

@@ -67,14 +67,19 @@ namespace Garvevia.Tests
 		}
 
 		/// <summary>
-		/// Aspectar > Progressions > Custom with the source chart aspected: every aspect of the progressed chart to the
-		/// natal one over a year is exact in the aspect table of the two charts the row puts on the wheel.
+		/// Aspectar > Progressions > Custom (and the converse preset, whose chart runs back in time) with the source chart
+		/// aspected: every aspect of the progressed chart to the natal one over a year is exact in the aspect table of
+		/// the two charts the row puts on the wheel.
 		/// </summary>
-		[Fact]
-		public void ProgressionsToNatalAreExactInTheChartsOfTheirRows()
+		[Theory]
+		[InlineData(1)]
+		[InlineData(-1)]
+		public void ProgressionsToNatalAreExactInTheChartsOfTheirRows(double days)
 		{
 			var natal = Natal();
-			var asp = Run(new ChartInfo(ChartType.Progressions, natal), new DateTime(2024, 1, 1), 366, natal);
+			var ci = new ChartInfo(ChartType.Progressions, natal);
+			ci.CalcMethod.Days = days;
+			var asp = Run(ci, new DateTime(2024, 1, 1), 366, natal);
 
 			Assert.Contains(asp.EventList, ev => ev.Kind == EventKind.Aspect && ev.Pos[0].Obj == Body.Moon);
 			Assert.All(asp.EventList.Where(ev => ev.Kind == EventKind.Aspect), ev => Assert.InRange(CastAt(asp, ev).OrbAbs, 0, 0.01));
