@@ -11,10 +11,7 @@ namespace Garvevia.Tests
 	{
 		static AspectarTests() => ProgramStart.Done();
 
-		/// <summary>
-		/// Aspectar > Current aspects (Tag Horar, internal aspects) over January and February 2024 finds the Sun-Moon
-		/// conjunctions at the new moons the US Naval Observatory publishes: 2024-01-11 11:57 UT and 2024-02-09 22:59 UT.
-		/// </summary>
+		/// <summary> A natal chart: London, 2000-01-01 12:00 UT. </summary>
 		internal static ChartInfo Natal() => new ChartInfo(ChartType.Natal)
 		{
 			DT = new EDateTime(2000, 1, 1, 12, 0, 0, TimeSpan.Zero),
@@ -51,7 +48,8 @@ namespace Garvevia.Tests
 
 		/// <summary>
 		/// Aspectar > Current aspects (Tag Horar, internal aspects) over January and February 2024 finds the Sun-Moon
-		/// conjunctions at the new moons the US Naval Observatory publishes: 2024-01-11 11:57 UT and 2024-02-09 22:59 UT.
+		/// conjunctions at the new moons the US Naval Observatory publishes: 2024-01-11 11:57 UT and 2024-02-09 22:59 UT;
+		/// an end date before the start finds nothing.
 		/// </summary>
 		[Fact]
 		public void CurrentAspectsFindTheNewMoonsWithinMinutes()
@@ -64,6 +62,7 @@ namespace Garvevia.Tests
 			Assert.Equal(2, newMoons.Count);
 			Assert.InRange((newMoons[0] - new DateTime(2024, 1, 11, 11, 57, 0)).TotalMinutes, -2, 2);
 			Assert.InRange((newMoons[1] - new DateTime(2024, 2, 9, 22, 59, 0)).TotalMinutes, -2, 2);
+			Assert.Empty(Run(new ChartInfo(ChartType.Horar, Natal()), new DateTime(2024, 2, 1), -30, null).EventList);
 		}
 
 		/// <summary>
