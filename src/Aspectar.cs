@@ -368,8 +368,8 @@ namespace Garvevia
 					Chart ch1 = ChartAt(r, one);
 					Position pos = ch1.Coor(b);
 					int s1 = (int)((double)pos.Lon / 30);
-					// Moving forward the sign is entered at its start, moving back at its end.
-					double border = pos.SpeedLon >= 0 ? s1 * 30 : s0 * 30;
+					// Moving forward the sign is entered at its start, moving back (or in a converse chart) at its end.
+					double border = (s1 - s0 + 12) % 12 == 1 ? s1 * 30 : s0 * 30;
 					EventList.Add(new AstroEvent(EventDt(r), b, pos, BodyGroup.Sign(s1), new Position(border, 0, 0, 0, 0, 0),
 						ch1.Eps, ch1.Eps, null, EventKind.Ingress));
 				}
