@@ -75,8 +75,6 @@ namespace Garvevia.ui
             this.SaveGridPosition();
             this.bsList.DataSource = this._list;
             this.RestoreGridPosition();
-            // Mono's grid adds bound rows without raising RowsAdded.
-            this.dgvList_RowsAdded(this.dgvList, new DataGridViewRowsAddedEventArgs(0, this.dgvList.RowCount));
         }
 
         private void FrmCoorListStars_FormClosing(object sender, FormClosingEventArgs e)
@@ -137,7 +135,6 @@ namespace Garvevia.ui
                         break;
                 }
             }
-            this.dgvList_RowsAdded(this.dgvList, new DataGridViewRowsAddedEventArgs(0, this.dgvList.RowCount));
         }
 
         /// <summary>
