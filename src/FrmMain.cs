@@ -224,6 +224,9 @@ namespace Garvevia
             // The splitter is restored right after the controls exist, before the grids and labels
             // are wired up.
             RestoreSplitterState();
+            // Mono's check box cell doesn't report its click as a dirty cell, which commits the chart 1/2 marks.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                dgvChartList.CellContentClick += (s, e) => dgvChartList.EndEdit();
             InitializePresetMenu(tsmiNewChart, new EventHandler(presetToolStripMenuItem_Click));
             InitializePresetMenu(tsmiAspectar, new EventHandler(aspectarMenuItem_Click));
             // Drops the last character of the designer text and keeps the rest as the "Now" prefix
