@@ -1,0 +1,228 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Garvevia;
+using Garvevia.ui;
+using Xunit;
+
+namespace Garvevia.Tests
+{
+	/// <summary>
+	/// The configuration window and its editors: each editor's object saved under another name (as Save as does) and
+	/// read back as the program reads it, and the configuration saved under a name and loaded.
+	/// </summary>
+	public class ConfigTests
+	{
+		/// <summary> Saves the object as a copy, loads the copy into a new object, then deletes the copy. </summary>
+		private static T SaveAndReload<T>(T obj, Func<T> load) where T : IFlatFileBased
+		{
+			obj.Name = "Test copy";
+			string path = FlatFileBased.PathFromName(obj, obj.Name);
+			try
+			{
+				Assert.True(obj.Save());
+				return load();
+			}
+			finally
+			{
+				File.Delete(path);
+			}
+		}
+
+		[Fact]
+		public void OkAppliesTheChangedHouseSystem()
+		{
+			ProgramStart.Done();
+			AstroConfig keep = Config.My;
+			try
+			{
+				using (var frm = new FrmConfig())
+				{
+					frm.Show();
+					var cmb = (ComboBox)typeof(FrmConfig).GetField("cmbHSdefault", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
+					cmb.SelectedValue = keep.HouseSysDefault == HS.EqAsc ? HS.Koch : HS.EqAsc;
+					frm.DialogResult = DialogResult.OK;
+					frm.Close();
+					Assert.Equal(cmb.SelectedValue, Config.My.HouseSysDefault);
+					Assert.NotSame(keep, Config.My);
+				}
+			}
+			finally
+			{
+				Config.My = keep;
+				Config.ApplyAstroConfig(false);
+			}
+		}
+
+		[Fact]
+		public void ColourSchemeCopyKeepsAChangedColour()
+		{
+			ProgramStart.Done();
+			var wcs = new WheelColorSettings("Standard");
+			Assert.True(wcs.Load());
+			wcs.WheelColorFire = Color.Lime;
+			var back = SaveAndReload(wcs, () => { var w = new WheelColorSettings("Test copy"); Assert.True(w.Load()); return w; });
+			Assert.Equal(Color.Lime.ToArgb(), back.WheelColorFire.ToArgb());
+		}
+
+		[Fact]
+		public void AspectSystemCopyKeepsAChangedOrbAndTheOrbIsUsed()
+		{
+			ProgramStart.Done();
+			Assert.True(AspectSystem.Load("Natal", out AspectSystem sa));
+			Aspect square = sa.Aspects.First(a => a.Value == 90);
+			// Orb group 3 is Mercury's; the pair takes the smaller orb (Mars has 6).
+			square.Orb[3].Orb = "5";
+			sa.Name = "Test copy";
+			try
+			{
+				Assert.True(sa.Save());
+				Assert.True(AspectSystem.Load("Test copy", out AspectSystem back));
+				Assert.Equal(5, back.GetOrb(back.Aspects.First(a => a.Value == 90), Body.Mercury, Body.Mars, true));
+			}
+			finally
+			{
+				File.Delete(Misc.GetUserFolder(Path.Combine(Properties.Settings.Default.SAFolder, "Test copy.sa")));
+			}
+		}
+
+		[Fact]
+		public void SignRulersCopyKeepsARulerAndTheSecondRulerMode()
+		{
+			ProgramStart.Done();
+			var rulers = new RulersSgn("Modern");
+			Assert.True(rulers.Load());
+			rulers[4].Ruler2 = Body.Jupiter;
+			rulers.R2Night = true;
+			var back = SaveAndReload(rulers, () => { var r = new RulersSgn("Test copy"); Assert.True(r.Load()); return r; });
+			Assert.Equal(Body.Jupiter, back[4].Ruler2);
+			// The nocturnal line follows a blank line, which the reader skips.
+			Assert.True(back.R2Night);
+			Assert.False(back.R2Retro);
+			rulers.R2Retro = true;
+			back = SaveAndReload(rulers, () => { var r = new RulersSgn("Test copy"); Assert.True(r.Load()); return r; });
+			Assert.True(back.R2Retro);
+			Assert.False(back.R2Night);
+		}
+
+		/// <summary> Faces, terms and house rulers as their editors save them, read back. </summary>
+		[Fact]
+		public void RulesFilesReloadAsSaved()
+		{
+			ProgramStart.Done();
+			var faces = new RulersDec("Chaldean");
+			Assert.True(faces.Load());
+			var facesBack = SaveAndReload(faces, () => { var r = new RulersDec("Test copy"); Assert.True(r.Load()); return r; });
+			var terms = new RulersTer("Egyptian");
+			Assert.True(terms.Load());
+			var termsBack = SaveAndReload(terms, () => { var r = new RulersTer("Test copy"); Assert.True(r.Load()); return r; });
+			for (int d = 0; d < 360; d += 5)
+			{
+				Assert.Equal(faces.GetRuler(new Degree(d)), facesBack.GetRuler(new Degree(d)));
+				Assert.Equal(terms.GetRuler(new Degree(d)), termsBack.GetRuler(new Degree(d)));
+			}
+			var houses = new RulersHou("Natural");
+			Assert.True(houses.Load());
+			var housesBack = SaveAndReload(houses, () => { var r = new RulersHou("Test copy"); Assert.True(r.Load()); return r; });
+			Assert.Equal(Body.Pluto, housesBack[7].Ruler2);
+			Assert.Equal(houses.RulersList(), housesBack.RulersList());
+		}
+
+		[Fact]
+		public void ObjectSetCopiesKeepTheirBodies()
+		{
+			ProgramStart.Done();
+			var set = new ObjSet("Planets and axes");
+			Assert.True(set.Load());
+			set.Remove(Body.Saturn);
+			var setBack = SaveAndReload(set, () => { var s = new ObjSet("Test copy"); Assert.True(s.Load()); return s; });
+			Assert.True(setBack.SetEquals(set));
+			var chartSet = new ObjSetChart("Standard");
+			Assert.True(chartSet.Load());
+			chartSet.Display.Remove(Body.Pluto);
+			var chartBack = SaveAndReload(chartSet, () => { var s = new ObjSetChart("Test copy"); Assert.True(s.Load()); return s; });
+			Assert.DoesNotContain(Body.Pluto, chartBack.Display);
+			Assert.Contains(Body.Neptune, chartBack.Display);
+		}
+
+		[Fact]
+		public void CustomBodyWithAFormulaIsSavedAndReadBack()
+		{
+			ProgramStart.Done();
+			var table = new CustomBodyTable();
+			table.Load();
+			var body = new CustomBody("", CustomBodyKind.Point) { EngName = "Test point", Formula = "MC + 20" };
+			body.ID = CustomBodyTable.GenerateID(table, CustomBodyKind.Point);
+			table.Add(body);
+			string folder = Misc.GetUserFolder(CustomBodyTable.FILE_PATH);
+			bool existed = Directory.Exists(folder);
+			try
+			{
+				Assert.True(table.Save());
+				var back = new CustomBodyTable();
+				Assert.True(back.Load());
+				CustomBody read = back.Single(b => b.ID == body.ID);
+				Assert.Equal("MC + 20", read.Formula);
+				Assert.Equal(CustomBodyKind.Point, read.Kind);
+			}
+			finally
+			{
+				if (!existed)
+					Directory.Delete(folder, true);
+			}
+		}
+
+		[Fact]
+		public void SiderealZodiacAddedIsSavedAndReadBack()
+		{
+			ProgramStart.Done();
+			string path = Misc.GetUserFolder(Properties.Settings.Default.AyansFileName);
+			Assert.False(File.Exists(path));
+			var zc = ZodiacCollection.Load();
+			zc.Add(new Zodiac(new Ayanamsa(true) { Name = "Test zodiac", InitVal = 30 }));
+			try
+			{
+				Assert.True(zc.Save());
+				Zodiac back = ZodiacCollection.Load().Zodiac("s_Test zodiac");
+				Assert.Equal(ZodType.Sidereal, back.Kind);
+				Assert.Equal(30, back.Ayan.InitVal);
+				Assert.Equal(zc.Count, ZodiacCollection.Load().Count);
+			}
+			finally
+			{
+				File.Delete(path);
+			}
+		}
+
+		[Fact]
+		public void ConfigurationSavedUnderANameLoadsBack()
+		{
+			ProgramStart.Done();
+			string keepName = Properties.Settings.Default.cfgName;
+			Misc.CloneViaXML(Config.My, out AstroConfig cfg);
+			cfg.HouseSysDefault = HS.EqAsc;
+			cfg.SAname = "Synastry";
+			// FrmConfig's Save as: the name given becomes the configuration's name, then the file is written.
+			Config.AstroConfigName = "Test config";
+			string path = Misc.GetUserFolder(Properties.Settings.Default.cfgName);
+			try
+			{
+				Assert.True(cfg.Save());
+				Properties.Settings.Default.cfgName = keepName;
+				// FrmConfig's Load: the file chosen in FrmFileOpen.
+				Assert.True(AstroConfig.LoadFromFile(path, out AstroConfig back));
+				Assert.Equal(HS.EqAsc, back.HouseSysDefault);
+				Assert.Equal("Synastry", back.SAname);
+				Assert.Equal("Test config", Config.AstroConfigName);
+			}
+			finally
+			{
+				Properties.Settings.Default.cfgName = keepName;
+				File.Delete(path);
+			}
+		}
+	}
+}
