@@ -243,6 +243,9 @@ namespace Garvevia
             lblChart2Info.BringToFront();
             lblChart3Info.Parent = pnlChart;
             lblChart3Info.BringToFront();
+            // Mono raises a status label's MouseHover, which shows its hint, only where the strip
+            // shows item tooltips.
+            statusStripMain.ShowItemToolTips = true;
 
             dtgPositions1.Font = AstroFontMap.Font;
             dtgPositions1.DefaultCellStyle.Font = new Font(AstroFontMap.FontFamily, AstroFontMap.FontSize * 0.92f);

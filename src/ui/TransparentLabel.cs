@@ -35,6 +35,15 @@ namespace Garvevia.ui
         /// </summary>
         protected override void OnPaintBackground(PaintEventArgs e)
             => TransparentPanel.PaintBehind(this, e.Graphics);
+
+        /// <summary>
+        /// A new text is drawn at once (Mono repaints no control whose text alone changed).
+        /// </summary>
+        protected override void OnTextChanged(System.EventArgs e)
+        {
+            base.OnTextChanged(e);
+            Invalidate();
+        }
         protected override void OnPaint(PaintEventArgs e)
         {
             float offsetX = 0, offsetY = 0;

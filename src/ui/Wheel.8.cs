@@ -96,6 +96,13 @@ namespace Garvevia.ui
                 _tt.SetToolTip(obj, sToolTip);
         }
 
+        private static void Tt_Draw(object sender, DrawToolTipEventArgs e)
+        {
+            e.DrawBackground();
+            e.DrawBorder();
+            e.DrawText(TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
+        }
+
         private void Lbl_MouseLeave(object sender, EventArgs e)
         {
         }

@@ -332,17 +332,18 @@ namespace Garvevia.ui {
             //
             // Создание подсказок
             //
-            _ttasp.AutoPopDelay = 50;
-            // An initial delay of Int16.MaxValue (32767 ms) keeps the tooltip from showing on its
-            // own hover timer.
-            _ttasp.InitialDelay = Int16.MaxValue;
+            // The hints the mouse handlers set (aspect, body, degree) show shortly after the
+            // pointer rests on them and stay while it does; Tt_Draw draws them.
+            _ttasp.AutoPopDelay = Int16.MaxValue;
+            _ttasp.InitialDelay = 300;
             _ttasp.ShowAlways = true;
             _ttasp.IsBalloon = true;
             _ttasp.OwnerDraw = true;
             _tt.OwnerDraw = true;
-            _tt.AutoPopDelay = 100;
-            // Same long initial delay as the aspect tooltip, for the same reason.
-            _tt.InitialDelay = Int16.MaxValue;
+            _tt.AutoPopDelay = Int16.MaxValue;
+            _tt.InitialDelay = 300;
+            _ttasp.Draw += Tt_Draw;
+            _tt.Draw += Tt_Draw;
 
             //
             // Многие вещи зависят от настроек в разных частях формы,
