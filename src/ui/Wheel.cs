@@ -333,14 +333,14 @@ namespace Garvevia.ui {
             // Создание подсказок
             //
             // The hints the mouse handlers set (aspect, body, degree) show shortly after the
-            // pointer rests on them and stay while it does; Tt_Draw draws them.
-            _ttasp.AutoPopDelay = Int16.MaxValue;
+            // pointer rests on them, for a few seconds; Tt_Draw draws them.
+            _ttasp.AutoPopDelay = 5000;
             _ttasp.InitialDelay = 300;
             _ttasp.ShowAlways = true;
             _ttasp.IsBalloon = true;
             _ttasp.OwnerDraw = true;
             _tt.OwnerDraw = true;
-            _tt.AutoPopDelay = Int16.MaxValue;
+            _tt.AutoPopDelay = 5000;
             _tt.InitialDelay = 300;
             _ttasp.Draw += Tt_Draw;
             _tt.Draw += Tt_Draw;
