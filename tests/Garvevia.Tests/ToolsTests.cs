@@ -1,0 +1,265 @@
+using System;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Garvevia;
+using Garvevia.engine;
+using Garvevia.ui;
+using Xunit;
+
+namespace Garvevia.Tests
+{
+	/// <summary>
+	/// The Tools and Help menus, the wheel's and the positions grid's menus and the status bar, each through the
+	/// main window's own handler on a shown FrmMain; a dialog a handler opens is worked and closed from a timer.
+	/// </summary>
+	public class ToolsTests : IDisposable
+	{
+		private const BindingFlags Inst = BindingFlags.NonPublic | BindingFlags.Instance;
+		private readonly FrmMain _frm;
+
+		static ToolsTests() => ProgramStart.Done();
+
+		public ToolsTests()
+		{
+			Properties.Settings.Default.CallUpgrade = false;
+			_frm = new FrmMain();
+			_frm.Show();
+			Application.DoEvents();
+		}
+
+		public void Dispose()
+		{
+			_frm.Close();
+			_frm.Dispose();
+			typeof(Desk).GetField("ActiveChartsChanged", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		}
+
+		private static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, Inst).GetValue(o);
+
+		private static void Call(object o, string handler, object sender = null, EventArgs e = null)
+			=> o.GetType().GetMethod(handler, Inst).Invoke(o, new[] { sender, e ?? EventArgs.Empty });
+
+		private Wheel Wheel => Field<Wheel>(_frm, "wheelCharts");
+
+		/// <summary> Once a modal loop shows a form that match picks, act works it, then the form is closed. </summary>
+		private static void WhenShown(Func<Form, bool> match, Action<Form> act = null)
+		{
+			var t = new Timer { Interval = 50 };
+			t.Tick += (s, e) =>
+			{
+				Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && match(x));
+				if (f == null)
+					return;
+				t.Dispose();
+				act?.Invoke(f);
+				// A form that closed itself keeps the result it chose.
+				if (f.DialogResult == DialogResult.None)
+					f.Close();
+			};
+			t.Start();
+		}
+
+		/// <summary> A click on the object set editor's label of body, as ObjSetPnl makes it. </summary>
+		private static void ClickBody(Form editor, Body body)
+			=> typeof(Control).GetMethod("OnClick", Inst).Invoke(editor.Controls.Find(body.ToString(), true).First(c => c.Visible), new object[] { EventArgs.Empty });
+
+		private static int InkPixels(Bitmap bmp)
+		{
+			int n = 0;
+			for (int x = 0; x < bmp.Width; x += 2)
+				for (int y = 0; y < bmp.Height; y += 2)
+				{
+					Color c = bmp.GetPixel(x, y);
+					if (c.A > 0 && c.R + c.G + c.B < 600)
+						n++;
+				}
+			return n;
+		}
+
+		[Fact]
+		public void PrintedPageAndCapturedPictureHoldTheWheel()
+		{
+			// The page Tools > Print previews: the chart panel with its wheel drawn in its top part.
+			using (var page = new Bitmap(850, 1100))
+			{
+				using (Graphics g = Graphics.FromImage(page))
+				{
+					g.Clear(Color.White);
+					var e = new PrintPageEventArgs(g, new Rectangle(40, 40, 770, 1020), new Rectangle(0, 0, 850, 1100), new PageSettings());
+					Call(_frm, "Doc_PrintPage", null, e);
+				}
+				Assert.True(InkPixels(page) > 2000);
+			}
+			// Tools > Capture picture: the clipboard holds its own image of the chart panel.
+			Call(_frm, "capturePictureToolStripMenuItem_Click");
+			Assert.True(Clipboard.ContainsImage());
+		}
+
+		[Fact]
+		public void TimeShiftMovesTheWheelChartADayForwardAndBack()
+		{
+			Call(_frm, "timeShiftToolStripMenuItem_Click");
+			var ts = Application.OpenForms.OfType<FrmTimeShift>().Single();
+			Field<ComboBox>(ts, "cmbPeriod").SelectedValue = DateInterval.Day;
+			double sun = Wheel.Chart[0].Pl[Body.Sun].Lon;
+			Call(ts, "btnPrevNext_Click", Field<Button>(ts, "btnNext"));
+			// The Sun moves about a degree a day.
+			Assert.InRange((double)new Degree(Wheel.Chart[0].Pl[Body.Sun].Lon - sun), 0.9, 1.1);
+			Call(ts, "btnPrevNext_Click", Field<Button>(ts, "btnPrev"));
+			Assert.Equal(sun, (double)Wheel.Chart[0].Pl[Body.Sun].Lon, 6);
+			Call(_frm, "timeShiftToolStripMenuItem_Click");
+			Assert.Empty(Application.OpenForms.OfType<FrmTimeShift>());
+		}
+
+		[Fact]
+		public void FullScreenHidesTheStatusBarAndFrameAndBringsThemBack()
+		{
+			var item = Field<ToolStripMenuItem>(_frm, "fullScreenModeToolStripMenuItem");
+			var status = Field<StatusStrip>(_frm, "statusStripMain");
+			item.Checked = true;
+			Call(_frm, "fullScreenModeToolStripMenuItem_Click", item);
+			Assert.False(status.Visible);
+			Assert.Equal(FormBorderStyle.None, _frm.FormBorderStyle);
+			item.Checked = false;
+			Call(_frm, "fullScreenModeToolStripMenuItem_Click", item);
+			Assert.True(status.Visible);
+			Assert.Equal(FormBorderStyle.Sizable, _frm.FormBorderStyle);
+		}
+
+		/// <summary> The library converter's work (FrmTextConv): a G1 library read and written with keys in brackets. </summary>
+		[Fact]
+		public void LibraryConverterWritesTheKeysInBrackets()
+		{
+			string src = Path.GetTempFileName(), dst = Path.GetTempFileName();
+			File.WriteAllText(src, "// G1\n@Sun Sun\nThe will.\n\n@Moon.Aries Moon in Aries\nQuick feelings.\n");
+			var lib = new LibDictionary();
+			Assert.True(lib.Load(src));
+			Assert.True(lib.Save(dst, null, true));
+			string[] lines = File.ReadAllLines(dst);
+			Assert.Equal(new[] { "[Sun] Sun", "The will." }, lines.Take(2));
+			Assert.Contains("[Moon.Aries] Moon in Aries", lines);
+			File.Delete(src);
+			File.Delete(dst);
+		}
+
+		[Fact]
+		public void AboutShowsTheVersionAndTheLicenceEdition()
+		{
+			string version = null, edition = null;
+			WhenShown(f => f is AboutBoxMy, f =>
+			{
+				version = Field<Label>(f, "lblVersion").Text;
+				edition = Field<Label>(f, "lblEdition").Text;
+			});
+			Call(_frm, "aboutToolStripMenuItem_Click");
+			Assert.EndsWith(Application.ProductVersion, version);
+			Assert.Equal(Config.Lic.Edition, edition);
+		}
+
+		[Fact]
+		public void RestoringDefaultsClosesTheSettingsAndAChangedSettingIsKept()
+		{
+			bool settingsClosed = false;
+			WhenShown(f => f is FrmSettings, s =>
+			{
+				WhenShown(f => f is FrmRestoreDefaults, r =>
+				{
+					Field<CheckBox>(r, "chkVoidOfCourse").Checked = true;
+					WhenShown(f => f.GetType().Name == "MessageBoxForm");
+					Field<Button>(r, "btnReset").PerformClick();
+				});
+				FormClosingEventHandler closing = (o, e) => settingsClosed = true;
+				s.FormClosing += closing;
+				Field<Button>(s, "btnRestoreDefaults").PerformClick();
+				s.FormClosing -= closing;
+			});
+			Call(_frm, "settingsToolStripMenuItem_Click");
+			Assert.True(settingsClosed);
+
+			// A setting saved is what the next start reads.
+			int moon = Properties.Settings.Default.AstroClockMoonMode;
+			Properties.Settings.Default.AstroClockMoonMode = moon == 0 ? 2 : 0;
+			Properties.Settings.Default.Save();
+			Assert.Equal(moon == 0 ? 2 : 0, new Properties.Settings().AstroClockMoonMode);
+			Properties.Settings.Default.AstroClockMoonMode = moon;
+			Properties.Settings.Default.Save();
+		}
+
+		[Fact]
+		public void WheelMenuItemsChangeTheWheel()
+		{
+			Wheel wheel = Wheel;
+			// Object set: a body switched off in the editor leaves the wheel.
+			Assert.Contains(Body.Pluto, wheel.Chart[0].Objs.Display);
+			WhenShown(f => f is FrmObjSetEdit, f => ClickBody(f, Body.Pluto));
+			Call(_frm, "tsmiObjectSet_Click");
+			Assert.DoesNotContain(Body.Pluto, wheel.Chart[0].Objs.Display);
+			WhenShown(f => f is FrmObjSetEdit, f => ClickBody(f, Body.Pluto));
+			Call(_frm, "tsmiObjectSet_Click");
+
+			// Conditional filter: only the aspected points stay in the positions.
+			int all = Desk.CoorList[0].Count;
+			Call(_frm, "tsmiConditionalFilter_Click");
+			Assert.True(wheel.ConditionalFilter);
+			Assert.True(Desk.CoorList[0].Count < all);
+			Call(_frm, "tsmiConditionalFilter_Click");
+			Assert.Equal(all, Desk.CoorList[0].Count);
+
+			// Aspect system: the wheel's aspects come from the system picked by name.
+			string sa = wheel.AspTbl.SA.Name;
+			Call(wheel, "tsmiAspectSystem_Click", new ToolStripMenuItem("Transit"));
+			Assert.Equal("Transit", wheel.AspTbl.SA.Name);
+			Call(wheel, "tsmiAspectSystem_Click", new ToolStripMenuItem(sa));
+
+			// Aspects mode: the drawing method of the item's Tag.
+			AspDrawMethod mode = Config.My.DrawAspMethod;
+			Call(_frm, "tsmiAspectsMode_Click", new ToolStripMenuItem { Tag = AspDrawMethod.ExternalChart });
+			Assert.Equal(AspDrawMethod.ExternalChart, wheel.DrawAspMethod);
+			Call(_frm, "tsmiAspectsMode_Click", new ToolStripMenuItem { Tag = mode });
+		}
+
+		[Fact]
+		public void PositionsGridMenuEditsTheObjectsListed()
+		{
+			var grid = Field<DataGridView>(_frm, "dtgPositions1");
+			var menu = Field<ContextMenuStrip>(_frm, "contextMenuPos");
+			// The menu as a right click on the grid leaves it (Mono's field).
+			typeof(ContextMenuStrip).GetField("source_control", Inst).SetValue(menu, grid);
+			var item = Field<ToolStripMenuItem>(_frm, "coordinatesObjectsToolStripMenuItem");
+			WhenShown(f => f is FrmObjSetEdit, f => ClickBody(f, Body.Sun));
+			Call(_frm, "coordinatesObjectsToolStripMenuItem_Click", item);
+			Assert.DoesNotContain(Desk.CoorList[0], p => p.Obj == Body.Sun);
+			WhenShown(f => f is FrmObjSetEdit, f => ClickBody(f, Body.Sun));
+			Call(_frm, "coordinatesObjectsToolStripMenuItem_Click", item);
+			Assert.Contains(Desk.CoorList[0], p => p.Obj == Body.Sun);
+		}
+
+		[Fact]
+		public void StatusBarLabelsHaveHintsAndCalendarMenus()
+		{
+			foreach (string name in new[] { "tsslSunDay", "tsslMoonDay", "tsslPlanetHour", "tsslTattva" })
+				Assert.False(string.IsNullOrEmpty((Field<ToolStripStatusLabel>(_frm, name).Tag as ObjInfo).Hint));
+			// The planetary hour's menu offers the texts of its week day and hour from the calendar library.
+			var hour = (ObjInfo)Field<ToolStripStatusLabel>(_frm, "tsslPlanetHour").Tag;
+			Assert.Equal(2, hour.GetMenu(enabledOnly: true).Items.Count);
+		}
+
+		[Fact]
+		public void SplitterDoubleClickFoldsTheChartListAndTheLogoOpensNothingUnset()
+		{
+			var sc = Field<SplitContainer>(_frm, "scMain");
+			bool folded = sc.Panel2Collapsed;
+			Call(_frm, "splitPanel_DoubleClick");
+			Assert.NotEqual(folded, sc.Panel2Collapsed);
+			Call(_frm, "splitPanel_DoubleClick");
+			Assert.Equal(folded, sc.Panel2Collapsed);
+			var logo = Field<LinkLabel>(_frm, "lblLogo");
+			Call(_frm, "lblLogo_Click", logo);
+			Assert.False(logo.LinkVisited);
+		}
+	}
+}
