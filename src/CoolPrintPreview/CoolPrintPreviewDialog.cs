@@ -45,6 +45,12 @@ namespace CoolPrintPreview
             {
                 Document.Print();
             }
+            catch (InvalidPrinterException ex)
+            {
+                // Without an installed printer there are no page settings to preview (Mono).
+                MessageBox.Show(this, ex.Message, Text);
+                BeginInvoke(new Action(Close));
+            }
             finally
             {
                 Document.PrintController = saved;
