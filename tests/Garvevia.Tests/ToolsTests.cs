@@ -3,12 +3,16 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Text;
+using System.Threading;
 using System.Reflection;
 using System.Windows.Forms;
 using Garvevia;
 using Garvevia.engine;
 using Garvevia.ui;
 using Xunit;
+using Timer = System.Windows.Forms.Timer;
 
 namespace Garvevia.Tests
 {
@@ -260,6 +264,49 @@ namespace Garvevia.Tests
 			var logo = Field<LinkLabel>(_frm, "lblLogo");
 			Call(_frm, "lblLogo_Click", logo);
 			Assert.False(logo.LinkVisited);
+		}
+
+		/// <summary> Help > Check updates against a version list served on this machine, then with no server. </summary>
+		[Fact]
+		public void CheckUpdatesTellsNoNewerANewerOrAFailure()
+		{
+			const string url = "http://127.0.0.1:8797/";
+			object url1 = Properties.Settings.Default["AutoUpdateURL"], url2 = Properties.Settings.Default["AutoUpdateURL2"];
+			Properties.Settings.Default["AutoUpdateURL"] = Properties.Settings.Default["AutoUpdateURL2"] = url;
+			string Ask(string version)
+			{
+				var server = new HttpListener { Prefixes = { url } };
+				if (version != null)
+				{
+					server.Start();
+					byte[] xml = Encoding.UTF8.GetBytes($"<Versions><Version str=\"{version}\">Fixes.</Version></Versions>");
+					new Thread(() =>
+					{
+						try
+						{
+							while (true)
+								using (HttpListenerResponse r = server.GetContext().Response)
+									r.OutputStream.Write(xml, 0, xml.Length);
+						}
+						catch (Exception) { }
+					}) { IsBackground = true }.Start();
+				}
+				string text = null;
+				WhenShown(f => f.GetType().Name == "MessageBoxForm", f => text = Field<string>(f, "msgbox_text"));
+				Call(_frm, "checkUpdatesToolStripMenuItem_Click");
+				for (int i = 0; i < 500 && text == null; i++)
+				{
+					Application.DoEvents();
+					Thread.Sleep(20);
+				}
+				server.Close();
+				return text;
+			}
+			Assert.Equal("You are using the last available version", Ask("0.9.0"));
+			Assert.StartsWith("New version available (1.2.0)", Ask("1.2.0"));
+			Assert.Equal("Unable to check for updates", Ask(null));
+			Properties.Settings.Default["AutoUpdateURL"] = url1;
+			Properties.Settings.Default["AutoUpdateURL2"] = url2;
 		}
 	}
 }
