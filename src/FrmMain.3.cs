@@ -298,14 +298,13 @@ namespace Garvevia
 				y += (ratio * PrintR.Width);
 			}
 			pnlChart.SizeChanged += pnlChart_SizeChanged;
+			// The panel gets its screen colours and dock back, with or without the aspect table.
+			ResetChartsPanelElements(null, null, false);
+			InvalidateChartsPanel(false);
+			pnlChart.Dock = dock;
 			if (Settings.Default.PrintChartWithAspectsTable)
 			{
 				// печатаем аспектную таблицу
-				ResetChartsPanelElements(null, null, false);
-				InvalidateChartsPanel(false);
-				// The original dock is restored only on this branch. Without the aspect table, the
-				// panel stays undocked at the print size.
-				pnlChart.Dock = dock;
 				y += 10;
 				foreach (var form in Application.OpenForms)
 				{

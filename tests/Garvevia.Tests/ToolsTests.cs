@@ -87,7 +87,12 @@ namespace Garvevia.Tests
 		[Fact]
 		public void PrintedPageAndCapturedPictureHoldTheWheel()
 		{
-			// The page Tools > Print previews: the chart panel with its wheel drawn in its top part.
+			// The page Tools > Print previews: the chart panel with its wheel drawn in its top part; the panel is
+			// docked again afterwards, also without the aspect table.
+			var panel = Field<Panel>(_frm, "pnlChart");
+			DockStyle dock = panel.Dock;
+			bool table = Properties.Settings.Default.PrintChartWithAspectsTable;
+			Properties.Settings.Default.PrintChartWithAspectsTable = false;
 			using (var page = new Bitmap(850, 1100))
 			{
 				using (Graphics g = Graphics.FromImage(page))
@@ -98,6 +103,8 @@ namespace Garvevia.Tests
 				}
 				Assert.True(InkPixels(page) > 2000);
 			}
+			Properties.Settings.Default.PrintChartWithAspectsTable = table;
+			Assert.Equal(dock, panel.Dock);
 			// Tools > Capture picture: the clipboard holds its own image of the chart panel.
 			Call(_frm, "capturePictureToolStripMenuItem_Click");
 			Assert.True(Clipboard.ContainsImage());
