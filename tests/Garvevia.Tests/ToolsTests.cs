@@ -167,7 +167,7 @@ namespace Garvevia.Tests
 				edition = Field<Label>(f, "lblEdition").Text;
 			});
 			Call(_frm, "aboutToolStripMenuItem_Click");
-			Assert.EndsWith(Application.ProductVersion, version);
+			Assert.EndsWith(typeof(AboutBoxMy).Assembly.GetCustomAttribute<AssemblyInformationalVersionAttribute>().InformationalVersion, version);
 			Assert.Equal(Config.Lic.Edition, edition);
 		}
 
