@@ -94,6 +94,12 @@ namespace Garvevia
                     dtgPositions2.Visible = false;
                 }
             }
+            // Mono's grid keeps its columns bound to the properties they had (longitude or latitude): bind it again.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT && dtgPositions2.Visible)
+            {
+                dtgPositions2.DataSource = null;
+                dtgPositions2.DataSource = bsCoorList2;
+            }
 
             //DataGridViewPositions1
             if (dtgPositions1.Visible)

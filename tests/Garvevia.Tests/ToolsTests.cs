@@ -234,6 +234,16 @@ namespace Garvevia.Tests
 		}
 
 		[Fact]
+		public void WithOneChartTheSecondPositionsGridListsLatitudes()
+		{
+			var grid = Field<DataGridView>(_frm, "dtgPositions2");
+			Assert.True(Config.My.CoodrinatesShowCoLat && grid.Visible);
+			var moon = Desk.CoorList[0].First(p => p.Obj == Body.Moon);
+			DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => ((PositionOfBody)r.DataBoundItem).Obj == Body.Moon);
+			Assert.Equal((double)moon.Lat, Convert.ToDouble(row.Cells["D_2"].Value), 6);
+		}
+
+		[Fact]
 		public void PositionsGridMenuEditsTheObjectsListed()
 		{
 			var grid = Field<DataGridView>(_frm, "dtgPositions1");
