@@ -94,6 +94,9 @@ internal class BodyLabel : Control
     /// </summary>
     protected override void OnPaintBackground(PaintEventArgs e)
     {
+        // Mono ignores WS_EX_TRANSPARENT: there the wheel's colour is laid first.
+        if (Environment.OSVersion.Platform != PlatformID.Win32NT && Parent != null)
+            e.Graphics.Clear(Parent.BackColor);
     }
 
     protected override void OnPaint(PaintEventArgs e)

@@ -383,7 +383,12 @@ namespace Garvevia.ui {
         /// The background is never erased, which pairs with WS_EX_TRANSPARENT above. Draw has to
         /// paint everything it needs, or earlier frames show through.
         /// </summary>
-        protected override void OnPaintBackground(PaintEventArgs e) { }
+        protected override void OnPaintBackground(PaintEventArgs e)
+        {
+            // Mono ignores WS_EX_TRANSPARENT: there the parent's colour (the wheel's own) is laid first.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                e.Graphics.Clear(BackColor);
+        }
 
         #region //помощь в подборе цвета
         
