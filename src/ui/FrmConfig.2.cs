@@ -368,6 +368,12 @@ namespace Garvevia.ui
             cbeSAdoubleChart.DataBindings.Add("ObjName", bsCfg, "SA2name", false, DataSourceUpdateMode.OnPropertyChanged);
             chkSAautoSelect.DataBindings.Add("Checked", bsCfg, "UseSAExceptions");
 
+            // The combo columns of the four grids show the item's text for the stored value and take
+            // back only a picked item (Mono's own cell shows the raw value and cannot parse the text).
+            foreach (var dgv in new[] { dgvSASelections, dgvObjSetSelections, dgvLbiSelections, dgvSpeed })
+                foreach (var col in dgv.Columns.OfType<DataGridViewComboBoxColumn>())
+                    col.CellTemplate = new ListComboCell();
+
             // Init - dgvSASelections
             dgvSASelections.AutoGenerateColumns = false;
             // Columns 0 and 1 are separate BindingSource instances over the same drawOfSet list,
