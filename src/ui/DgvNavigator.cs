@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
@@ -24,8 +25,8 @@ namespace Garvevia.ui
             tsbDelete = new ToolStripButton("Delete", Properties.Resources.DeleteHS, (s, e) => DeleteRows()) { DisplayStyle = ToolStripItemDisplayStyle.Image, Name = "tsbDelete" };
             tsbEdit = new ToolStripButton("Edit", Properties.Resources.PencilAngled_16xMD_color, (s, e) => EditRow()) { DisplayStyle = ToolStripItemDisplayStyle.Image, Name = "tsbEdit" };
             tssEdit = new ToolStripSeparator();
-            tsbUp = new ToolStripButton("Up", Properties.Resources.arrow_Up_16xLG, (s, e) => DataGridViewLinked?.RowsMoveUp()) { DisplayStyle = ToolStripItemDisplayStyle.Image, Name = "tsbUp" };
-            tsbDown = new ToolStripButton("Down", Properties.Resources.arrow_Down_16xLG, (s, e) => DataGridViewLinked?.RowsMoveDown()) { DisplayStyle = ToolStripItemDisplayStyle.Image, Name = "tsbDown" };
+            tsbUp = new ToolStripButton("Up", Properties.Resources.arrow_Up_16xLG, (s, e) => MoveRows(true)) { DisplayStyle = ToolStripItemDisplayStyle.Image, Name = "tsbUp" };
+            tsbDown = new ToolStripButton("Down", Properties.Resources.arrow_Down_16xLG, (s, e) => MoveRows(false)) { DisplayStyle = ToolStripItemDisplayStyle.Image, Name = "tsbDown" };
             Items.AddRange(new ToolStripItem[] { tsbAdd, tsbDelete, tsbEdit, tssEdit, tsbUp, tsbDown });
             AllowMerge = true;
         }
@@ -71,8 +72,41 @@ namespace Garvevia.ui
             if (dgv == null)
                 return;
             dgv.SelectRowsByCells();
+            // A bound row goes with its item, taken out of the list as .NET's grid does: Mono's grid only
+            // drops its last row and keeps the item.
             foreach (DataGridViewRow row in dgv.SelectedRows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).ToList())
-                dgv.Rows.Remove(row);
+                if (dgv.DataSource is IList list)
+                    list.Remove(row.DataBoundItem);
+                else
+                    dgv.Rows.Remove(row);
+        }
+
+        /// <summary>
+        /// Moves the selected rows up or down; the current cell and the selection stay on the moved items, as
+        /// in .NET. Mono's grid keeps them by index (and appends a row for an item inserted into the list).
+        /// </summary>
+        private void MoveRows(bool up)
+        {
+            DataGridView dgv = DataGridViewLinked;
+            if (dgv?.CurrentCell == null)
+                return;
+            var list = dgv.DataSource as IList;
+            int col = dgv.CurrentCell.ColumnIndex;
+            object current = dgv.CurrentRow.DataBoundItem;
+            var rows = dgv.SelectedRows.Cast<DataGridViewRow>().Select(r => r.DataBoundItem).ToList();
+            var cells = dgv.SelectedCells.Cast<DataGridViewCell>().Select(c => new { c.ColumnIndex, c.OwningRow.DataBoundItem }).ToList();
+            if (up)
+                dgv.RowsMoveUp();
+            else
+                dgv.RowsMoveDown();
+            if (list == null)
+                return;
+            dgv.CurrentCell = dgv[col, list.IndexOf(current)];
+            dgv.ClearSelection();
+            foreach (var c in cells)
+                dgv[c.ColumnIndex, list.IndexOf(c.DataBoundItem)].Selected = true;
+            foreach (object item in rows)
+                dgv.Rows[list.IndexOf(item)].Selected = true;
         }
 
         private void EditRow()
