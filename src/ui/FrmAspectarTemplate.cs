@@ -49,13 +49,19 @@ namespace Garvevia.ui
             cbeSA.FileList = l;
             cbeSA.EditDialog = AspFilterDialog;
             cbeSA.MyButton.Text = ">";
+            // The "take from" boxes start on their first name, which their buttons then use.
+            cbeApoints.ObjName = cbeApoints.FileList.FirstOrDefault();
+            cbeSA.ObjName = l.FirstOrDefault();
             // The orb combo gets its own copy of the list with an empty first entry. That entry is
             // shown as <Auto>, and cbeSA's list stays without it.
             BindingList<string> source = new BindingList<string>(l);
             source.Insert(0, "");
             cbeOrbSA.FileList = source;
             // An empty SAName is stored when <Auto> is picked.
-            cbeOrbSA.MyComboBox.DataBindings.Add("SelectedItem", bsAT, "SAName");
+            // No orb system (null) shows as the empty entry, <Auto>, not as no choice at all.
+            Binding orbSA = new Binding("SelectedItem", bsAT, "SAName");
+            orbSA.Format += (sender, e) => e.Value = e.Value ?? "";
+            cbeOrbSA.MyComboBox.DataBindings.Add(orbSA);
             cbeOrbSA.MyComboBox.Format += MyOrbSAComboBox_Format;
         }
 
