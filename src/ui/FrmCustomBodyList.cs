@@ -25,11 +25,14 @@ namespace Garvevia.ui
         private void AddRow(CustomBody cb)
         {
             dgvBodies.Rows.Add(_cfg.EnabledBodies.Contains(cb.ID), cb.Glyph, cb.ID, cb.Name, cb.Kind.ToString(), cb.Formula);
+            // The columns fit the cells (Mono's grid fits them only when the size mode is set, before any row).
+            dgvBodies.AutoResizeColumns();
         }
 
         private void SetRow(int index, CustomBody cb)
         {
             dgvBodies.Rows[index].SetValues(dgvBodies.Rows[index].Cells[0].Value, cb.Glyph, cb.ID, cb.Name, cb.Kind.ToString(), cb.Formula);
+            dgvBodies.AutoResizeColumns();
         }
 
         private void btnAdd_Click(object sender, EventArgs e)
