@@ -224,5 +224,63 @@ namespace Garvevia.Tests
 				File.Delete(path);
 			}
 		}
+
+		/// <summary> Runs the edit on the shown configuration window (fields by name), presses OK, checks, puts the configuration back. </summary>
+		private static void EditConfigAndOk(Action<Func<string, object>> edit, Action check)
+		{
+			ProgramStart.Done();
+			AstroConfig keep = Config.My;
+			try
+			{
+				using (var frm = new FrmConfig())
+				{
+					frm.Show();
+					edit(name => typeof(FrmConfig).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm));
+					frm.DialogResult = DialogResult.OK;
+					frm.Close();
+					check();
+				}
+			}
+			finally
+			{
+				Config.My = keep;
+				Config.ApplyAstroConfig(false);
+			}
+		}
+
+		[Fact]
+		public void AChartTypePickedInTheAspectSystemGridReachesTheConfig()
+		{
+			EditConfigAndOk(field =>
+			{
+				((TabControl)field("tabControlTabs")).SelectedTab = (TabPage)field("tabAspectSys");
+				var dgv = (DataGridView)field("dgvSASelections");
+				dgv.CurrentCell = dgv[0, 0];
+				dgv.BeginEdit(true);
+				var cb = (ComboBox)dgv.EditingControl;
+				// The user's pick: a chart type whose shown name is not its member's name.
+				cb.SelectedIndex = cb.FindStringExact("Mid Chart");
+				typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(cb, new object[] { EventArgs.Empty });
+				Assert.True(dgv.EndEdit());
+				Assert.Equal("Mid Chart", dgv[0, 0].FormattedValue);
+			}, () => Assert.Equal("Synastry", Config.My.GetSAname(ChartType.MidChart, ChartType.Natal)));
+		}
+
+		[Fact]
+		public void TheSpeedRowMovedUpIsTheOneDeleted()
+		{
+			EditConfigAndOk(field =>
+			{
+				var dgv = (DataGridView)field("dgvSpeed");
+				var items = ((ToolStrip)field("toolStripSpeed")).Items;
+				dgv.CurrentCell = dgv[1, dgv.Rows.Cast<DataGridViewRow>().First(r => ((PlanetSpeedDefRec)r.DataBoundItem).Obj == Body.Mars).Index];
+				items["tsbUp"].PerformClick();
+				items["tsbDelete"].PerformClick();
+			}, () =>
+			{
+				Assert.DoesNotContain(Body.Mars, Config.My.SpeedDef.Keys);
+				Assert.Contains(Body.Venus, Config.My.SpeedDef.Keys);
+			});
+		}
 	}
 }
