@@ -580,7 +580,9 @@ namespace Garvevia
                 case "Dms$":
                     return this.CustomFormat("DD°mm'sss\" $", fp, depend);
                 case "D$m":
-                    return this.CustomFormat("DD $ mm", fp, depend, Precission.Minutes);
+                    // Rounded to the minute first, so the degree and sign follow the rounded
+                    // minutes: 20°59'40" shows as 21 and 00, not 20 and 00.
+                    return new Degree(Math.Round(_degree * 60) / 60, _signed).CustomFormat("DD $ mm", fp, depend, Precission.Minutes);
                 case "dNms":
                     return this.CustomFormat("ddNmm'sss\"", fp, depend);
                 case "dNm":

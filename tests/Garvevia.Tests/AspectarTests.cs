@@ -132,6 +132,17 @@ namespace Garvevia.Tests
 			}
 			finally { Config.My.LightSpeedCorr = light; }
 		}
+
+		/// <summary>
+		/// The longitude columns of these lists ("D$m") round to the minute before taking degree and sign:
+		/// 20°59'40" Taurus is 21 Taurus 00, and 29°59'40" Taurus is 0 Gemini 00.
+		/// </summary>
+		[Fact]
+		public void LongitudeColumnsCarryTheRoundedMinuteIntoDegreeAndSign()
+		{
+			Assert.Equal(new Degree(51).ToString("D$m", null), new Degree(50 + 59 / 60d + 40 / 3600d).ToString("D$m", null));
+			Assert.Equal(new Degree(60).ToString("D$m", null), new Degree(59 + 59 / 60d + 40 / 3600d).ToString("D$m", null));
+		}
 	}
 
 	/// <summary> Rectification > First wedding and > Trutina Hermetis, run as FrmMain's menu handlers run them. </summary>
