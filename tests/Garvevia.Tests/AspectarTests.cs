@@ -134,6 +134,39 @@ namespace Garvevia.Tests
 		}
 
 		/// <summary>
+		/// The chart dialog's "..." by the template (AspectarTemplate.EditDialog): the Sun taken off chart 1, "1 -> 2"
+		/// and OK leave the saved default template without the Sun on both sides.
+		/// </summary>
+		[Fact]
+		public void TemplateEditorCopiesTheObjectsOfChartOneToChartTwo()
+		{
+			var t = new System.Windows.Forms.Timer { Interval = 50 };
+			t.Tick += (s, e) =>
+			{
+				var f = System.Windows.Forms.Application.OpenForms.OfType<Garvevia.ui.FrmAspectarTemplate>().FirstOrDefault(x => x.Visible);
+				if (f == null)
+					return;
+				t.Dispose();
+				var sun = f.Controls.Find("objSetConst1", true)[0].Controls.Find(Body.Sun.ToString(), true)[0];
+				typeof(System.Windows.Forms.Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(sun, new object[] { EventArgs.Empty });
+				((System.Windows.Forms.Button)f.Controls.Find("btnCopyObj1to2", true)[0]).PerformClick();
+				((System.Windows.Forms.Button)f.Controls.Find("btnOK", true)[0]).PerformClick();
+			};
+			t.Start();
+			var at = new AspectarTemplate();
+			at.EditDialog(AspectarTemplate.DefaultName, AspectarTemplate.FileList());
+
+			var saved = new AspectarTemplate();
+			saved.Load(AspectarTemplate.DefaultName);
+			Assert.DoesNotContain(Body.Sun, saved.Apoints.ConstPoints[0]);
+			Assert.DoesNotContain(Body.Sun, saved.Apoints.ConstPoints[1]);
+			Assert.Contains(Body.Moon, saved.Apoints.ConstPoints[1]);
+			saved.Apoints.ConstPoints[0].Add(Body.Sun);
+			saved.Apoints.ConstPoints[1].Add(Body.Sun);
+			saved.Save();
+		}
+
+		/// <summary>
 		/// The longitude columns of these lists ("D$m") round to the minute before taking degree and sign:
 		/// 20°59'40" Taurus is 21 Taurus 00, and 29°59'40" Taurus is 0 Gemini 00.
 		/// </summary>
