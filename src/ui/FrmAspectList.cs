@@ -59,7 +59,7 @@ namespace Garvevia.ui
 
             AspectTable at = Desk.AspTbl[this.CurrentIndex];
             this._list = at.GetAspectList(null);
-            String tp = Desk.Charts[this.CurrentIndex].DataString;
+            String tp = this.CurrentIndex == 2 ? null : Desk.Charts[this.CurrentIndex].DataString;
 
             if (this.CurrentIndex == 2)
             {

@@ -84,6 +84,19 @@ namespace Garvevia.Tests
 			});
 		}
 
+		/// <summary> With two charts the list opens on the aspects between them (it read a third chart for its title). </summary>
+		[Fact]
+		public void AspectListWithTwoChartsListsTheAspectsBetweenThem()
+		{
+			Desk.ApplyCharts(new ChartInfo(ChartType.Natal) { DT = new EDateTime(2000, 1, 1, 12, 0, 0, TimeSpan.Zero) },
+				new ChartInfo(ChartType.Natal) { DT = new EDateTime(2000, 7, 1, 12, 0, 0, TimeSpan.Zero) });
+			try
+			{
+				InWindow<AstroEvent>(new FrmAspectList(), (rows, g) => Assert.Equal(Desk.AspTbl[2].GetAspectList(null).Count, rows.Length));
+			}
+			finally { NatalChart(); }
+		}
+
 		/// <summary>
 		/// Sun-Moon 57.05°: a sextile 2.95° wide, separating (the Moon runs on toward the conjunction), so the real orb
 		/// is positive; Sun-Jupiter 104.9° is in no orb (180 marks "no aspect").
