@@ -81,8 +81,10 @@ namespace Garvevia
 				Misc.ExceptionMessage(ex);
 			}
 
-			Desk.WorkList.EnableChartListChanged(true);
+			// The grid is refreshed before the list's own handler listens: its Reset would point slot 0 at
+			// the last chart, away from the chart the desk has just loaded for it.
 			Desk.WorkList.ChartList.ResetBindings();
+			Desk.WorkList.EnableChartListChanged(true);
 		}
 		
 //-------

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Garvevia;
@@ -152,6 +153,36 @@ namespace Garvevia.Tests
 				Assert.Equal(new TimeSpan(8, 6, 0).TotalMinutes, ((DateTimeOffset)sun["Rise"]).UtcDateTime.TimeOfDay.TotalMinutes, 0);
 				Assert.Equal(new TimeSpan(16, 2, 0).TotalMinutes, ((DateTimeOffset)sun["Set"]).UtcDateTime.TimeOfDay.TotalMinutes, 0);
 			});
+		}
+
+		/// <summary>
+		/// Leave of Moon and rises and sets take the work list's first slot: after a start it is the chart the wheel
+		/// shows first, as saved (the list's reset pointed it at the last chart).
+		/// </summary>
+		[Fact]
+		public void AfterAStartTheFirstSlotIsTheSavedOne()
+		{
+			string file = Misc.GetUserFolder(Properties.Settings.Default.SavedDeskFileName);
+			byte[] saved = File.Exists(file) ? File.ReadAllBytes(file) : null;
+			try
+			{
+				Desk.Load();
+				Desk.WorkList.ChartList.Add(new ChartInfo(ChartType.Natal) { DT = new EDateTime(2000, 1, 1, 12, 0, 0, TimeSpan.Zero) });
+				Desk.WorkList.ChartList.Add(new ChartInfo(ChartType.Natal) { DT = new EDateTime(2000, 7, 1, 12, 0, 0, TimeSpan.Zero) });
+				int first = Desk.WorkList.ChartList.Count - 2;
+				Desk.Active1 = first;
+				Desk.Active2 = first + 1;
+				Assert.True(Desk.WorkList.Save());
+				Desk.Load();
+				Assert.Equal(first, Desk.Active1);
+				Assert.Equal(Desk.WorkList.ChartList[first].DT.DateTime, Desk.Charts[0].DT.DateTime);
+			}
+			finally
+			{
+				if (saved == null) File.Delete(file); else File.WriteAllBytes(file, saved);
+				Desk.Load();
+				NatalChart();
+			}
 		}
 
 		/// <summary> The planets of the distribution the chart does not compute (no Isida, Vulcanus, White Moon here) are left out. </summary>
