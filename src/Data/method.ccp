@@ -1,5 +1,6 @@
 <?xml version="1.0" encoding="utf-8"?>
 <ArrayOfCalcChartPreset>
+  <CalcChartPreset Name="Transit" Type="Transit" Days="1" ForDays="1" />
   <CalcChartPreset Name="Converse Transit" Type="Transit" Days="-1" ForDays="1" />
   <CalcChartPreset Name="Secondary Progressions" Type="Progressions" Days="1" ForDays="365.25" />
   <CalcChartPreset Name="Converse Secondary Progressions" Type="Progressions" Days="-1" ForDays="365.25" />
