@@ -102,9 +102,9 @@ namespace Garvevia
     }
     private void CalcComposit()
     {
-      var chart1 = new Chart(CalcMethod.Reference[0]);
+      var chart1 = new Chart(CalcMethod.Reference[0]) { Objs = Objs };
       chart1.Calc(true);
-      var chart2 = new Chart(CalcMethod.Reference[1]);
+      var chart2 = new Chart(CalcMethod.Reference[1]) { Objs = Objs };
       chart2.Calc(true);
       foreach (var pl in BodyGroup.CalcPoints)
       {
@@ -127,9 +127,9 @@ namespace Garvevia
     }
     private void CalcCoalescent()
     {
-      var chart1 = new Chart(CalcMethod.Reference[0]);
+      var chart1 = new Chart(CalcMethod.Reference[0]) { Objs = Objs };
       chart1.Calc(true);
-      var chart2 = new Chart(CalcMethod.Reference[1]);
+      var chart2 = new Chart(CalcMethod.Reference[1]) { Objs = Objs };
       chart2.Calc(true);
       foreach (var pl in BodyGroup.CalcPoints)
       {
