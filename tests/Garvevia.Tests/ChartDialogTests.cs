@@ -89,11 +89,13 @@ namespace Garvevia.Tests
 			Assert.Equal(new DateTimeOffset(1985, 3, 1, 6, 0, 0, TimeSpan.Zero), mid.DisplayDT.DT.ToUniversalTime());
 			Assert.Equal(45, (double)mid.Place.Lat, 6);
 			Assert.Equal(5, (double)mid.Place.Lon, 6);
+			// The source charts compute the bodies of the composite's own object set.
 			var comp = new Chart(new ChartInfo(ChartType.Composit, a, b));
+			comp.Objs.Display.Add(Body.Uranus);
 			comp.Calc(true);
-			Chart ca = new Chart(a), cb = new Chart(b);
+			Chart ca = new Chart(a) { Objs = comp.Objs }, cb = new Chart(b) { Objs = comp.Objs };
 			ca.Calc(true); cb.Calc(true);
-			Assert.Equal((double)Position.MidPoint(ca.Pl[Body.Sun], cb.Pl[Body.Sun]).Lon, (double)comp.Pl[Body.Sun].Lon, 6);
+			Assert.Equal((double)Position.MidPoint(ca.Pl[Body.Uranus], cb.Pl[Body.Uranus]).Lon, (double)comp.Pl[Body.Uranus].Lon, 6);
 		}
 
 		[Fact]
