@@ -311,6 +311,7 @@ namespace Garvevia
 			if (selectedChart.EditData(Desk.WorkList.ChartList))
 			{
 				Desk.WorkList.ChartList.ResetItem(index);
+				bsChartList_CurrentItemChanged(null, EventArgs.Empty);
 				dgvChartList.Invalidate();
 				if (index == Desk.Active1 || index == Desk.Active2)
 					Desk.Invalidate(false, false);

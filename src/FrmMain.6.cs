@@ -250,8 +250,9 @@ namespace Garvevia
 				}
 			}
 			while (fileExists && dialogResult == DialogResult.OK);
-			// This runs even when the dialog was cancelled or the name was empty.
-			ChartsTable.CopyToTable(dgvChartList, tbl, move);
+			// Cancel or an empty name copies nothing: an empty name is the file of the "Charts" table.
+			if (dialogResult == DialogResult.OK && tbl.Name != "")
+				ChartsTable.CopyToTable(dgvChartList, tbl, move);
 		}
 
 		private void newToolStripMenuItem_Click(object sender, EventArgs e)
