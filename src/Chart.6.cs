@@ -274,13 +274,10 @@ namespace Garvevia
                 {
                     _star.Clear();
                 }
-                // The sorted house list is dropped only for apparent coordinates.
-                if (_isApparent)
+                // The sorted house list goes with the cusps: it is built again from the new ones.
+                if (_houselist != null)
                 {
-                    if (_houselist != null)
-                    {
-                        _houselist = null;
-                    }
+                    _houselist = null;
                 }
             }
 

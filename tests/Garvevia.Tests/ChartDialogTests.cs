@@ -80,6 +80,19 @@ namespace Garvevia.Tests
 		}
 
 		[Fact]
+		public void AChartCalculatedAgainAtAnotherTimePutsItsBodiesInTheNewHouses()
+		{
+			ProgramStart.Done();
+			var edited = new Chart(Natal("A", 1980, 6, 50, 10));
+			edited.Calc(true);
+			edited.DT = new EDateTime(1980, 3, 1, 18, 0, 0, TimeSpan.Zero);
+			edited.Calc(true);
+			var fresh = new Chart(new ChartInfo(edited));
+			fresh.Calc(true);
+			Assert.Equal((double)fresh.Pl[Body.Sun].HouseLon, (double)edited.Pl[Body.Sun].HouseLon, 6);
+		}
+
+		[Fact]
 		public void TwoChartsCombineMidwayInTimePlaceAndPositions()
 		{
 			ProgramStart.Done();
