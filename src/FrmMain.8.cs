@@ -358,6 +358,7 @@ namespace Garvevia
 
                 ciSrc.UpdateData(ciNew, Desk.WorkList.ChartList);
                 bsChartList.ResetItem(index);
+                bsChartList_CurrentItemChanged(null, EventArgs.Empty);
                 dgvChartList.InvalidateRow(index);
                 // The desk is redrawn only when it shows the work list and this row is one of the
                 // two active charts.
