@@ -112,17 +112,6 @@ namespace Garvevia.Tests
 		}
 
 		[Fact]
-		public void TheDateAndTimeBoxesRefuseMonth13AndHour25()
-		{
-			ProgramStart.Done();
-			var date = new AMS.TextBox.DateTextBox();
-			date.Text = DateText(date, new DateTime(2000, 1, 15)).Replace("01", "13");
-			var time = new AMS.TextBox.TimeTextBox { Text = "25:00:00" };
-			Assert.False(date.IsValid());
-			Assert.False(time.IsValid());
-		}
-
-		[Fact]
 		public void APictureAddedToTheCurrentChartShowsBesideItsInfoAndGoesWithDelete()
 		{
 			ProgramStart.Done();

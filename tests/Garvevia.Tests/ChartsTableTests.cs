@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using Garvevia;
 using Xunit;
 
@@ -35,6 +37,40 @@ namespace Garvevia.Tests
 			Assert.Equal(TimeSpan.FromHours(1), got.DT.Offset);
 			back.Delete();
 			Assert.False(back.FileExists());
+		}
+
+		[Fact]
+		public void CancellingTheNameOfANewDatabaseLeavesTheChartsTableAsItWas()
+		{
+			ProgramStart.Done();
+			Directory.CreateDirectory(ChartsTable.ChartsDatabasePath);
+			var charts = new ChartsTable("");
+			charts.ChartList.Add(new ChartInfo(ChartType.Natal)
+			{
+				Name = "Kept", DT = new EDateTime(1990, 5, 1, 14, 30, 0, TimeSpan.Zero), Place = new Location("London", 51.3, -0.07)
+			});
+			charts.Save();
+			Properties.Settings.Default.CallUpgrade = false;
+			using (var frm = new FrmMain())
+			using (var timer = new Timer { Interval = 50 })
+			{
+				frm.Show();
+				Application.DoEvents();
+				timer.Tick += (s, e) =>
+				{
+					Form input = Application.OpenForms.OfType<Garvevia.ui.FrmInputStr>().FirstOrDefault(f => f.Visible);
+					if (input == null) return;
+					timer.Stop();
+					input.DialogResult = DialogResult.Cancel;
+				};
+				timer.Start();
+				typeof(FrmMain).GetMethod("newToolStripMenuItem_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { null, EventArgs.Empty });
+				frm.Close();
+			}
+			typeof(Desk).GetField("ActiveChartsChanged", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+			ChartsTable.Load(out ChartsTable back, "");
+			Assert.Equal("Kept", back.ChartList.Single().Name);
+			back.Delete();
 		}
 	}
 }
