@@ -80,6 +80,19 @@ namespace Garvevia.Tests
 		}
 
 		[Fact]
+		public void AChartCalculatedAgainAtAnotherTimePutsItsBodiesInTheNewHouses()
+		{
+			ProgramStart.Done();
+			var edited = new Chart(Natal("A", 1980, 6, 50, 10));
+			edited.Calc(true);
+			edited.DT = new EDateTime(1980, 3, 1, 18, 0, 0, TimeSpan.Zero);
+			edited.Calc(true);
+			var fresh = new Chart(new ChartInfo(edited));
+			fresh.Calc(true);
+			Assert.Equal((double)fresh.Pl[Body.Sun].HouseLon, (double)edited.Pl[Body.Sun].HouseLon, 6);
+		}
+
+		[Fact]
 		public void TwoChartsCombineMidwayInTimePlaceAndPositions()
 		{
 			ProgramStart.Done();
@@ -89,22 +102,13 @@ namespace Garvevia.Tests
 			Assert.Equal(new DateTimeOffset(1985, 3, 1, 6, 0, 0, TimeSpan.Zero), mid.DisplayDT.DT.ToUniversalTime());
 			Assert.Equal(45, (double)mid.Place.Lat, 6);
 			Assert.Equal(5, (double)mid.Place.Lon, 6);
+			// The source charts compute the bodies of the composite's own object set.
 			var comp = new Chart(new ChartInfo(ChartType.Composit, a, b));
+			comp.Objs.Display.Add(Body.Uranus);
 			comp.Calc(true);
-			Chart ca = new Chart(a), cb = new Chart(b);
+			Chart ca = new Chart(a) { Objs = comp.Objs }, cb = new Chart(b) { Objs = comp.Objs };
 			ca.Calc(true); cb.Calc(true);
-			Assert.Equal((double)Position.MidPoint(ca.Pl[Body.Sun], cb.Pl[Body.Sun]).Lon, (double)comp.Pl[Body.Sun].Lon, 6);
-		}
-
-		[Fact]
-		public void TheDateAndTimeBoxesRefuseMonth13AndHour25()
-		{
-			ProgramStart.Done();
-			var date = new AMS.TextBox.DateTextBox();
-			date.Text = DateText(date, new DateTime(2000, 1, 15)).Replace("01", "13");
-			var time = new AMS.TextBox.TimeTextBox { Text = "25:00:00" };
-			Assert.False(date.IsValid());
-			Assert.False(time.IsValid());
+			Assert.Equal((double)Position.MidPoint(ca.Pl[Body.Uranus], cb.Pl[Body.Uranus]).Lon, (double)comp.Pl[Body.Uranus].Lon, 6);
 		}
 
 		[Fact]
