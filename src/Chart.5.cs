@@ -8,7 +8,7 @@ namespace Garvevia
   {
     private void CalcDirections()
     {
-      var chart = new Chart(CalcMethod.Reference[0]);
+      var chart = new Chart(CalcMethod.Reference[0]) { Objs = Objs };
       chart.Place = this.Place;
       // A house system is forced so that the reference chart has an MC for the equatorial house
       // calculation below.
@@ -50,7 +50,7 @@ namespace Garvevia
     {
       Position coor = new Position();
       Body b = CalcMethod.Planet1;
-      var chart = new Chart(CalcMethod.Reference[0]);
+      var chart = new Chart(CalcMethod.Reference[0]) { Objs = Objs };
       chart.Place = this.Place;
       chart.HouseSys = HouseSys;
       chart.Calc(true);

@@ -84,6 +84,22 @@ namespace Garvevia.Tests
 			Assert.All(asp.EventList.Where(ev => ev.Kind == EventKind.Aspect), ev => Assert.InRange(CastAt(asp, ev).OrbAbs, 0, 0.01));
 		}
 
+		/// <summary> A directed chart moves every body of its object set, the outer planets too, by the same arc. </summary>
+		[Theory]
+		[InlineData(ChartType.Directions)]
+		[InlineData(ChartType.ArcDirections)]
+		public void DirectionsMoveTheOuterPlanetsByTheSunsArc(ChartType type)
+		{
+			var dir = new Chart(new ChartInfo(type, Natal()) { DT = new EDateTime(2030, 1, 1, 12, 0, 0, TimeSpan.Zero) });
+			dir.Objs.Display.Add(Body.Sun);
+			dir.Objs.Display.Add(Body.Pluto);
+			dir.Calc(true);
+			var natal = new Chart(Natal()) { Objs = dir.Objs };
+			natal.Calc(true);
+			double arc = (double)natal.Pl[Body.Sun].Lon.Distance(dir.Pl[Body.Sun].Lon);
+			Assert.Equal(arc, (double)natal.Pl[Body.Pluto].Lon.Distance(dir.Pl[Body.Pluto].Lon), 6);
+		}
+
 		/// <summary>
 		/// Analysis > Leave of Moon from a chart: the Moon's last aspect in its sign is exact at its time, and the list
 		/// ends with the Moon on the border of the next sign.
