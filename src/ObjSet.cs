@@ -167,7 +167,7 @@ namespace Garvevia
 		{
 			// Writes under the current Name. Save(name) and SaveAs write under another name
 			// without changing Name.
-			return SaveToFile(FlatFileBased.PathFromName(this, Name));
+			return Saved = SaveToFile(FlatFileBased.PathFromName(this, Name));
 		}
 		public bool SaveAs(string name, bool useGlyph)
 		{
