@@ -35,26 +35,12 @@ namespace Garvevia.Tests
 		[Fact]
 		public void OkAppliesTheChangedHouseSystem()
 		{
-			ProgramStart.Done();
-			AstroConfig keep = Config.My;
-			try
+			HS picked = HS.None;
+			EditConfigAndOk(field =>
 			{
-				using (var frm = new FrmConfig())
-				{
-					frm.Show();
-					var cmb = (ComboBox)typeof(FrmConfig).GetField("cmbHSdefault", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
-					cmb.SelectedValue = keep.HouseSysDefault == HS.EqAsc ? HS.Koch : HS.EqAsc;
-					frm.DialogResult = DialogResult.OK;
-					frm.Close();
-					Assert.Equal(cmb.SelectedValue, Config.My.HouseSysDefault);
-					Assert.NotSame(keep, Config.My);
-				}
-			}
-			finally
-			{
-				Config.My = keep;
-				Config.ApplyAstroConfig(false);
-			}
+				picked = Config.My.HouseSysDefault == HS.EqAsc ? HS.Koch : HS.EqAsc;
+				((ComboBox)field("cmbHSdefault")).SelectedValue = picked;
+			}, () => Assert.Equal(picked, Config.My.HouseSysDefault));
 		}
 
 		[Fact]
@@ -138,7 +124,10 @@ namespace Garvevia.Tests
 			var set = new ObjSet("Planets and axes");
 			Assert.True(set.Load());
 			set.Remove(Body.Saturn);
+			set.Saved = false; // as the editor marks an edit
 			var setBack = SaveAndReload(set, () => { var s = new ObjSet("Test copy"); Assert.True(s.Load()); return s; });
+			// Saved, so the editor's OK does not ask to save it again.
+			Assert.True(set.Saved);
 			Assert.True(setBack.SetEquals(set));
 			var chartSet = new ObjSetChart("Standard");
 			Assert.True(chartSet.Load());
