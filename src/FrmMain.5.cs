@@ -179,14 +179,13 @@ namespace Garvevia
                     bsCoorList2.DataSource = new BindingSource(Desk.CoorList[0].Where(item =>
                         (double?)item.Lat != 0d || item.Obj == Body.None).ToList(), null);
                 PositionsAutoResize(dtgPositions2);
-                // Uses pnlChart2i's width from before it is set below, so the alignment reflects
-                // the previous width until the next call.
-                dtgPositions2.Location = new Point(pnlChart2i.Width - dtgPositions2.Width, dtgPositions2.Location.Y);
                 if (dtgPositions2.Width > w) w = dtgPositions2.Width;
             }
             w += 5;
             pnlChart1i.Width = w;
             pnlChart2i.Width = w;
+            // Aligned to the panel's new width (the grid may have grown or shrunk with the charts shown).
+            dtgPositions2.Location = new Point(pnlChart2i.Width - dtgPositions2.Width, dtgPositions2.Location.Y);
             PositionsUpdateHeight();
         }
 

@@ -1238,6 +1238,7 @@ namespace Garvevia.engine
             }
 
             tattva = TattvaNum(dt, dtSunRise);
+            int section = tattva;
             // Folds the count into a cycle of five: section 7 becomes 2, and a multiple of five
             // becomes 5.
             tattva = tattva % 5;
@@ -1247,9 +1248,9 @@ namespace Garvevia.engine
                 tattva = 5;
             }
 
-            // 24 / 1440 day is 24 minutes, the length of one section.
-            ttvStart = new EDateTime(dtSunRise.MJD + 24d * (tattva - 1) / 1440d, false);
-            ttvEnd = new EDateTime(dtSunRise.MJD + 24d * tattva / 1440d, false);
+            // 24 / 1440 day is 24 minutes, the length of one section; the section counts from sunrise.
+            ttvStart = new EDateTime(dtSunRise.MJD + 24d * (section - 1) / 1440d, false);
+            ttvEnd = new EDateTime(dtSunRise.MJD + 24d * section / 1440d, false);
         }
 
         /// <summary>
