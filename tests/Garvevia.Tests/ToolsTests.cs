@@ -231,6 +231,16 @@ namespace Garvevia.Tests
 			Call(_frm, "tsmiAspectsMode_Click", new ToolStripMenuItem { Tag = AspDrawMethod.ExternalChart });
 			Assert.Equal(AspDrawMethod.ExternalChart, wheel.DrawAspMethod);
 			Call(_frm, "tsmiAspectsMode_Click", new ToolStripMenuItem { Tag = mode });
+
+			// Aspect filter: an aspect type unticked in the editor is left out of the aspects the wheel draws.
+			WhenShown(f => f is FrmAspFilterEdit, f =>
+			{
+				var clb = (CheckedListBox)f.Controls.Find("clbAspectType", true)[0];
+				clb.SetItemChecked(clb.FindStringExact("Hard"), false);
+			});
+			Call(_frm, "tsmiAspectFilter_Click");
+			Assert.False(Config.My.UseAspects[AspType.Hard]);
+			Config.My.UseAspects[AspType.Hard] = true;
 		}
 
 		[Fact]
@@ -241,6 +251,11 @@ namespace Garvevia.Tests
 			var moon = Desk.CoorList[0].First(p => p.Obj == Body.Moon);
 			DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => ((PositionOfBody)r.DataBoundItem).Obj == Body.Moon);
 			Assert.Equal((double)moon.Lat, Convert.ToDouble(row.Cells["D_2"].Value), 6);
+			// The grid stands at its panel's right edge also after the panel's width changed.
+			var panel = Field<Panel>(_frm, "pnlChart2i");
+			panel.Width += 40;
+			_frm.GetType().GetMethod("InvalidatePositions", Inst).Invoke(_frm, new object[] { true });
+			Assert.Equal(panel.Width, grid.Right);
 		}
 
 		[Fact]
@@ -267,6 +282,11 @@ namespace Garvevia.Tests
 			// The planetary hour's menu offers the texts of its week day and hour from the calendar library.
 			var hour = (ObjInfo)Field<ToolStripStatusLabel>(_frm, "tsslPlanetHour").Tag;
 			Assert.Equal(2, hour.GetMenu(enabledOnly: true).Items.Count);
+			// The tattva's times are those of the 24-minute section that holds the time, counted from sunrise.
+			var dt = new EDateTime(2026, 12, 14, 0, 15, 0, TimeSpan.Zero);
+			EDateTime rise = null, set = null, next = null;
+			Ephem.PlHourPrim(dt, 50.45, 30.52, 0, false, false, out _, out _, out _, out _, out _, out EDateTime start, out EDateTime end, ref rise, ref set, ref next);
+			Assert.InRange(dt.MJD, start.MJD, end.MJD);
 		}
 
 		[Fact]
