@@ -232,6 +232,19 @@ namespace Garvevia.Tests
 			Assert.Equal(AspDrawMethod.ExternalChart, wheel.DrawAspMethod);
 			Call(_frm, "tsmiAspectsMode_Click", new ToolStripMenuItem { Tag = mode });
 
+			// Aspect points: the Moon taken out of both charts' points has no aspects on the wheel.
+			bool moonOff = false;
+			WhenShown(f => f is FrmAspPoints, f =>
+			{
+				var moons = f.Controls.Find(Body.Moon.ToString(), true).Where(c => c.Visible).ToList();
+				moons.ForEach(m => typeof(Control).GetMethod("OnClick", Inst).Invoke(m, new object[] { EventArgs.Empty }));
+				moonOff = !wheel.AspTbl.Enabled(Body.Moon, Body.Sun);
+				moons.ForEach(m => typeof(Control).GetMethod("OnClick", Inst).Invoke(m, new object[] { EventArgs.Empty }));
+				wheel.AspTbl.Apn.Saved = true;
+			});
+			Call(_frm, "tsmiAPoints_Click");
+			Assert.True(moonOff);
+
 			// Aspect filter: an aspect type unticked in the editor is left out of the aspects the wheel draws.
 			WhenShown(f => f is FrmAspFilterEdit, f =>
 			{
