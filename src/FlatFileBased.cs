@@ -95,6 +95,59 @@ namespace Garvevia
 		}
 		#endregion
 
+		#region -- "Name=Value" files --
+		private static readonly char[] NAME_VALUE_SEPARATORS = { '=' };
+
+		/// <summary>
+		/// Writes one "Name=Value" line per pair. False when the file cannot be written.
+		/// </summary>
+		protected static bool SaveNameValues(string path, IEnumerable<(string Name, string Value)> values)
+		{
+			try
+			{
+				using (var sw = new StreamWriter(path))
+				{
+					foreach (var kv in values)
+						sw.WriteLine("{0}{1}{2}", kv.Name, NAME_VALUE_SEPARATORS[0], kv.Value);
+				}
+			}
+			catch (Exception)
+			{
+				return false;
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// Clears the object and hands each "Name=Value" line of the file to set, the name trimmed;
+		/// comments, empty lines and lines without "=" are skipped. False, and the object left as
+		/// it was, when the file cannot be read.
+		/// </summary>
+		protected bool LoadNameValues(string path, Action<string, string> set)
+		{
+			string[] lines;
+			try
+			{
+				lines = File.ReadAllLines(path);
+			}
+			catch (Exception)
+			{
+				return false;
+			}
+
+			Clear();
+			foreach (string line in lines)
+			{
+				if (Str.IsCommentOrEmptyStr(line))
+					continue;
+				string[] kv = line.Split(NAME_VALUE_SEPARATORS, 2);
+				if (kv.Length == 2)
+					set(kv[0].Trim(), kv[1]);
+			}
+			return true;
+		}
+		#endregion
+
 		#region -- Static helpers --
 		/// <summary>
 		/// Path of the file of that name in the user folder

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 
 using Garvevia.Properties;
@@ -20,7 +19,6 @@ namespace Garvevia
 		private static readonly string NEW_NAME = Settings.Default.ObjSetName;
 		private static readonly string _path = Settings.Default.ObjSetFolder;
 		private static readonly string _title = Str.GetResourceString("nmObjSetChart", "Chart Object Set");
-		private static readonly char[] SEPARATORS = { '=' };
 
 		private readonly ObjSet _display = new ObjSet();
 		private readonly ObjSet _list = new ObjSet();
@@ -83,50 +81,21 @@ namespace Garvevia
 		#region -- File operations --
 		public override bool SaveToFile(string path)
 		{
-			try
-			{
-				using (var sw = new StreamWriter(path))
-				{
-					sw.WriteLine("{0}={1}", nameof(Display), _display);
-					sw.WriteLine("{0}={1}", nameof(List), _list);
-					sw.WriteLine("{0}={1}", nameof(Report), _report);
-				}
-			}
-			catch (Exception)
-			{
-				return false;
-			}
-			return true;
+			return SaveNameValues(path, new[] { (nameof(Display), _display.ToString()),
+				(nameof(List), _list.ToString()), (nameof(Report), _report.ToString()) });
 		}
 
 		public override bool LoadFromFile(string path)
 		{
-			string[] lines;
-			try
+			return LoadNameValues(path, (name, value) =>
 			{
-				lines = File.ReadAllLines(path);
-			}
-			catch (Exception)
-			{
-				return false;
-			}
-
-			Clear();
-			foreach (string line in lines)
-			{
-				if (Str.IsCommentOrEmptyStr(line))
-					continue;
-				string[] kv = line.Split(SEPARATORS, 2);
-				if (kv.Length < 2)
-					continue;
-				switch (kv[0].Trim())
+				switch (name)
 				{
-					case nameof(Display): _display.Parse(kv[1]); break;
-					case nameof(List): _list.Parse(kv[1]); break;
-					case nameof(Report): _report.Parse(kv[1]); break;
+					case nameof(Display): _display.Parse(value); break;
+					case nameof(List): _list.Parse(value); break;
+					case nameof(Report): _report.Parse(value); break;
 				}
-			}
-			return true;
+			});
 		}
 
 		/// <summary>

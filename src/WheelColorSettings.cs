@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using System.IO;
+using System.Linq;
 
 using Garvevia.Properties;
 using Garvevia.ui;
@@ -21,7 +21,6 @@ namespace Garvevia
 		private static readonly string NEW_NAME = Settings.Default.WcsName;
 		private static readonly string _path = "";
 		private static readonly string _title = Str.GetResourceString("nmWheelColorSettings", "Color Scheme");
-		private static readonly char[] SEPARATORS = { '=' };
 
 		private readonly Dictionary<string, object> _values = new Dictionary<string, object>();
 
@@ -169,19 +168,7 @@ namespace Garvevia
 		#region -- File operations --
 		public override bool SaveToFile(string path)
 		{
-			try
-			{
-				using (var sw = new StreamWriter(path))
-				{
-					foreach (var kv in _values)
-						sw.WriteLine("{0}={1}", kv.Key, TypeDescriptor.GetConverter(kv.Value).ConvertToInvariantString(kv.Value));
-				}
-			}
-			catch (Exception)
-			{
-				return false;
-			}
-			return true;
+			return SaveNameValues(path, _values.Select(kv => (kv.Key, TypeDescriptor.GetConverter(kv.Value).ConvertToInvariantString(kv.Value))));
 		}
 
 		/// <summary>
@@ -190,31 +177,16 @@ namespace Garvevia
 		/// </summary>
 		public override bool LoadFromFile(string path)
 		{
-			string[] lines;
-			try
+			return LoadNameValues(path, (name, value) =>
 			{
-				lines = File.ReadAllLines(path);
-			}
-			catch (Exception)
-			{
-				return false;
-			}
-
-			Clear();
-			foreach (string line in lines)
-			{
-				if (Str.IsCommentOrEmptyStr(line))
-					continue;
-				string[] kv = line.Split(SEPARATORS, 2);
-				if (kv.Length < 2 || !_values.TryGetValue(kv[0].Trim(), out object old))
-					continue;
+				if (!_values.TryGetValue(name, out object old))
+					return;
 				try
 				{
-					_values[kv[0].Trim()] = TypeDescriptor.GetConverter(old).ConvertFromInvariantString(kv[1].Trim());
+					_values[name] = TypeDescriptor.GetConverter(old).ConvertFromInvariantString(value.Trim());
 				}
 				catch (Exception) { }
-			}
-			return true;
+			});
 		}
 		#endregion
 
