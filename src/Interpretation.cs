@@ -243,10 +243,8 @@ namespace Garvevia
 		public static string GetText(LibKey key, InterpretationLib iLib, bool html = false, int width = 0, ICollection<string> cond = null)
 		{
 			LibDictionary lib = iLib?.OpenLibSection(key.Section);
-			if (lib == null || key.Key == null)
-				return "";
-			string k = lib.ContainsKey(key.Key) ? key.Key : ReverseKey(key.Key);
-			return lib.ContainsKey(k) ? lib.GetTxt(k, cond, width, html) : "";
+			// GetTxt itself falls back to the reverse key and gives "" for a key it does not hold.
+			return lib == null || key.Key == null ? "" : lib.GetTxt(key.Key, cond, width, html);
 		}
 
 		/// <summary> Texts of all keys that have one, each under its description. </summary>
