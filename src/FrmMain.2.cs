@@ -246,8 +246,7 @@ namespace Garvevia
 			// the desk and bindings are refreshed afterwards.
 			foreach (DataGridViewRow row in dgvChartList.SelectedRows)
 			{
-				// Through the binding source: Mono's grid takes a bound row off the grid only, not off the list.
-				bsChartList.Remove(row.DataBoundItem);
+				DataGridViewLib.DgvProc.RemoveRow(dgvChartList, row);
 			}
 			Desk.Invalidate(false, false);
 			bsChartList.ResetBindings(false);

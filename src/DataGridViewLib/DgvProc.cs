@@ -917,11 +917,7 @@ namespace DataGridViewLib
                 {
                     foreach (DataGridViewRow dgvr in dgv.SelectedRows)
                     {
-                        // A bound row goes through its list: Mono's grid takes it off the grid only.
-                        if (dgv.DataSource is System.Collections.IList bound)
-                            bound.Remove(dgvr.DataBoundItem);
-                        else
-                            dgv.Rows.Remove(dgvr);
+                        dgv.RemoveRow(dgvr);
                     }
                 }
 
@@ -929,6 +925,17 @@ namespace DataGridViewLib
             }
 
             return false;
+        }
+
+        /// <summary>
+        /// Removes the row; a bound row goes through its list: Mono's grid takes it off the grid only.
+        /// </summary>
+        public static void RemoveRow(this DataGridView dgv, DataGridViewRow row)
+        {
+            if (dgv.DataSource is System.Collections.IList bound)
+                bound.Remove(row.DataBoundItem);
+            else
+                dgv.Rows.Remove(row);
         }
 
         /// <summary>

@@ -72,13 +72,8 @@ namespace Garvevia.ui
             if (dgv == null)
                 return;
             dgv.SelectRowsByCells();
-            // A bound row goes with its item, taken out of the list as .NET's grid does: Mono's grid only
-            // drops its last row and keeps the item.
             foreach (DataGridViewRow row in dgv.SelectedRows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).ToList())
-                if (dgv.DataSource is IList list)
-                    list.Remove(row.DataBoundItem);
-                else
-                    dgv.Rows.Remove(row);
+                dgv.RemoveRow(row);
         }
 
         /// <summary>
