@@ -245,7 +245,7 @@ namespace Garvevia
 				Position pos = s.Chart.Coor(b);
 				if (pos == null)
 					continue;
-				s.Sign[b] = (int)((double)pos.Lon / 30);
+				s.Sign[b] = pos.Lon.ZS;
 				s.North[b] = (double)new PositionOfBody(b, pos, s.Chart.Eps).CoLat.Value >= 0;
 				s.Retro[b] = pos.SpeedLon < 0;
 			}
@@ -364,10 +364,10 @@ namespace Garvevia
 				if (AParams.CalcIngress && prev.Sign[b] != cur.Sign[b])
 				{
 					int s0 = prev.Sign[b];
-					double r = FindChange(prev.R, cur.R, one, ch => (int)((double)ch.Coor(b).Lon / 30) == s0, true);
+					double r = FindChange(prev.R, cur.R, one, ch => ch.Coor(b).Lon.ZS == s0, true);
 					Chart ch1 = ChartAt(r, one);
 					Position pos = ch1.Coor(b);
-					int s1 = (int)((double)pos.Lon / 30);
+					int s1 = pos.Lon.ZS;
 					// Moving forward the sign is entered at its start, moving back (or in a converse chart) at its end.
 					double border = (s1 - s0 + 12) % 12 == 1 ? s1 * 30 : s0 * 30;
 					EventList.Add(new AstroEvent(EventDt(r), b, pos, BodyGroup.Sign(s1), new Position(border, 0, 0, 0, 0, 0),
