@@ -25,8 +25,8 @@ namespace Garvevia
 
         public ObjSet[] Axes => axes;
 
-        public static Body[] Elements;
-        public static Body[] Modes;
+        public static Body[] Elements = BodyGroup.Signs.Select(BodyGroup.Element).Distinct().ToArray();
+        public static Body[] Modes = BodyGroup.Signs.Select(BodyGroup.Mode).Distinct().ToArray();
 
         private Dictionary<Body, ObjSet> matrix = new Dictionary<Body, ObjSet>();
 
@@ -189,8 +189,6 @@ namespace Garvevia
             }
             else if (c == SysCoord.Houses)
                 c = SysCoord.Ecliptic;
-            Elements = BodyGroup.Signs.Select(BodyGroup.Element).Distinct().ToArray();
-            Modes = BodyGroup.Signs.Select(BodyGroup.Mode).Distinct().ToArray();
             foreach (Body item in BodyGroup.Signs)
             {
                 o = new ObjSet(_chart.BodiesInSign(item, planets, c));
