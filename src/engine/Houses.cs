@@ -399,20 +399,11 @@ namespace Garvevia.engine
         /// <param name="h">Массив с позициями куспидов</param>
         private static void HouseKoch(Degree raMC, double gLat, double sineps, double coseps, ref double[] h)
         {
-            double tangLat, ad3;
-
-            h[10] = RaToLon(raMC, coseps);
-            tangLat = TanLat(gLat);
-            h[1] = Asc(raMC, gLat, sineps, coseps, tangLat);
-            CheckAscMC(ref h);
+            double tangLat = TanLat(gLat);
             // A third of the ascensional difference of the MC degree, asin(tan φ · tan δMC). The
             // cusps are the ascendants of the moments that trisect the MC degree's semi-arc.
-            ad3 = Degree.ToDegrees(Math.Asin(tangLat * Math.Tan(Math.Asin(Math.Sin(Degree.ToRadians(h[10])) * sineps)))) / 3;
-            h[11] = Asc(raMC - (60 + 2 * ad3), gLat, sineps, coseps, tangLat);
-            h[12] = Asc(raMC - (30 + ad3), gLat, sineps, coseps, tangLat);
-            h[2] = Asc(raMC + (30 + ad3), gLat, sineps, coseps, tangLat);
-            h[3] = Asc(raMC + (60 + 2 * ad3), gLat, sineps, coseps, tangLat);
-            ReflectCusps(ref h);
+            double ad3 = Degree.ToDegrees(Math.Asin(tangLat * Math.Tan(Math.Asin(Math.Sin(Degree.ToRadians(RaToLon(raMC, coseps))) * sineps)))) / 3;
+            CuspsOnPoles(raMC, gLat, sineps, coseps, 60 + 2 * ad3, tangLat, 30 + ad3, tangLat, ref h);
         }
 
         /// <summary>
@@ -426,20 +417,9 @@ namespace Garvevia.engine
         /// <param name="h">Массив с позициями куспидов</param>
         private static void HouseRegiomontanus(Degree raMC, double gLat, double sineps, double coseps, ref double[] h)
         {
-            double tangLat, tanPole1, tanPole2;
-
-            h[10] = RaToLon(raMC, coseps);
-            tangLat = TanLat(gLat);
-            h[1] = Asc(raMC, gLat, sineps, coseps, tangLat);
-            CheckAscMC(ref h);
+            double tangLat = TanLat(gLat);
             // Poles of the circles 30° and 60° from the meridian: tan φ · sin 30° and tan φ · sin 60°.
-            tanPole1 = tangLat * 0.5;
-            tanPole2 = tangLat * Math.Sqrt(3) / 2;
-            h[11] = Asc(raMC - 60, gLat, sineps, coseps, tanPole1);
-            h[12] = Asc(raMC - 30, gLat, sineps, coseps, tanPole2);
-            h[2] = Asc(raMC + 30, gLat, sineps, coseps, tanPole2);
-            h[3] = Asc(raMC + 60, gLat, sineps, coseps, tanPole1);
-            ReflectCusps(ref h);
+            CuspsOnPoles(raMC, gLat, sineps, coseps, 60, tangLat * 0.5, 30, tangLat * Math.Sqrt(3) / 2, ref h);
         }
 
         /// <summary>
@@ -452,24 +432,29 @@ namespace Garvevia.engine
         /// <param name="h">Массив с позициями куспидов</param>
         private static void HouseCampanus(Degree raMC, double gLat, double sineps, double coseps, ref double[] h)
         {
-            double sinLat, cosLat, tanPole1, tanPole2, ra1, ra2;
-
-            h[10] = RaToLon(raMC, coseps);
-            h[1] = Asc(raMC, gLat, sineps, coseps);
-            CheckAscMC(ref h);
-            sinLat = Math.Sin(Degree.ToRadians(gLat));
-            cosLat = Math.Cos(Degree.ToRadians(gLat));
+            double sinLat = Math.Sin(Degree.ToRadians(gLat)), cosLat = Math.Cos(Degree.ToRadians(gLat));
             // The circles through the prime vertical's points 30° and 60° from the meridian have
             // poles asin(sin φ · sin 30°) and asin(sin φ · sin 60°) and cut the equator at
             // atan(tg 60° / cos φ) and atan(tg 30° / cos φ) from the meridian.
-            tanPole1 = Math.Tan(Math.Asin(sinLat * 0.5));
-            tanPole2 = Math.Tan(Math.Asin(sinLat * Math.Sqrt(3) / 2));
-            ra1 = Degree.ToDegrees(Math.Atan(Math.Sqrt(3) / cosLat));
-            ra2 = Degree.ToDegrees(Math.Atan(1 / Math.Sqrt(3) / cosLat));
-            h[11] = Asc(raMC - ra1, gLat, sineps, coseps, tanPole1);
-            h[12] = Asc(raMC - ra2, gLat, sineps, coseps, tanPole2);
-            h[2] = Asc(raMC + ra2, gLat, sineps, coseps, tanPole2);
-            h[3] = Asc(raMC + ra1, gLat, sineps, coseps, tanPole1);
+            CuspsOnPoles(raMC, gLat, sineps, coseps,
+                Degree.ToDegrees(Math.Atan(Math.Sqrt(3) / cosLat)), Math.Tan(Math.Asin(sinLat * 0.5)),
+                Degree.ToDegrees(Math.Atan(1 / Math.Sqrt(3) / cosLat)), Math.Tan(Math.Asin(sinLat * Math.Sqrt(3) / 2)), ref h);
+        }
+
+        /// <summary>
+        /// MC and Asc, and the cusps 11, 12, 2 and 3 as the ascendants of the equator points d1 and
+        /// d2 from the meridian on circles of position whose poles have the tangents t1 and t2; the
+        /// other cusps are their opposites.
+        /// </summary>
+        private static void CuspsOnPoles(Degree raMC, double gLat, double sineps, double coseps, double d1, double t1, double d2, double t2, ref double[] h)
+        {
+            h[10] = RaToLon(raMC, coseps);
+            h[1] = Asc(raMC, gLat, sineps, coseps);
+            CheckAscMC(ref h);
+            h[11] = Asc(raMC - d1, gLat, sineps, coseps, t1);
+            h[12] = Asc(raMC - d2, gLat, sineps, coseps, t2);
+            h[2] = Asc(raMC + d2, gLat, sineps, coseps, t2);
+            h[3] = Asc(raMC + d1, gLat, sineps, coseps, t1);
             ReflectCusps(ref h);
         }
         
