@@ -486,11 +486,8 @@ namespace Garvevia
 			List<string> f = Misc.CSVParser(line.Trim(), ';');
 			if (f.Count < 15) return false;
 			float.TryParse(f[13], out float szDiff);
-			string glyph = f[12].Trim();
-			if (glyph.Length > 2 && glyph.Substring(0, 2) == "\\u")
-				glyph = AstroFontMap.DecodeUnicodeChars(glyph);
 			cb = new CustomBody(f[0], "", f[11], f[3], f[4], f[5], f[6], f[7], f[8], f[9], f[10],
-				f[1] == "G", glyph, szDiff, f[1], "", f[14]) { _formula = f[2] };
+				f[1] == "G", "", szDiff, f[1], "", f[14]) { _formula = f[2], GlyphEncoded = f[12] };
 			return true;
 		}
 
