@@ -30,28 +30,16 @@ namespace SwissEphNet
 	public class SwissEph
 	{
 		public const int SE_ECL_NUT = -1;
-		public const int SE_SUN = 0;
-		public const int SE_MOON = 1;
 		public const int SE_MEAN_NODE = 10;
 		public const int SE_TRUE_NODE = 11;
 		public const int SE_MEAN_APOG = 12;
 		public const int SE_OSCU_APOG = 13;
 		public const int SE_CHIRON = 15;
 		public const int SE_PHOLUS = 16;
-		public const int SE_CERES = 17;
 		public const int SE_FICT_OFFSET = 40;
 		public const int SE_FICT_MAX = 999;
-		public const int SE_AST_OFFSET = 10000;
-		public const int SE_CALC_RISE = 1;
-		public const int SE_CALC_SET = 2;
-		public const int SE_CALC_MTRANSIT = 4;
-		public const int SE_CALC_ITRANSIT = 8;
 		public const int SE_BIT_DISC_CENTER = 256;
 		public const int SE_BIT_NO_REFRACTION = 512;
-		public const int SEFLG_SPEED = 256;
-		public const int SEFLG_TRUEPOS = 16;
-		public const int SEFLG_TOPOCTR = 32 * 1024;
-		public const int SE_SIDM_USER = 255;
 
 		public const string SE_STARFILE = "sefstars.txt";
 		public const string SE_FICTFILE = "seorbel.txt";
