@@ -93,7 +93,9 @@ namespace SwissEphNet
 		string fullPath;
 		byte[] orbelFile;
 		byte[] starBase;
-		bool starBaseAsked;
+		// The number of stars given by elements in the catalogue last built; -1 until the handler
+		// is asked for the catalogue of the path.
+		int starsBuilt = -1;
 		byte[] starFile;
 		readonly Dictionary<string, string> elementStars = new Dictionary<string, string>();
 		double[] topo;
@@ -123,7 +125,7 @@ namespace SwissEphNet
 		{
 			userDirs = (path ?? "").Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries)
 				.Select(p => Path.GetFullPath(p.Trim().Replace('\\', '/'))).ToArray();
-			starBaseAsked = false;
+			starsBuilt = -1;
 			ApplyPath();
 		}
 
@@ -193,16 +195,17 @@ namespace SwissEphNet
 		/// <summary>
 		/// The star catalogue is the handler's sefstars.txt (else the first one on the path) with the
 		/// stars given by elements after it. The handler is asked once per ephemeris path, as the
-		/// catalogue is opened once. The library keeps the catalogue it has loaded, so a changed
+		/// catalogue is opened once, and the catalogue is built again only when the path or the stars
+		/// given by elements change. The library keeps the catalogue it has loaded, so a changed
 		/// catalogue is loaded again through swe_close.
 		/// </summary>
 		void PrepareStars()
 		{
-			if (!starBaseAsked)
-			{
+			if (starsBuilt == elementStars.Count)
+				return;
+			if (starsBuilt < 0)
 				starBase = AskFile(SE_STARFILE);
-				starBaseAsked = true;
-			}
+			starsBuilt = elementStars.Count;
 			byte[] data = starBase;
 			if (data == null && elementStars.Count > 0)
 			{
