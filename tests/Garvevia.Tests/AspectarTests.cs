@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Linq;
 using Garvevia;
 using Xunit;
+using static Garvevia.Tests.TestKit;
 
 namespace Garvevia.Tests
 {
@@ -164,7 +165,7 @@ namespace Garvevia.Tests
 					return;
 				t.Dispose();
 				var sun = f.Controls.Find("objSetConst1", true)[0].Controls.Find(Body.Sun.ToString(), true)[0];
-				typeof(System.Windows.Forms.Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(sun, new object[] { EventArgs.Empty });
+				Raise(sun);
 				((System.Windows.Forms.Button)f.Controls.Find("btnCopyObj1to2", true)[0]).PerformClick();
 				((System.Windows.Forms.Button)f.Controls.Find("btnOK", true)[0]).PerformClick();
 			};

@@ -5,15 +5,13 @@ using System.Windows.Forms;
 using Garvevia;
 using Garvevia.ui;
 using Xunit;
+using static Garvevia.Tests.TestKit;
 
 namespace Garvevia.Tests
 {
 	/// <summary> The chart dialog as New chart and Edit data open it, and the rules of the charts it builds. </summary>
 	public class ChartDialogTests
 	{
-		static T Field<T>(FrmChartInfo frm, string name) =>
-			(T)typeof(FrmChartInfo).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
-
 		/// <summary> Runs show while a timer types into the dialog it opens, as a user would, and presses OK. </summary>
 		static T Answer<T>(Func<T> show, Action<FrmChartInfo> fill)
 		{
@@ -123,14 +121,13 @@ namespace Garvevia.Tests
 			{
 				frm.Show();
 				Application.DoEvents();
-				var pbx = (PictureBox)typeof(FrmMain).GetField("pbxPicture", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
-				Action<string> click = name => typeof(FrmMain).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { null, EventArgs.Empty });
+				var pbx = Field<PictureBox>(frm, "pbxPicture");
 				// Add picture loads the file into the current chart and refreshes the list's current item.
 				Desk.WorkList.ChartList[0].LoadPicture(file);
-				click("bsChartList_CurrentItemChanged");
+				Call(frm, "bsChartList_CurrentItemChanged");
 				Assert.True(pbx.Visible);
 				Assert.Equal(20, pbx.Image.Width);
-				click("deletePictureToolStripMenuItem_Click");
+				Call(frm, "deletePictureToolStripMenuItem_Click");
 				Assert.False(pbx.Visible);
 				Assert.Null(Desk.WorkList.ChartList[0].Picture);
 				frm.Close();

@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Garvevia;
 using Xunit;
+using static Garvevia.Tests.TestKit;
 
 namespace Garvevia.Tests
 {
@@ -64,7 +65,7 @@ namespace Garvevia.Tests
 					input.DialogResult = DialogResult.Cancel;
 				};
 				timer.Start();
-				typeof(FrmMain).GetMethod("newToolStripMenuItem_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { null, EventArgs.Empty });
+				Call(frm, "newToolStripMenuItem_Click");
 				frm.Close();
 			}
 			typeof(Desk).GetField("ActiveChartsChanged", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);

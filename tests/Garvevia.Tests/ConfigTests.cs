@@ -2,11 +2,11 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Garvevia;
 using Garvevia.ui;
 using Xunit;
+using static Garvevia.Tests.TestKit;
 
 namespace Garvevia.Tests
 {
@@ -224,7 +224,7 @@ namespace Garvevia.Tests
 				using (var frm = new FrmConfig())
 				{
 					frm.Show();
-					edit(name => typeof(FrmConfig).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm));
+					edit(name => Field<object>(frm, name));
 					frm.DialogResult = DialogResult.OK;
 					frm.Close();
 					check();
@@ -249,7 +249,7 @@ namespace Garvevia.Tests
 				var cb = (ComboBox)dgv.EditingControl;
 				// The user's pick: a chart type whose shown name is not its member's name.
 				cb.SelectedIndex = cb.FindStringExact("Mid Chart");
-				typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(cb, new object[] { EventArgs.Empty });
+				Raise(cb, "OnSelectionChangeCommitted");
 				Assert.True(dgv.EndEdit());
 				Assert.Equal("Mid Chart", dgv[0, 0].FormattedValue);
 			}, () => Assert.Equal("Synastry", Config.My.GetSAname(ChartType.MidChart, ChartType.Natal)));

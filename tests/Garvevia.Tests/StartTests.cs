@@ -6,6 +6,7 @@ using Garvevia;
 using Garvevia.engine;
 using Garvevia.ui;
 using Xunit;
+using static Garvevia.Tests.TestKit;
 
 // The program keeps its state in statics (Config, Desk): the tests run one after another.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -27,7 +28,7 @@ namespace Garvevia.Tests
 			{
 				frm.Show();
 				Application.DoEvents();
-				var wheel = (Wheel)typeof(FrmMain).GetField("wheelCharts", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
+				var wheel = Field<Wheel>(frm, "wheelCharts");
 				Chart ch = wheel.Chart[0];
 				Assert.NotNull(ch);
 				Assert.Same(Desk.Charts[0], ch);

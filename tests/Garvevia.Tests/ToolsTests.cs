@@ -12,6 +12,7 @@ using Garvevia;
 using Garvevia.engine;
 using Garvevia.ui;
 using Xunit;
+using static Garvevia.Tests.TestKit;
 using Timer = System.Windows.Forms.Timer;
 
 namespace Garvevia.Tests
@@ -42,11 +43,6 @@ namespace Garvevia.Tests
 			typeof(Desk).GetField("ActiveChartsChanged", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		}
 
-		private static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, Inst).GetValue(o);
-
-		private static void Call(object o, string handler, object sender = null, EventArgs e = null)
-			=> o.GetType().GetMethod(handler, Inst).Invoke(o, new[] { sender, e ?? EventArgs.Empty });
-
 		private Wheel Wheel => Field<Wheel>(_frm, "wheelCharts");
 
 		/// <summary> Once a modal loop shows a form that match picks, act works it, then the form is closed. </summary>
@@ -69,7 +65,7 @@ namespace Garvevia.Tests
 
 		/// <summary> A click on the object set editor's label of body, as ObjSetPnl makes it. </summary>
 		private static void ClickBody(Form editor, Body body)
-			=> typeof(Control).GetMethod("OnClick", Inst).Invoke(editor.Controls.Find(body.ToString(), true).First(c => c.Visible), new object[] { EventArgs.Empty });
+			=> Raise(editor.Controls.Find(body.ToString(), true).First(c => c.Visible));
 
 		private static int InkPixels(Bitmap bmp)
 		{
@@ -237,9 +233,9 @@ namespace Garvevia.Tests
 			WhenShown(f => f is FrmAspPoints, f =>
 			{
 				var moons = f.Controls.Find(Body.Moon.ToString(), true).Where(c => c.Visible).ToList();
-				moons.ForEach(m => typeof(Control).GetMethod("OnClick", Inst).Invoke(m, new object[] { EventArgs.Empty }));
+				moons.ForEach(m => Raise(m));
 				moonOff = !wheel.AspTbl.Enabled(Body.Moon, Body.Sun);
-				moons.ForEach(m => typeof(Control).GetMethod("OnClick", Inst).Invoke(m, new object[] { EventArgs.Empty }));
+				moons.ForEach(m => Raise(m));
 				wheel.AspTbl.Apn.Saved = true;
 			});
 			Call(_frm, "tsmiAPoints_Click");

@@ -1,0 +1,24 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Garvevia;
+using Timer = System.Windows.Forms.Timer;
+
+namespace Garvevia.Tests
+{
+	/// <summary> What several test classes do alike: reach a window's fields and handlers, and answer the dialogs it opens. </summary>
+	internal static class TestKit
+	{
+		private const BindingFlags Inst = BindingFlags.NonPublic | BindingFlags.Instance;
+
+		internal static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, Inst).GetValue(o);
+
+		internal static void Call(object o, string handler, object sender = null, EventArgs e = null)
+			=> o.GetType().GetMethod(handler, Inst).Invoke(o, new[] { sender, e ?? EventArgs.Empty });
+
+		/// <summary> Raises a control's event as the user's action does, through its On... method (OnClick by default). </summary>
+		internal static void Raise(Control c, string on = "OnClick")
+			=> c.GetType().GetMethod(on, Inst).Invoke(c, new object[] { EventArgs.Empty });
+	}
+}
