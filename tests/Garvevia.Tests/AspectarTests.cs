@@ -157,19 +157,13 @@ namespace Garvevia.Tests
 		[Fact]
 		public void TemplateEditorCopiesTheObjectsOfChartOneToChartTwo()
 		{
-			var t = new System.Windows.Forms.Timer { Interval = 50 };
-			t.Tick += (s, e) =>
+			WhenShown(f => f is Garvevia.ui.FrmAspectarTemplate, f =>
 			{
-				var f = System.Windows.Forms.Application.OpenForms.OfType<Garvevia.ui.FrmAspectarTemplate>().FirstOrDefault(x => x.Visible);
-				if (f == null)
-					return;
-				t.Dispose();
 				var sun = f.Controls.Find("objSetConst1", true)[0].Controls.Find(Body.Sun.ToString(), true)[0];
 				Raise(sun);
 				((System.Windows.Forms.Button)f.Controls.Find("btnCopyObj1to2", true)[0]).PerformClick();
 				((System.Windows.Forms.Button)f.Controls.Find("btnOK", true)[0]).PerformClick();
-			};
-			t.Start();
+			});
 			var at = new AspectarTemplate();
 			at.EditDialog(AspectarTemplate.DefaultName, AspectarTemplate.FileList());
 

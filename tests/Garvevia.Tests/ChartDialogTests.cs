@@ -15,19 +15,12 @@ namespace Garvevia.Tests
 		/// <summary> Runs show while a timer types into the dialog it opens, as a user would, and presses OK. </summary>
 		static T Answer<T>(Func<T> show, Action<FrmChartInfo> fill)
 		{
-			using (var timer = new Timer { Interval = 50 })
+			WhenShown(f => f is FrmChartInfo, f =>
 			{
-				timer.Tick += (s, e) =>
-				{
-					FrmChartInfo frm = Application.OpenForms.OfType<FrmChartInfo>().FirstOrDefault(f => f.Visible);
-					if (frm == null) return;
-					timer.Stop();
-					fill(frm);
-					Field<Button>(frm, "btnOK").PerformClick();
-				};
-				timer.Start();
-				return show();
-			}
+				fill((FrmChartInfo)f);
+				Field<Button>(f, "btnOK").PerformClick();
+			});
+			return show();
 		}
 
 		/// <summary> The text of a date as the date box shows it (its culture and field order). </summary>

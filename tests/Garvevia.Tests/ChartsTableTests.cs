@@ -53,18 +53,10 @@ namespace Garvevia.Tests
 			charts.Save();
 			Properties.Settings.Default.CallUpgrade = false;
 			using (var frm = new FrmMain())
-			using (var timer = new Timer { Interval = 50 })
 			{
 				frm.Show();
 				Application.DoEvents();
-				timer.Tick += (s, e) =>
-				{
-					Form input = Application.OpenForms.OfType<Garvevia.ui.FrmInputStr>().FirstOrDefault(f => f.Visible);
-					if (input == null) return;
-					timer.Stop();
-					input.DialogResult = DialogResult.Cancel;
-				};
-				timer.Start();
+				WhenShown(f => f is Garvevia.ui.FrmInputStr, f => f.DialogResult = DialogResult.Cancel);
 				Call(frm, "newToolStripMenuItem_Click");
 				frm.Close();
 			}

@@ -20,5 +20,23 @@ namespace Garvevia.Tests
 		/// <summary> Raises a control's event as the user's action does, through its On... method (OnClick by default). </summary>
 		internal static void Raise(Control c, string on = "OnClick")
 			=> c.GetType().GetMethod(on, Inst).Invoke(c, new object[] { EventArgs.Empty });
+
+		/// <summary> Once a modal loop shows a form that match picks, act works it, then the form is closed. </summary>
+		internal static void WhenShown(Func<Form, bool> match, Action<Form> act = null)
+		{
+			var t = new Timer { Interval = 50 };
+			t.Tick += (s, e) =>
+			{
+				Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && match(x));
+				if (f == null)
+					return;
+				t.Dispose();
+				act?.Invoke(f);
+				// A form that closed itself keeps the result it chose.
+				if (f.DialogResult == DialogResult.None)
+					f.Close();
+			};
+			t.Start();
+		}
 	}
 }

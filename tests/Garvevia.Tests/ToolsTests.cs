@@ -13,7 +13,6 @@ using Garvevia.engine;
 using Garvevia.ui;
 using Xunit;
 using static Garvevia.Tests.TestKit;
-using Timer = System.Windows.Forms.Timer;
 
 namespace Garvevia.Tests
 {
@@ -44,24 +43,6 @@ namespace Garvevia.Tests
 		}
 
 		private Wheel Wheel => Field<Wheel>(_frm, "wheelCharts");
-
-		/// <summary> Once a modal loop shows a form that match picks, act works it, then the form is closed. </summary>
-		private static void WhenShown(Func<Form, bool> match, Action<Form> act = null)
-		{
-			var t = new Timer { Interval = 50 };
-			t.Tick += (s, e) =>
-			{
-				Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && match(x));
-				if (f == null)
-					return;
-				t.Dispose();
-				act?.Invoke(f);
-				// A form that closed itself keeps the result it chose.
-				if (f.DialogResult == DialogResult.None)
-					f.Close();
-			};
-			t.Start();
-		}
 
 		/// <summary> A click on the object set editor's label of body, as ObjSetPnl makes it. </summary>
 		private static void ClickBody(Form editor, Body body)
