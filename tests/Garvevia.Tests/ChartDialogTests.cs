@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Garvevia;
 using Garvevia.ui;
@@ -109,11 +108,8 @@ namespace Garvevia.Tests
 			string file = System.IO.Path.GetTempFileName();
 			using (var bm = new System.Drawing.Bitmap(20, 30))
 				bm.Save(file, System.Drawing.Imaging.ImageFormat.Png);
-			Properties.Settings.Default.CallUpgrade = false;
-			using (var frm = new FrmMain())
+			WithMainWindow(frm =>
 			{
-				frm.Show();
-				Application.DoEvents();
 				var pbx = Field<PictureBox>(frm, "pbxPicture");
 				// Add picture loads the file into the current chart and refreshes the list's current item.
 				Desk.WorkList.ChartList[0].LoadPicture(file);
@@ -123,9 +119,7 @@ namespace Garvevia.Tests
 				Call(frm, "deletePictureToolStripMenuItem_Click");
 				Assert.False(pbx.Visible);
 				Assert.Null(Desk.WorkList.ChartList[0].Picture);
-				frm.Close();
-			}
-			typeof(Desk).GetField("ActiveChartsChanged", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+			});
 		}
 	}
 }

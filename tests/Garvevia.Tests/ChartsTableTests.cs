@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Garvevia;
 using Xunit;
@@ -51,16 +50,11 @@ namespace Garvevia.Tests
 				Name = "Kept", DT = new EDateTime(1990, 5, 1, 14, 30, 0, TimeSpan.Zero), Place = new Location("London", 51.3, -0.07)
 			});
 			charts.Save();
-			Properties.Settings.Default.CallUpgrade = false;
-			using (var frm = new FrmMain())
+			WithMainWindow(frm =>
 			{
-				frm.Show();
-				Application.DoEvents();
 				WhenShown(f => f is Garvevia.ui.FrmInputStr, f => f.DialogResult = DialogResult.Cancel);
 				Call(frm, "newToolStripMenuItem_Click");
-				frm.Close();
-			}
-			typeof(Desk).GetField("ActiveChartsChanged", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+			});
 			ChartsTable.Load(out ChartsTable back, "");
 			Assert.Equal("Kept", back.ChartList.Single().Name);
 			back.Delete();

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using Garvevia;
 using Garvevia.engine;
@@ -22,12 +21,8 @@ namespace Garvevia.Tests
 			// Started from the program's folder, with that folder as the user folder (see EngineTests).
 			Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
 			Properties.Settings.Default["ApplicationFolder"] = AppDomain.CurrentDomain.BaseDirectory;
-			// The settings upgrade of a first start reloads the settings, which would undo the line above.
-			Properties.Settings.Default.CallUpgrade = false;
-			using (var frm = new FrmMain())
+			WithMainWindow(frm =>
 			{
-				frm.Show();
-				Application.DoEvents();
 				var wheel = Field<Wheel>(frm, "wheelCharts");
 				Chart ch = wheel.Chart[0];
 				Assert.NotNull(ch);
@@ -37,11 +32,7 @@ namespace Garvevia.Tests
 				var sun = new Position();
 				Assert.True(Ephem.CalcBody(ch.DT, Ephem.DeltaT(ch.DT.MJD), Body.Sun, ref sun));
 				Assert.Equal((double)sun.Lon, (double)ch.Pl[Body.Sun].Lon, 0.01);
-				frm.Close();
-			}
-			// The window subscribed to the desk's static event for the life of the program: the other tests
-			// go on without it.
-			typeof(Desk).GetField("ActiveChartsChanged", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+			});
 			// Closing saved the work list into the user folder.
 			Assert.True(File.Exists(Misc.GetUserFolder(Properties.Settings.Default.SavedDeskFileName)));
 		}

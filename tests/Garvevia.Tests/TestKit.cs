@@ -38,5 +38,32 @@ namespace Garvevia.Tests
 			};
 			t.Start();
 		}
+
+		/// <summary> The main window as Program.Main makes it, shown. </summary>
+		internal static FrmMain ShowMainWindow()
+		{
+			// The settings upgrade of a first start reloads the settings, which would undo the user folder set for the tests.
+			Properties.Settings.Default.CallUpgrade = false;
+			var frm = new FrmMain();
+			frm.Show();
+			Application.DoEvents();
+			return frm;
+		}
+
+		internal static void CloseMainWindow(FrmMain frm)
+		{
+			frm.Close();
+			frm.Dispose();
+			// The window subscribed to the desk's static event for the life of the program: the other tests go on without it.
+			typeof(Desk).GetField("ActiveChartsChanged", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		}
+
+		/// <summary> Runs act on the shown main window, then closes it. </summary>
+		internal static void WithMainWindow(Action<FrmMain> act)
+		{
+			FrmMain frm = ShowMainWindow();
+			try { act(frm); }
+			finally { CloseMainWindow(frm); }
+		}
 	}
 }

@@ -27,20 +27,9 @@ namespace Garvevia.Tests
 
 		static ToolsTests() => ProgramStart.Done();
 
-		public ToolsTests()
-		{
-			Properties.Settings.Default.CallUpgrade = false;
-			_frm = new FrmMain();
-			_frm.Show();
-			Application.DoEvents();
-		}
+		public ToolsTests() => _frm = ShowMainWindow();
 
-		public void Dispose()
-		{
-			_frm.Close();
-			_frm.Dispose();
-			typeof(Desk).GetField("ActiveChartsChanged", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-		}
+		public void Dispose() => CloseMainWindow(_frm);
 
 		private Wheel Wheel => Field<Wheel>(_frm, "wheelCharts");
 
