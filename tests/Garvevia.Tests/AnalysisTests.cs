@@ -7,26 +7,17 @@ using System.Windows.Forms;
 using Garvevia;
 using Garvevia.ui;
 using Xunit;
+using static Garvevia.Tests.TestKit;
 
 namespace Garvevia.Tests
 {
 	/// <summary>
-	/// The Analysis menu's windows, opened as its handlers open them, on the J2000 London chart of EngineTests
+	/// The Analysis menu's windows, opened as its handlers open them, on the J2000 London chart (TestKit.NatalChart)
 	/// (Sun 280°22', Moon 223°19', Jupiter 25°15').
 	/// </summary>
 	public class AnalysisTests
 	{
 		static AnalysisTests() => ProgramStart.Done();
-
-		private static Chart NatalChart()
-		{
-			Desk.ApplyCharts(new ChartInfo(ChartType.Natal)
-			{
-				DT = new EDateTime(2000, 1, 1, 12, 0, 0, TimeSpan.Zero),
-				Place = new Location("London", 51.3000, -0.0700)
-			});
-			return Desk.Charts[0];
-		}
 
 		/// <summary> Shows a window, hands its grid's rows (bound items) to check, and closes it. </summary>
 		private static void InWindow<T>(FrmTableBase frm, Action<T[], DataGridView> check)

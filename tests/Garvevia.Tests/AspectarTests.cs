@@ -12,13 +12,6 @@ namespace Garvevia.Tests
 	{
 		static AspectarTests() => ProgramStart.Done();
 
-		/// <summary> A natal chart: London, 2000-01-01 12:00 UT. </summary>
-		internal static ChartInfo Natal() => new ChartInfo(ChartType.Natal)
-		{
-			DT = new EDateTime(2000, 1, 1, 12, 0, 0, TimeSpan.Zero),
-			Place = new Location("London", 51.3000, -0.0700)
-		};
-
 		/// <summary>
 		/// tsmiAspectar_Click, aspectarDialog, then what FrmChartInfo sets: the start at midnight, the period's end, the
 		/// aspected chart (cmbAspectedChart: the source chart, or none for internal aspects) and the template's choices.
@@ -201,7 +194,7 @@ namespace Garvevia.Tests
 		[Fact]
 		public void FirstWeddingListsTheHourAroundBirthAndMarksTheClosestAspect()
 		{
-			var natal = AspectarTests.Natal();
+			var natal = Natal();
 			var ci = new ChartInfo(ChartType.Directions, natal) { DT = new EDateTime(2026, 6, 20, 12, 0, 0, TimeSpan.Zero) };
 			ci.CalcMethod.Degrees = 30d;
 			ci.CalcMethod.ForDays = 365.25;
@@ -225,7 +218,7 @@ namespace Garvevia.Tests
 		[Fact]
 		public void TrutinaHermetisFindsConceptionsTenMonthsEarlierWithinTheOrbSet()
 		{
-			var natal = AspectarTests.Natal();
+			var natal = Natal();
 			var ci = new ChartInfo(ChartType.Phenomena, natal);
 			ci.Place = new Location(ci.CalcMethod.Reference[0].Place);
 			var period = new IntPeriod { inInt = DateInterval.Minute, inInc = 30, stepInc = 5, gAge = GestationalAge.GestationalAge10 };

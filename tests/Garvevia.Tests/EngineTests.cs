@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using Garvevia;
 using Xunit;
+using static Garvevia.Tests.TestKit;
 
 namespace Garvevia.Tests
 {
@@ -11,19 +12,6 @@ namespace Garvevia.Tests
 		private const double ArcMinute = 1.0 / 60;
 
 		static EngineTests() => ProgramStart.Done();
-
-		// J2000.0 (2000-01-01 12:00 UT) at London as the shipped place file holds it (51°30' N, 0°07' W).
-		private static Chart NatalChart()
-		{
-			var ci = new ChartInfo(ChartType.Natal)
-			{
-				DT = new EDateTime(2000, 1, 1, 12, 0, 0, TimeSpan.Zero),
-				Place = new Location("London", 51.3000, -0.0700)
-			};
-			// The chart goes onto the wheel as FrmMain puts it there.
-			Desk.ApplyCharts(ci);
-			return Desk.Charts[0];
-		}
 
 		/// <summary>
 		/// Sun: the Astronomical Almanac's apparent longitude for 2000 Jan 1 12h, 280°22.1'.

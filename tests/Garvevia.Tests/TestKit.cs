@@ -65,5 +65,19 @@ namespace Garvevia.Tests
 			try { act(frm); }
 			finally { CloseMainWindow(frm); }
 		}
+
+		/// <summary> J2000.0 (2000-01-01 12:00 UT) at London as the shipped place file holds it (51°30' N, 0°07' W). </summary>
+		internal static ChartInfo Natal() => new ChartInfo(ChartType.Natal)
+		{
+			DT = new EDateTime(2000, 1, 1, 12, 0, 0, TimeSpan.Zero),
+			Place = new Location("London", 51.3000, -0.0700)
+		};
+
+		/// <summary> That chart, put onto the wheel as FrmMain puts it there. </summary>
+		internal static Chart NatalChart()
+		{
+			Desk.ApplyCharts(Natal());
+			return Desk.Charts[0];
+		}
 	}
 }
