@@ -16,15 +16,17 @@ namespace Garvevia.Tests
 	/// </summary>
 	public class ConfigTests
 	{
-		/// <summary> Saves the object as a copy, loads the copy into a new object, then deletes the copy. </summary>
-		private static T SaveAndReload<T>(T obj, Func<T> load) where T : IFlatFileBased
+		/// <summary> Saves the object as a copy, loads the copy into a new object made by name, then deletes the copy. </summary>
+		private static T SaveAndReload<T>(T obj, Func<string, T> make) where T : IFlatFileBased
 		{
 			obj.Name = "Test copy";
 			string path = FlatFileBased.PathFromName(obj, obj.Name);
 			try
 			{
 				Assert.True(obj.Save());
-				return load();
+				T back = make(obj.Name);
+				Assert.True(back.Load());
+				return back;
 			}
 			finally
 			{
@@ -50,7 +52,7 @@ namespace Garvevia.Tests
 			var wcs = new WheelColorSettings("Standard");
 			Assert.True(wcs.Load());
 			wcs.WheelColorFire = Color.Lime;
-			var back = SaveAndReload(wcs, () => { var w = new WheelColorSettings("Test copy"); Assert.True(w.Load()); return w; });
+			var back = SaveAndReload(wcs, n => new WheelColorSettings(n));
 			Assert.Equal(Color.Lime.ToArgb(), back.WheelColorFire.ToArgb());
 		}
 
@@ -83,13 +85,13 @@ namespace Garvevia.Tests
 			Assert.True(rulers.Load());
 			rulers[4].Ruler2 = Body.Jupiter;
 			rulers.R2Night = true;
-			var back = SaveAndReload(rulers, () => { var r = new RulersSgn("Test copy"); Assert.True(r.Load()); return r; });
+			var back = SaveAndReload(rulers, n => new RulersSgn(n));
 			Assert.Equal(Body.Jupiter, back[4].Ruler2);
 			// The nocturnal line follows a blank line, which the reader skips.
 			Assert.True(back.R2Night);
 			Assert.False(back.R2Retro);
 			rulers.R2Retro = true;
-			back = SaveAndReload(rulers, () => { var r = new RulersSgn("Test copy"); Assert.True(r.Load()); return r; });
+			back = SaveAndReload(rulers, n => new RulersSgn(n));
 			Assert.True(back.R2Retro);
 			Assert.False(back.R2Night);
 		}
@@ -101,10 +103,10 @@ namespace Garvevia.Tests
 			ProgramStart.Done();
 			var faces = new RulersDec("Chaldean");
 			Assert.True(faces.Load());
-			var facesBack = SaveAndReload(faces, () => { var r = new RulersDec("Test copy"); Assert.True(r.Load()); return r; });
+			var facesBack = SaveAndReload(faces, n => new RulersDec(n));
 			var terms = new RulersTer("Egyptian");
 			Assert.True(terms.Load());
-			var termsBack = SaveAndReload(terms, () => { var r = new RulersTer("Test copy"); Assert.True(r.Load()); return r; });
+			var termsBack = SaveAndReload(terms, n => new RulersTer(n));
 			for (int d = 0; d < 360; d += 5)
 			{
 				Assert.Equal(faces.GetRuler(new Degree(d)), facesBack.GetRuler(new Degree(d)));
@@ -112,7 +114,7 @@ namespace Garvevia.Tests
 			}
 			var houses = new RulersHou("Natural");
 			Assert.True(houses.Load());
-			var housesBack = SaveAndReload(houses, () => { var r = new RulersHou("Test copy"); Assert.True(r.Load()); return r; });
+			var housesBack = SaveAndReload(houses, n => new RulersHou(n));
 			Assert.Equal(Body.Pluto, housesBack[7].Ruler2);
 			Assert.Equal(houses.RulersList(), housesBack.RulersList());
 		}
@@ -125,14 +127,14 @@ namespace Garvevia.Tests
 			Assert.True(set.Load());
 			set.Remove(Body.Saturn);
 			set.Saved = false; // as the editor marks an edit
-			var setBack = SaveAndReload(set, () => { var s = new ObjSet("Test copy"); Assert.True(s.Load()); return s; });
+			var setBack = SaveAndReload(set, n => new ObjSet(n));
 			// Saved, so the editor's OK does not ask to save it again.
 			Assert.True(set.Saved);
 			Assert.True(setBack.SetEquals(set));
 			var chartSet = new ObjSetChart("Standard");
 			Assert.True(chartSet.Load());
 			chartSet.Display.Remove(Body.Pluto);
-			var chartBack = SaveAndReload(chartSet, () => { var s = new ObjSetChart("Test copy"); Assert.True(s.Load()); return s; });
+			var chartBack = SaveAndReload(chartSet, n => new ObjSetChart(n));
 			Assert.DoesNotContain(Body.Pluto, chartBack.Display);
 			Assert.Contains(Body.Neptune, chartBack.Display);
 		}
