@@ -11,6 +11,8 @@ namespace Garvevia.Tests
 	/// <summary> The chart dialog as New chart and Edit data open it, and the rules of the charts it builds. </summary>
 	public class ChartDialogTests
 	{
+		static ChartDialogTests() => ProgramStart.Done();
+
 		/// <summary> Runs show while a timer types into the dialog it opens, as a user would, and presses OK. </summary>
 		static T Answer<T>(Func<T> show, Action<FrmChartInfo> fill)
 		{
@@ -37,7 +39,6 @@ namespace Garvevia.Tests
 		[Fact]
 		public void ANewChartTakesTheDateAndTimeTypedInTheDialog()
 		{
-			ProgramStart.Done();
 			var ci = new ChartInfo(ChartType.Natal);
 			using (var frm = new FrmChartInfo(ci, "", new ChartInfoList(), CIFlags.Default))
 				Assert.Equal(DialogResult.OK, Answer(frm.ShowDialog, f =>
@@ -52,7 +53,6 @@ namespace Garvevia.Tests
 		[Fact]
 		public void EditingATimeMovesTheChartAndTheMidChartBuiltFromIt()
 		{
-			ProgramStart.Done();
 			ChartInfo a = Natal("A", 1980, 6, 50, 10), b = Natal("B", 1990, 6, 40, 0);
 			var mid = new ChartInfo(ChartType.MidChart, a, b);
 			mid.PreCalc();
@@ -72,7 +72,6 @@ namespace Garvevia.Tests
 		[Fact]
 		public void AChartCalculatedAgainAtAnotherTimePutsItsBodiesInTheNewHouses()
 		{
-			ProgramStart.Done();
 			var edited = new Chart(Natal("A", 1980, 6, 50, 10));
 			edited.Calc(true);
 			edited.DT = new EDateTime(1980, 3, 1, 18, 0, 0, TimeSpan.Zero);
@@ -85,7 +84,6 @@ namespace Garvevia.Tests
 		[Fact]
 		public void TwoChartsCombineMidwayInTimePlaceAndPositions()
 		{
-			ProgramStart.Done();
 			ChartInfo a = Natal("A", 1980, 6, 50, 10), b = Natal("B", 1990, 6, 40, 0);
 			var mid = new ChartInfo(ChartType.MidChart, a, b);
 			mid.PreCalc();
@@ -104,7 +102,6 @@ namespace Garvevia.Tests
 		[Fact]
 		public void APictureAddedToTheCurrentChartShowsBesideItsInfoAndGoesWithDelete()
 		{
-			ProgramStart.Done();
 			string file = System.IO.Path.GetTempFileName();
 			using (var bm = new System.Drawing.Bitmap(20, 30))
 				bm.Save(file, System.Drawing.Imaging.ImageFormat.Png);

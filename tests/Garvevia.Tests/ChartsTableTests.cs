@@ -12,11 +12,15 @@ namespace Garvevia.Tests
 	/// <summary> The chart database that the chart list's "add to database" and New chart > Database go through. </summary>
 	public class ChartsTableTests
 	{
-		[Fact]
-		public void ATableStoresAChartWithItsPictureAndIdAndReadsThemBack()
+		static ChartsTableTests()
 		{
 			ProgramStart.Done();
 			Directory.CreateDirectory(ChartsTable.ChartsDatabasePath);
+		}
+
+		[Fact]
+		public void ATableStoresAChartWithItsPictureAndIdAndReadsThemBack()
+		{
 			var ci = new ChartInfo(ChartType.Natal)
 			{
 				Name = "Stored",
@@ -42,8 +46,6 @@ namespace Garvevia.Tests
 		[Fact]
 		public void CancellingTheNameOfANewDatabaseLeavesTheChartsTableAsItWas()
 		{
-			ProgramStart.Done();
-			Directory.CreateDirectory(ChartsTable.ChartsDatabasePath);
 			var charts = new ChartsTable("");
 			charts.ChartList.Add(new ChartInfo(ChartType.Natal)
 			{

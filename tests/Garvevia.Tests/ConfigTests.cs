@@ -16,6 +16,8 @@ namespace Garvevia.Tests
 	/// </summary>
 	public class ConfigTests
 	{
+		static ConfigTests() => ProgramStart.Done();
+
 		/// <summary> Saves the object as a copy, loads the copy into a new object made by name, then deletes the copy. </summary>
 		private static T SaveAndReload<T>(T obj, Func<string, T> make) where T : IFlatFileBased
 		{
@@ -48,7 +50,6 @@ namespace Garvevia.Tests
 		[Fact]
 		public void ColourSchemeCopyKeepsAChangedColour()
 		{
-			ProgramStart.Done();
 			var wcs = new WheelColorSettings("Standard");
 			Assert.True(wcs.Load());
 			wcs.WheelColorFire = Color.Lime;
@@ -59,7 +60,6 @@ namespace Garvevia.Tests
 		[Fact]
 		public void AspectSystemCopyKeepsAChangedOrbAndTheOrbIsUsed()
 		{
-			ProgramStart.Done();
 			Assert.True(AspectSystem.Load("Natal", out AspectSystem sa));
 			Aspect square = sa.Aspects.First(a => a.Value == 90);
 			// Orb group 3 is Mercury's; the pair takes the smaller orb (Mars has 6).
@@ -80,7 +80,6 @@ namespace Garvevia.Tests
 		[Fact]
 		public void SignRulersCopyKeepsARulerAndTheSecondRulerMode()
 		{
-			ProgramStart.Done();
 			var rulers = new RulersSgn("Modern");
 			Assert.True(rulers.Load());
 			rulers[4].Ruler2 = Body.Jupiter;
@@ -100,7 +99,6 @@ namespace Garvevia.Tests
 		[Fact]
 		public void RulesFilesReloadAsSaved()
 		{
-			ProgramStart.Done();
 			var faces = new RulersDec("Chaldean");
 			Assert.True(faces.Load());
 			var facesBack = SaveAndReload(faces, n => new RulersDec(n));
@@ -122,7 +120,6 @@ namespace Garvevia.Tests
 		[Fact]
 		public void ObjectSetCopiesKeepTheirBodies()
 		{
-			ProgramStart.Done();
 			var set = new ObjSet("Planets and axes");
 			Assert.True(set.Load());
 			set.Remove(Body.Saturn);
@@ -142,7 +139,6 @@ namespace Garvevia.Tests
 		[Fact]
 		public void CustomBodyWithAFormulaIsSavedAndReadBack()
 		{
-			ProgramStart.Done();
 			var table = new CustomBodyTable();
 			table.Load();
 			var body = new CustomBody("", CustomBodyKind.Point) { EngName = "Test point", Formula = "MC + 20" };
@@ -169,7 +165,6 @@ namespace Garvevia.Tests
 		[Fact]
 		public void SiderealZodiacAddedIsSavedAndReadBack()
 		{
-			ProgramStart.Done();
 			string path = Misc.GetUserFolder(Properties.Settings.Default.AyansFileName);
 			Assert.False(File.Exists(path));
 			var zc = ZodiacCollection.Load();
@@ -191,7 +186,6 @@ namespace Garvevia.Tests
 		[Fact]
 		public void ConfigurationSavedUnderANameLoadsBack()
 		{
-			ProgramStart.Done();
 			string keepName = Properties.Settings.Default.cfgName;
 			Misc.CloneViaXML(Config.My, out AstroConfig cfg);
 			cfg.HouseSysDefault = HS.EqAsc;
@@ -219,7 +213,6 @@ namespace Garvevia.Tests
 		/// <summary> Runs the edit on the shown configuration window (fields by name), presses OK, checks, puts the configuration back. </summary>
 		private static void EditConfigAndOk(Action<Func<string, object>> edit, Action check)
 		{
-			ProgramStart.Done();
 			AstroConfig keep = Config.My;
 			try
 			{
