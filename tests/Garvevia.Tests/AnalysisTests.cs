@@ -105,32 +105,33 @@ namespace Garvevia.Tests
 		}
 
 		/// <summary>
-		/// The table's rich-text cell shows the aspect glyph (Mono's RichTextBox writes it as RTF no reader takes back)
+		/// Analysis > Aspect table: the table's rich-text cell shows the aspect glyph (Mono's RichTextBox writes it as RTF no reader takes back)
 		/// and paints it (Mono draws no text in a row of just the height the cell asks for); the headers are glyphs.
 		/// </summary>
 		[Fact]
 		public void AspectTableWindowShowsAndPaintsTheAspectGlyph()
 		{
-			NatalChart();
-			var sets = new ObjSet[2];
-			for (int i = 0; i <= 1; i++) { sets[i] = new ObjSet(Config.My.AspectTableSet[i]); sets[i].Load(); }
-			using (var frm = new FrmAspectTable(Desk.Charts, Desk.AspTbl, sets, 0))
+			WithMainWindow(main =>
 			{
-				frm.Show();
-				Application.DoEvents();
-				var g = (AspectGridView)frm.flowLayoutPanel1.Controls[0];
-				// The Sun's column shows its glyph as its row does (Mono's column Name setter overwrote it with the name).
-				Assert.Equal(g.Rows[0].HeaderCell.Value, g.Columns[0].HeaderCell.Value);
-				DataGridViewCell cell = g.Rows[0].Cells[1];
-				Assert.Contains(Desk.AspTbl[0].Asp(Body.Sun, Body.Moon).Symbol, (string)cell.FormattedValue);
-				Rectangle r = g.GetCellDisplayRectangle(1, 0, false);
-				using (var bmp = new Bitmap(g.Width, g.Height))
+				NatalChart();
+				Call(main, "aspectTableToolStripMenuItem_Click");
+				using (var frm = Application.OpenForms.OfType<FrmAspectTable>().Single())
 				{
-					g.DrawToBitmap(bmp, new Rectangle(0, 0, g.Width, g.Height));
-					Assert.Contains(Enumerable.Range(r.Left + 2, r.Width - 4).SelectMany(x => Enumerable.Range(r.Top + 2, r.Height - 4).Select(y => bmp.GetPixel(x, y))), c => c.GetBrightness() < 0.5);
+					Application.DoEvents();
+					var g = (AspectGridView)frm.flowLayoutPanel1.Controls[0];
+					// The Sun's column shows its glyph as its row does (Mono's column Name setter overwrote it with the name).
+					Assert.Equal(g.Rows[0].HeaderCell.Value, g.Columns[0].HeaderCell.Value);
+					DataGridViewCell cell = g.Rows[0].Cells[1];
+					Assert.Contains(Desk.AspTbl[0].Asp(Body.Sun, Body.Moon).Symbol, (string)cell.FormattedValue);
+					Rectangle r = g.GetCellDisplayRectangle(1, 0, false);
+					using (var bmp = new Bitmap(g.Width, g.Height))
+					{
+						g.DrawToBitmap(bmp, new Rectangle(0, 0, g.Width, g.Height));
+						Assert.Contains(Enumerable.Range(r.Left + 2, r.Width - 4).SelectMany(x => Enumerable.Range(r.Top + 2, r.Height - 4).Select(y => bmp.GetPixel(x, y))), c => c.GetBrightness() < 0.5);
+					}
+					frm.Close();
 				}
-				frm.Close();
-			}
+			});
 		}
 
 		/// <summary> London, 1 January 2000: the Sun rises at 8:06 and sets at 16:02 UT (HM Nautical Almanac Office). </summary>
