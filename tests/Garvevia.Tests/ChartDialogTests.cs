@@ -117,6 +117,7 @@ namespace Garvevia.Tests
 				Assert.False(pbx.Visible);
 				Assert.Null(Desk.WorkList.ChartList[0].Picture);
 			});
+			System.IO.File.Delete(file);
 		}
 	}
 }
