@@ -18,7 +18,7 @@ namespace Garvevia.Tests
 		[Fact]
 		public void MainWindowOpensWithTheWorkListChartComputedOnTheWheel()
 		{
-			// Started from the program's folder, with that folder as the user folder (see EngineTests).
+			// Started from the program's folder, with that folder as the user folder (see ProgramStart).
 			Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
 			Properties.Settings.Default["ApplicationFolder"] = AppDomain.CurrentDomain.BaseDirectory;
 			WithMainWindow(frm =>
