@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using Garvevia;
 using Xunit;
 using static Garvevia.Tests.TestKit;
@@ -49,18 +48,13 @@ namespace Garvevia.Tests
 		[Fact]
 		public void PlaceFromThePlaceFileHasWinterAndSummerOffsets()
 		{
-			Config.places.LoadAsync();
-			Config.places.WaitForLoading();
+			// LocationEdit's search: name, local name or alternative names; the one place found is taken.
+			var edit = new Garvevia.ui.LocationEdit { PlacesDB = Config.places, Place = new Location("", 0, 0) };
+			Field<System.Windows.Forms.ComboBox>(edit, "cmbCity").Text = "NYC";
+			Call(edit, "btnSearchPlace_Click");
 			Assert.True(Config.places.Loaded);
-			// LocationEdit's search: name, local name or alternative names.
-			var found = new DataView(Config.places.Tables["Place"], "localname LIKE 'NYC*' or name LIKE 'NYC*' or AltNames LIKE '*NYC*'",
-				"fullname", DataViewRowState.CurrentRows);
-			Assert.Single(found);
-			var row = (Places.PlaceRow)found[0].Row;
-			var place = new Location(row.FullName, Misc.ParseDoubleInvariant(row.Lat), Misc.ParseDoubleInvariant(row.Lon))
-			{
-				TZoneID = row.TimeZoneID
-			};
+			Assert.Single(Field<System.Windows.Forms.BindingSource>(edit, "placeBindingSource"));
+			Location place = edit.Place;
 			Assert.Equal(40.7167, place.Lat, 3);
 			Assert.Equal(TimeSpan.FromHours(-5), place.GetUtcOffset(new EDateTime(2021, 1, 15, 12, 0, 0, TimeSpan.Zero)));
 			Assert.Equal(TimeSpan.FromHours(-4), place.GetUtcOffset(new EDateTime(2021, 7, 15, 12, 0, 0, TimeSpan.Zero)));
