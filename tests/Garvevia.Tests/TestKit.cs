@@ -7,7 +7,10 @@ using Timer = System.Windows.Forms.Timer;
 
 namespace Garvevia.Tests
 {
-	/// <summary> What several test classes do alike: reach a window's fields and handlers, and answer the dialogs it opens. </summary>
+	/// <summary>
+	/// What several test classes do alike: open the main window, reach a window's fields and handlers, answer the dialogs
+	/// it opens, and build the J2000 London chart.
+	/// </summary>
 	internal static class TestKit
 	{
 		private const BindingFlags Inst = BindingFlags.NonPublic | BindingFlags.Instance;
