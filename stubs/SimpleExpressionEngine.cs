@@ -4,8 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.Linq;
-using System.Text;
+using System.Text.RegularExpressions;
 
 namespace SimpleExpressionEngine
 {
@@ -22,12 +21,9 @@ namespace SimpleExpressionEngine
 		}
 	}
 
-	/// <summary>Raised when a value an expression needs is not available.</summary>
+	/// <summary>A value the formula needs is missing; the program catches it, nothing here raises it.</summary>
 	public class NoValueException : Exception
 	{
-		public NoValueException(string message) : base(message)
-		{
-		}
 	}
 
 	public abstract class Node
@@ -35,256 +31,140 @@ namespace SimpleExpressionEngine
 		public abstract double Eval(IContext ctx);
 	}
 
-	class NodeNumber : Node
+	/// <summary>A number, or a name (number unused) that the context resolves.</summary>
+	class Leaf : Node
 	{
-		readonly double value;
-
-		public NodeNumber(double value)
-		{
-			this.value = value;
-		}
-
-		public override double Eval(IContext ctx)
-		{
-			return value;
-		}
-	}
-
-	class NodeVariable : Node
-	{
+		readonly double number;
 		readonly string name;
 
-		public NodeVariable(string name)
+		public Leaf(double number, string name)
 		{
+			this.number = number;
 			this.name = name;
 		}
 
 		public override double Eval(IContext ctx)
 		{
-			return ctx.ResolveVariable(name);
+			return name == null ? number : ctx.ResolveVariable(name);
 		}
 	}
 
-	class NodeFunctionCall : Node
+	/// <summary>An operator (+ - * /, or - with one operand) or a function name, applied to its operands from left to right.</summary>
+	class Operation : Node
 	{
-		readonly string name;
-		readonly Node[] arguments;
+		readonly string op;
+		readonly Node[] operands;
 
-		public NodeFunctionCall(string name, Node[] arguments)
+		public Operation(string op, params Node[] operands)
 		{
-			this.name = name;
-			this.arguments = arguments;
-		}
-
-		public override double Eval(IContext ctx)
-		{
-			return ctx.CallFunction(name, arguments.Select(a => a.Eval(ctx)).ToArray());
-		}
-	}
-
-	class NodeUnary : Node
-	{
-		readonly Node rhs;
-		readonly Func<double, double> op;
-
-		public NodeUnary(Node rhs, Func<double, double> op)
-		{
-			this.rhs = rhs;
 			this.op = op;
+			this.operands = operands;
 		}
 
 		public override double Eval(IContext ctx)
 		{
-			return op(rhs.Eval(ctx));
+			var v = new double[operands.Length];
+			for (int i = 0; i < v.Length; i++)
+				v[i] = operands[i].Eval(ctx);
+			switch (op)
+			{
+				case "+": return v[0] + v[1];
+				case "-": return v.Length == 1 ? -v[0] : v[0] - v[1];
+				case "*": return v[0] * v[1];
+				case "/": return v[0] / v[1];
+				default: return ctx.CallFunction(op, v);
+			}
 		}
 	}
 
-	class NodeBinary : Node
+	public sealed class Parser
 	{
-		readonly Node lhs, rhs;
-		readonly Func<double, double, double> op;
+		// A token is a number, a name (letters, digits, _ ' #) or any other single character; blanks separate them.
+		static readonly Regex tokenPattern = new Regex(@"(?<number>(\d+\.?\d*|\.\d+)([eE][-+]?\d+)?)|(?<name>[\w'#]+)|\S");
+		// Operators by binding, loosest first; below the last come the operands.
+		static readonly string[] levels = { "+-", "*/" };
 
-		public NodeBinary(Node lhs, Node rhs, Func<double, double, double> op)
-		{
-			this.lhs = lhs;
-			this.rhs = rhs;
-			this.op = op;
-		}
-
-		public override double Eval(IContext ctx)
-		{
-			return op(lhs.Eval(ctx), rhs.Eval(ctx));
-		}
-	}
-
-	public class Parser
-	{
-		readonly string text;
-		int pos;
+		readonly MatchCollection tokens;
+		int next;
 
 		Parser(string text)
 		{
-			this.text = text ?? "";
+			tokens = tokenPattern.Matches(text ?? "");
 		}
 
-		/// <summary>Parses the whole text; anything left over is a SyntaxException.</summary>
 		public static Node Parse(string text)
 		{
 			var parser = new Parser(text);
-			Node node = parser.ParseAddSubtract();
-			parser.SkipSpaces();
-			if (parser.pos < parser.text.Length)
-				throw new SyntaxException(string.Format("Unexpected characters at end of expression: {0}", parser.text.Substring(parser.pos)));
-			return node;
+			Node tree = parser.Chain(0);
+			if (parser.next < parser.tokens.Count)
+				throw parser.Fault();
+			return tree;
 		}
 
-		static bool IsIdentifierChar(char c)
+		Node Chain(int level)
 		{
-			return char.IsLetterOrDigit(c) || c == '_' || c == '\'' || c == '#';
+			if (level == levels.Length)
+				return Operand();
+			Node tree = Chain(level + 1);
+			string op;
+			while ((op = TakeAny(levels[level])) != null)
+				tree = new Operation(op, tree, Chain(level + 1));
+			return tree;
 		}
 
-		void SkipSpaces()
+		Node Operand()
 		{
-			while (pos < text.Length && char.IsWhiteSpace(text[pos]))
-				pos++;
+			if (next == tokens.Count)
+				throw Fault();
+			Match token = tokens[next++];
+			switch (token.Value)
+			{
+				case "+": return Operand();
+				case "-": return new Operation("-", Operand());
+				case "(":
+					Node inner = Chain(0);
+					Close();
+					return inner;
+			}
+			if (token.Groups["number"].Success)
+				return new Leaf(double.Parse(token.Value, CultureInfo.InvariantCulture), null);
+			if (!token.Groups["name"].Success)
+			{
+				next--;
+				throw Fault();
+			}
+			if (TakeAny("(") == null)
+				return new Leaf(0, token.Value);
+			var arguments = new List<Node>();
+			if (TakeAny(")") == null)
+			{
+				do
+					arguments.Add(Chain(0));
+				while (TakeAny(",") != null);
+				Close();
+			}
+			return new Operation(token.Value, arguments.ToArray());
 		}
 
-		char Peek()
+		/// <summary>Takes the next token if it is one of the given one-character symbols.</summary>
+		string TakeAny(string symbols)
 		{
-			SkipSpaces();
-			return pos < text.Length ? text[pos] : '\0';
+			if (next == tokens.Count || tokens[next].Length != 1 || symbols.IndexOf(tokens[next].Value[0]) < 0)
+				return null;
+			return tokens[next++].Value;
 		}
 
-		Node ParseAddSubtract()
+		void Close()
 		{
-			Node lhs = ParseMultiplyDivide();
-			while (true)
-			{
-				char c = Peek();
-				if (c == '+')
-				{
-					pos++;
-					lhs = new NodeBinary(lhs, ParseMultiplyDivide(), (a, b) => a + b);
-				}
-				else if (c == '-')
-				{
-					pos++;
-					lhs = new NodeBinary(lhs, ParseMultiplyDivide(), (a, b) => a - b);
-				}
-				else
-					return lhs;
-			}
+			if (TakeAny(")") == null)
+				throw Fault();
 		}
 
-		Node ParseMultiplyDivide()
+		SyntaxException Fault()
 		{
-			Node lhs = ParseUnary();
-			while (true)
-			{
-				char c = Peek();
-				if (c == '*')
-				{
-					pos++;
-					lhs = new NodeBinary(lhs, ParseUnary(), (a, b) => a * b);
-				}
-				else if (c == '/')
-				{
-					pos++;
-					lhs = new NodeBinary(lhs, ParseUnary(), (a, b) => a / b);
-				}
-				else
-					return lhs;
-			}
-		}
-
-		Node ParseUnary()
-		{
-			char c = Peek();
-			if (c == '+')
-			{
-				pos++;
-				return ParseUnary();
-			}
-			if (c == '-')
-			{
-				pos++;
-				return new NodeUnary(ParseUnary(), a => -a);
-			}
-			return ParseLeaf();
-		}
-
-		Node ParseLeaf()
-		{
-			char c = Peek();
-
-			if (char.IsDigit(c) || c == '.')
-			{
-				int start = pos;
-				while (pos < text.Length && (char.IsDigit(text[pos]) || text[pos] == '.'))
-					pos++;
-				if (pos < text.Length && (text[pos] == 'e' || text[pos] == 'E'))
-				{
-					int save = pos++;
-					if (pos < text.Length && (text[pos] == '+' || text[pos] == '-'))
-						pos++;
-					if (pos < text.Length && char.IsDigit(text[pos]))
-						while (pos < text.Length && char.IsDigit(text[pos]))
-							pos++;
-					else
-						pos = save;
-				}
-				string s = text.Substring(start, pos - start);
-				double d;
-				if (!double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out d))
-					throw new SyntaxException(string.Format("Invalid number: {0}", s));
-				// A number directly followed by letters (e.g. 2x) is not a valid token.
-				if (pos < text.Length && IsIdentifierChar(text[pos]))
-					throw new SyntaxException(string.Format("Unexpected character: {0}", text[pos]));
-				return new NodeNumber(d);
-			}
-
-			if (c == '(')
-			{
-				pos++;
-				Node node = ParseAddSubtract();
-				if (Peek() != ')')
-					throw new SyntaxException("Missing close parenthesis");
-				pos++;
-				return node;
-			}
-
-			if (IsIdentifierChar(c))
-			{
-				int start = pos;
-				while (pos < text.Length && IsIdentifierChar(text[pos]))
-					pos++;
-				string name = text.Substring(start, pos - start);
-
-				if (Peek() != '(')
-					return new NodeVariable(name);
-
-				pos++;
-				var arguments = new List<Node>();
-				if (Peek() != ')')
-				{
-					while (true)
-					{
-						arguments.Add(ParseAddSubtract());
-						if (Peek() == ',')
-						{
-							pos++;
-							continue;
-						}
-						break;
-					}
-				}
-				if (Peek() != ')')
-					throw new SyntaxException("Missing close parenthesis");
-				pos++;
-				return new NodeFunctionCall(name, arguments.ToArray());
-			}
-
-			throw new SyntaxException(c == '\0' ? "Unexpected end of expression" : string.Format("Unexpected character: {0}", c));
+			if (next == tokens.Count)
+				return new SyntaxException("The formula ends too soon");
+			return new SyntaxException(string.Format("\"{0}\" does not fit at character {1}", tokens[next].Value, tokens[next].Index + 1));
 		}
 	}
 }
