@@ -44,7 +44,7 @@ namespace Garvevia.Tests
 			keeper.LoadLicense(Path.GetTempPath());
 			Assert.Equal(LicenseEditions.Lite, keeper.MyLicense.LicenseLevel);
 			Assert.Equal(EnumItem<LicenseEditions>.GetEnumDescription(LicenseEditions.Lite), keeper.Edition);
-			// CheckLicense answers as the first commit has it, and the Lite chart types pass either way.
+			// CheckLicense answers Standard whatever is loaded, and Natal, a Lite chart type, passes either way.
 			Assert.Equal(LicenseEditions.Standard, keeper.CheckLicense());
 			Assert.True(ChartType.Natal.IsAllowed());
 		}
