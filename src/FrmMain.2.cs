@@ -170,6 +170,7 @@ namespace Garvevia
 			// The list source must be set before Position, or the saved active index has no rows
 			// to point at.
 			bsChartList.Position = Desk.Active1;
+			ResetChartListSettings();
 			//readjust controls
 			ChartListAutoResize(true);
 			//

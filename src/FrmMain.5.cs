@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
+using Garvevia.Properties;
 using static Garvevia.Str;
 
 namespace Garvevia
@@ -229,13 +230,65 @@ namespace Garvevia
             lblGlobal.Height = s.Height + lblGlobal.Padding.Vertical;
         }
 
+        void ResetChartListSettings()
+        {
+            dgvChartList.CellBorderStyle = Settings.Default.ChartListGridMode;
+
+            // Header borders are drawn only when cell borders are Single or SingleHorizontal.
+            if (Settings.Default.ChartListGridMode == DataGridViewCellBorderStyle.Single ||
+                Settings.Default.ChartListGridMode == DataGridViewCellBorderStyle.SingleHorizontal)
+            {
+                dgvChartList.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.Single;
+            }
+            else
+            {
+                dgvChartList.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.None;
+            }
+
+            // Fill makes name and type share the spare width. NotSet falls back to the grid-wide
+            // sizing mode.
+            if (Settings.Default.ChartListAutoFitColumns)
+            {
+                dgvChartList.Columns["colName"].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+                dgvChartList.Columns["colType"].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+            }
+            else
+            {
+                dgvChartList.Columns["colName"].AutoSizeMode = DataGridViewAutoSizeColumnMode.NotSet;
+                dgvChartList.Columns["colType"].AutoSizeMode = DataGridViewAutoSizeColumnMode.NotSet;
+            }
+
+            if (Settings.Default.ChartListMultiline)
+            {
+                // Lets long names and types wrap onto several lines. NotSet inherits the grid
+                // default.
+                dgvChartList.Columns["colName"].DefaultCellStyle.WrapMode = DataGridViewTriState.True;
+                dgvChartList.Columns["colType"].DefaultCellStyle.WrapMode = DataGridViewTriState.True;
+            }
+            else
+            {
+                dgvChartList.Columns["colName"].DefaultCellStyle.WrapMode = DataGridViewTriState.NotSet;
+                dgvChartList.Columns["colType"].DefaultCellStyle.WrapMode = DataGridViewTriState.NotSet;
+            }
+
+            dgvChartList.Refresh();
+        }
+
         void ChartListAutoResize(bool force = false)
         {
-            // Column autosizing runs only when a change has flagged it or force is set. This
-            // avoids repeated costly resizes on every panel refresh.
-            if (!force && !dgvChartListAutoResizeNeed) return;
-            dgvChartList.AutoResizeColumns();
-            dgvChartListAutoResizeNeed = false;
+            if (force) {
+                // Forced resizing ignores the ChartListAutoFitColumns setting and clears the
+                // pending flag.
+                this.dgvChartList.AutoResizeColumn(3);
+                dgvChartListAutoResizeNeed = false;
+            } else {
+                if (dgvChartListAutoResizeNeed) {
+                    if (Settings.Default.ChartListAutoFitColumns) {
+                        this.dgvChartList.AutoResizeColumn(3);
+                        dgvChartListAutoResizeNeed = false;
+                    }
+                }
+            }
         }
 
         void lblChart2InfoLocationUpdate()

@@ -123,6 +123,7 @@ namespace Garvevia
                     RefreshPresetsMenu();
                 UpdateAstroClockSettings();
                 UpdateLiveChartsSettings();
+                ResetChartListSettings();
                 ResetChartsPanelElements(null, null, true);
                 InvalidateChartsPanel();
             }
