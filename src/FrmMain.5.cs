@@ -270,6 +270,10 @@ namespace Garvevia
                 dgvChartList.Columns["colName"].DefaultCellStyle.WrapMode = DataGridViewTriState.NotSet;
                 dgvChartList.Columns["colType"].DefaultCellStyle.WrapMode = DataGridViewTriState.NotSet;
             }
+            // Rows grown for wrapped text (dgvChartList_CellPainting) start again from the
+            // template's height.
+            foreach (DataGridViewRow row in dgvChartList.Rows)
+                row.Height = dgvChartList.RowTemplate.Height;
 
             dgvChartList.Refresh();
         }

@@ -226,6 +226,22 @@ namespace Garvevia
 			}
 		}
 
+		private void dgvChartList_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
+		{
+			// Mono's grid never reads WrapMode: it draws a cell's text on one line and sizes no row by it.
+			// The text of a wrapping cell is drawn here on the lines it takes, and its row grows to hold them.
+			if (e.RowIndex < 0 || e.CellStyle.WrapMode != DataGridViewTriState.True || !(e.FormattedValue is string text))
+				return;
+			const TextFormatFlags flags = TextFormatFlags.WordBreak | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPrefix;
+			int height = TextRenderer.MeasureText(text, e.CellStyle.Font, new Size(e.CellBounds.Width - 2, 0), flags).Height + 4;
+			if (dgvChartList.Rows[e.RowIndex].Height < height)
+				dgvChartList.Rows[e.RowIndex].Height = height;
+			e.Paint(e.ClipBounds, e.PaintParts & ~DataGridViewPaintParts.ContentForeground);
+			TextRenderer.DrawText(e.Graphics, text, e.CellStyle.Font, e.CellBounds,
+				(e.State & DataGridViewElementStates.Selected) != 0 ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor, flags);
+			e.Handled = true;
+		}
+
 		private void AddToNewDatabase(bool move)
 		{
 			Garvevia.ui.FrmInputStr frmInputStr = new Garvevia.ui.FrmInputStr(Str.GetResourceString("Database"), Str.RES_enterName);

@@ -747,6 +747,7 @@ namespace Garvevia {
 			this.dgvChartList.ShowEditingIcon = false;
 			this.dgvChartList.VirtualMode = true;
 			this.dgvChartList.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dgvChartList_CellFormatting);
+			this.dgvChartList.CellPainting += new System.Windows.Forms.DataGridViewCellPaintingEventHandler(this.dgvChartList_CellPainting);
 			this.dgvChartList.CellValueNeeded += new System.Windows.Forms.DataGridViewCellValueEventHandler(this.dtgCharts_CellValueNeeded);
 			this.dgvChartList.CellValuePushed += new System.Windows.Forms.DataGridViewCellValueEventHandler(this.dtgCharts_CellValuePushed);
 			this.dgvChartList.CurrentCellDirtyStateChanged += new System.EventHandler(this.dtgCharts_CurrentCellDirtyStateChanged);
