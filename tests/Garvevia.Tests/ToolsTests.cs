@@ -269,6 +269,30 @@ namespace Garvevia.Tests
 		}
 
 		[Fact]
+		public void SunDayMenuOpensItsCalendarTextAndEveryLabelKeyHasOne()
+		{
+			// The Sun-day label's menu: the Sun's sign, the solar month and the solar day; the last opens its text.
+			var sun = (ObjInfo)Field<ToolStripStatusLabel>(_frm, "tsslSunDay").Tag;
+			ToolStripItemCollection items = sun.GetMenu(enabledOnly: true).Items;
+			Assert.Equal(3, items.Count);
+			items[2].PerformClick();
+			var window = Application.OpenForms.OfType<FrmEditTxt>().Last();
+			Assert.Equal("Calendar (astro clock)", window.Text);
+			Assert.StartsWith(Config.ilDefault.OpenLibSection(LibSection.Main).GetTxt(sun.KeyDescr[2].Key, null, 0, false).Trim(),
+				Field<TextBox>(window, "txtText").Text);
+			window.Close();
+			// Each key the Sun-day, Moon-day and retrograde labels can show: signs, solar days 1-30 of months 1-13,
+			// lunar days 0-29, and Mercury to Saturn turning retrograde, retrograde and turning direct.
+			var keys = Enumerable.Range(0, 12).SelectMany(i => new[] { $"Sun.{((byte)i).AsSign()}", $"Moon.{((byte)i).AsSign()}" })
+				.Concat(Enumerable.Range(1, 30).Select(n => $"SD{n}")).Concat(Enumerable.Range(1, 13).Select(n => $"SM{n}"))
+				.Concat(Enumerable.Range(0, 30).Select(n => $"MD{n}"))
+				.Concat(from b in new[] { Body.Mercury, Body.Venus, Body.Mars, Body.Jupiter, Body.Saturn }
+						from s in new[] { PlanetSpeed.RetroStat, PlanetSpeed.Retro, PlanetSpeed.Stat }
+						select $"{b}.{s}");
+			Assert.All(keys, k => Assert.True(Interpretation.CheckKey(new LibKey(k), Config.ilDefault), k));
+		}
+
+		[Fact]
 		public void SplitterDoubleClickFoldsTheChartListAndTheLogoOpensNothingUnset()
 		{
 			var sc = Field<SplitContainer>(_frm, "scMain");
