@@ -293,6 +293,37 @@ namespace Garvevia.Tests
 		}
 
 		[Fact]
+		public void ChartListShowsSettingsGridLinesMultilineRowsAndFittedColumnsAtOnceAndAtTheNextStart()
+		{
+			var saved = (Properties.Settings.Default.ChartListGridMode, Properties.Settings.Default.ChartListMultiline,
+				Properties.Settings.Default.ChartListAutoFitColumns);
+			WhenShown(f => f is FrmSettings, f =>
+			{
+				// The Options tab shown binds its boxes; leaving the grid-lines box writes its choice (the binding's validation).
+				Field<TabControl>(f, "tabSettings").SelectedTab = Field<TabPage>(f, "tabOptions");
+				var grid = Field<ComboBox>(f, "cmbChartListGridMode");
+				grid.SelectedValue = DataGridViewCellBorderStyle.Single;
+				grid.DataBindings[0].WriteValue();
+				Field<CheckBox>(f, "chkChartListMultiline").Checked = true;
+				Field<CheckBox>(f, "chkChartListFillColumns").Checked = true;
+				Field<Button>(f, "btnOK").PerformClick();
+			});
+			Call(_frm, "settingsToolStripMenuItem_Click");
+			void Shows(FrmMain frm)
+			{
+				var list = Field<DataGridView>(frm, "dgvChartList");
+				Assert.Equal(DataGridViewCellBorderStyle.Single, list.CellBorderStyle);
+				Assert.Equal(DataGridViewTriState.True, list.Columns["colName"].DefaultCellStyle.WrapMode);
+				// The columns fill the list's width, to the pixel that sharing it out may leave.
+				Assert.InRange(list.Columns.Cast<DataGridViewColumn>().Sum(c => c.Width), list.ClientSize.Width - 1, list.ClientSize.Width);
+			}
+			Shows(_frm);
+			WithMainWindow(Shows);
+			(Properties.Settings.Default.ChartListGridMode, Properties.Settings.Default.ChartListMultiline,
+				Properties.Settings.Default.ChartListAutoFitColumns) = saved;
+		}
+
+		[Fact]
 		public void SplitterDoubleClickFoldsTheChartListAndTheLogoOpensNothingUnset()
 		{
 			var sc = Field<SplitContainer>(_frm, "scMain");
