@@ -263,6 +263,7 @@ namespace Garvevia
         Save(newName);
       else
         File.Move(PathFromName(_name), PathFromName(newName));
+      _name = newName;
     }
 
     /// <summary>

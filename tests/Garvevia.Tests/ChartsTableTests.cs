@@ -61,5 +61,15 @@ namespace Garvevia.Tests
 			Assert.Equal("Kept", back.ChartList.Single().Name);
 			back.Delete();
 		}
+
+		[Fact]
+		public void ARenamedTableIsDeletedUnderItsNewName()
+		{
+			var table = new ChartsTable("Before rename");
+			table.Save();
+			table.Rename("After rename");
+			table.Delete();
+			Assert.False(table.FileExists("After rename"));
+		}
 	}
 }
