@@ -203,7 +203,8 @@ namespace Garvevia
 
 		private void databaseToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			Garvevia.ui.FrmDatabase frmDB = new Garvevia.ui.FrmDatabase(Desk.WorkList.ChartList, SwitchToLastChart);
+			Garvevia.ui.FrmDatabase frmDB = new Garvevia.ui.FrmDatabase(Desk.WorkList.ChartList, SwitchToLastChart,
+				(column, row) => dtgCharts_CellValuePushed(dgvChartList, new DataGridViewCellValueEventArgs(column, row)));
 			frmDB.Show();
 		}
 

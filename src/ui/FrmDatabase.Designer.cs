@@ -21,6 +21,15 @@ namespace Garvevia.ui
             this.pnlTop = new System.Windows.Forms.Panel();
             this.lblDatabase = new System.Windows.Forms.Label();
             this.cmbDatabase = new System.Windows.Forms.ComboBox();
+            this.btnRename = new System.Windows.Forms.Button();
+            this.btnDelete = new System.Windows.Forms.Button();
+            this.pnlFilters = new System.Windows.Forms.Panel();
+            this.txtNameStarts = new System.Windows.Forms.TextBox();
+            this.txtNameContains = new System.Windows.Forms.TextBox();
+            this.txtMemoContains = new System.Windows.Forms.TextBox();
+            this.lblRodden = new System.Windows.Forms.Label();
+            this.cmbRodden = new System.Windows.Forms.ComboBox();
+            this.btnCleanFilters = new System.Windows.Forms.Button();
             this.dgvCharts = new System.Windows.Forms.DataGridView();
             this.colName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colType = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -30,6 +39,7 @@ namespace Garvevia.ui
             this.btnAdd = new System.Windows.Forms.Button();
             this.btnClose = new System.Windows.Forms.Button();
             this.pnlTop.SuspendLayout();
+            this.pnlFilters.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dgvCharts)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.bsCharts)).BeginInit();
             this.pnlBottom.SuspendLayout();
@@ -37,6 +47,8 @@ namespace Garvevia.ui
             // 
             // pnlTop
             // 
+            this.pnlTop.Controls.Add(this.btnDelete);
+            this.pnlTop.Controls.Add(this.btnRename);
             this.pnlTop.Controls.Add(this.cmbDatabase);
             this.pnlTop.Controls.Add(this.lblDatabase);
             this.pnlTop.Dock = System.Windows.Forms.DockStyle.Top;
@@ -60,9 +72,100 @@ namespace Garvevia.ui
             this.cmbDatabase.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbDatabase.Location = new System.Drawing.Point(80, 6);
             this.cmbDatabase.Name = "cmbDatabase";
-            this.cmbDatabase.Size = new System.Drawing.Size(492, 21);
+            this.cmbDatabase.Size = new System.Drawing.Size(330, 21);
             this.cmbDatabase.TabIndex = 1;
             this.cmbDatabase.SelectedIndexChanged += new System.EventHandler(this.cmbDatabase_SelectedIndexChanged);
+            // 
+            // btnRename
+            // 
+            this.btnRename.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnRename.Location = new System.Drawing.Point(416, 5);
+            this.btnRename.Name = "btnRename";
+            this.btnRename.Size = new System.Drawing.Size(75, 24);
+            this.btnRename.TabIndex = 2;
+            this.btnRename.Text = "Rename";
+            this.btnRename.UseVisualStyleBackColor = true;
+            this.btnRename.Click += new System.EventHandler(this.btnRename_Click);
+            // 
+            // btnDelete
+            // 
+            this.btnDelete.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnDelete.Location = new System.Drawing.Point(497, 5);
+            this.btnDelete.Name = "btnDelete";
+            this.btnDelete.Size = new System.Drawing.Size(75, 24);
+            this.btnDelete.TabIndex = 3;
+            this.btnDelete.Text = "Delete";
+            this.btnDelete.UseVisualStyleBackColor = true;
+            this.btnDelete.Click += new System.EventHandler(this.btnDelete_Click);
+            // 
+            // pnlFilters
+            // 
+            this.pnlFilters.Controls.Add(this.btnCleanFilters);
+            this.pnlFilters.Controls.Add(this.cmbRodden);
+            this.pnlFilters.Controls.Add(this.lblRodden);
+            this.pnlFilters.Controls.Add(this.txtMemoContains);
+            this.pnlFilters.Controls.Add(this.txtNameContains);
+            this.pnlFilters.Controls.Add(this.txtNameStarts);
+            this.pnlFilters.Dock = System.Windows.Forms.DockStyle.Top;
+            this.pnlFilters.Location = new System.Drawing.Point(0, 34);
+            this.pnlFilters.Name = "pnlFilters";
+            this.pnlFilters.Size = new System.Drawing.Size(584, 34);
+            this.pnlFilters.TabIndex = 3;
+            // 
+            // txtNameStarts
+            // 
+            this.txtNameStarts.Location = new System.Drawing.Point(9, 7);
+            this.txtNameStarts.Name = "txtNameStarts";
+            this.txtNameStarts.Size = new System.Drawing.Size(110, 20);
+            this.txtNameStarts.TabIndex = 0;
+            this.txtNameStarts.TextChanged += new System.EventHandler(this.filter_TextChanged);
+            // 
+            // txtNameContains
+            // 
+            this.txtNameContains.Location = new System.Drawing.Point(125, 7);
+            this.txtNameContains.Name = "txtNameContains";
+            this.txtNameContains.Size = new System.Drawing.Size(110, 20);
+            this.txtNameContains.TabIndex = 1;
+            this.txtNameContains.TextChanged += new System.EventHandler(this.filter_TextChanged);
+            // 
+            // txtMemoContains
+            // 
+            this.txtMemoContains.Location = new System.Drawing.Point(241, 7);
+            this.txtMemoContains.Name = "txtMemoContains";
+            this.txtMemoContains.Size = new System.Drawing.Size(110, 20);
+            this.txtMemoContains.TabIndex = 2;
+            this.txtMemoContains.TextChanged += new System.EventHandler(this.filter_TextChanged);
+            // 
+            // lblRodden
+            // 
+            this.lblRodden.AutoSize = true;
+            this.lblRodden.Location = new System.Drawing.Point(357, 10);
+            this.lblRodden.Name = "lblRodden";
+            this.lblRodden.Size = new System.Drawing.Size(76, 13);
+            this.lblRodden.TabIndex = 3;
+            this.lblRodden.Text = "Rodden rating:";
+            // 
+            // cmbRodden
+            // 
+            this.cmbRodden.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbRodden.Location = new System.Drawing.Point(439, 6);
+            this.cmbRodden.Name = "cmbRodden";
+            this.cmbRodden.Size = new System.Drawing.Size(50, 21);
+            this.cmbRodden.TabIndex = 4;
+            this.cmbRodden.SelectedIndexChanged += new System.EventHandler(this.filter_TextChanged);
+            // 
+            // btnCleanFilters
+            // 
+            this.btnCleanFilters.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnCleanFilters.Image = global::Garvevia.Properties.Resources.Clearall;
+            this.btnCleanFilters.Location = new System.Drawing.Point(497, 5);
+            this.btnCleanFilters.Name = "btnCleanFilters";
+            this.btnCleanFilters.Size = new System.Drawing.Size(75, 24);
+            this.btnCleanFilters.TabIndex = 5;
+            this.btnCleanFilters.Text = "Clear";
+            this.btnCleanFilters.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.btnCleanFilters.UseVisualStyleBackColor = true;
+            this.btnCleanFilters.Click += new System.EventHandler(this.btnCleanFilters_Click);
             // 
             // dgvCharts
             // 
@@ -75,12 +178,12 @@ namespace Garvevia.ui
             this.colData});
             this.dgvCharts.DataSource = this.bsCharts;
             this.dgvCharts.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.dgvCharts.Location = new System.Drawing.Point(0, 34);
+            this.dgvCharts.Location = new System.Drawing.Point(0, 68);
             this.dgvCharts.Name = "dgvCharts";
             this.dgvCharts.ReadOnly = true;
             this.dgvCharts.RowHeadersVisible = false;
             this.dgvCharts.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-            this.dgvCharts.Size = new System.Drawing.Size(584, 293);
+            this.dgvCharts.Size = new System.Drawing.Size(584, 259);
             this.dgvCharts.TabIndex = 1;
             this.dgvCharts.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvCharts_CellDoubleClick);
             // 
@@ -150,6 +253,7 @@ namespace Garvevia.ui
             this.ClientSize = new System.Drawing.Size(584, 365);
             this.Controls.Add(this.dgvCharts);
             this.Controls.Add(this.pnlBottom);
+            this.Controls.Add(this.pnlFilters);
             this.Controls.Add(this.pnlTop);
             this.Name = "FrmDatabase";
             this.ShowIcon = false;
@@ -157,10 +261,13 @@ namespace Garvevia.ui
             this.Text = "Database";
             this.pnlTop.ResumeLayout(false);
             this.pnlTop.PerformLayout();
+            this.pnlFilters.ResumeLayout(false);
+            this.pnlFilters.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dgvCharts)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.bsCharts)).EndInit();
             this.pnlBottom.ResumeLayout(false);
             this.ResumeLayout(false);
+            this.PerformLayout();
         }
 
         #endregion
@@ -168,6 +275,15 @@ namespace Garvevia.ui
         private System.Windows.Forms.Panel pnlTop;
         private System.Windows.Forms.Label lblDatabase;
         private System.Windows.Forms.ComboBox cmbDatabase;
+        private System.Windows.Forms.Button btnRename;
+        private System.Windows.Forms.Button btnDelete;
+        private System.Windows.Forms.Panel pnlFilters;
+        private System.Windows.Forms.TextBox txtNameStarts;
+        private System.Windows.Forms.TextBox txtNameContains;
+        private System.Windows.Forms.TextBox txtMemoContains;
+        private System.Windows.Forms.Label lblRodden;
+        private System.Windows.Forms.ComboBox cmbRodden;
+        private System.Windows.Forms.Button btnCleanFilters;
         private System.Windows.Forms.DataGridView dgvCharts;
         private System.Windows.Forms.DataGridViewTextBoxColumn colName;
         private System.Windows.Forms.DataGridViewTextBoxColumn colType;

@@ -71,5 +71,35 @@ namespace Garvevia.Tests
 			table.Delete();
 			Assert.False(table.FileExists("After rename"));
 		}
+
+		[Fact]
+		public void TheDatabaseWindowsFiltersNarrowItsGridAndClearingBringsEveryRowBack()
+		{
+			var table = new ChartsTable("Filtered");
+			foreach (var (name, memo) in new[] { ("Alice", "violinist"), ("Boris", "painter"), ("Carla", "violin teacher") })
+			{
+				ChartInfo ci = Natal();
+				ci.Name = name;
+				ci.Memo = memo;
+				table.ChartList.Add(ci);
+			}
+			table.Save();
+			using (var frm = new Garvevia.ui.FrmDatabase(new ChartInfoList(), () => { }, (column, row) => { }))
+			{
+				frm.Show();
+				Field<ComboBox>(frm, "cmbDatabase").SelectedItem = "Filtered";
+				var grid = Field<DataGridView>(frm, "dgvCharts");
+				string[] Rows() => grid.Rows.Cast<DataGridViewRow>().Select(r => ((ChartInfo)r.DataBoundItem).Name).ToArray();
+
+				Field<TextBox>(frm, "txtMemoContains").Text = "VIOLIN";
+				Assert.Equal(new[] { "Alice", "Carla" }, Rows());
+				Field<TextBox>(frm, "txtNameStarts").Text = "c";
+				Assert.Equal(new[] { "Carla" }, Rows());
+				Raise(Field<Button>(frm, "btnCleanFilters"));
+				Assert.Equal(new[] { "Alice", "Boris", "Carla" }, Rows());
+				Assert.Equal("", Field<TextBox>(frm, "txtMemoContains").Text);
+			}
+			table.Delete();
+		}
 	}
 }
