@@ -61,7 +61,8 @@ namespace Garvevia.ui
         {
             if (DialogResult != DialogResult.OK)
                 return;
-            // Ctrl-Enter closes without leaving the box being edited: every box shown is checked
+            // OK and Ctrl-Enter close without leaving the box being edited (the button panel causes
+            // no validation, so that Cancel closes past a refused box): every box shown is checked
             // and written to the chart here, and the dialog stays while one is refused. The boxes
             // of the panels this chart type hides are not its own (year, end date, period step).
             if (!ValidateChildren(ValidationConstraints.Visible | ValidationConstraints.Enabled))

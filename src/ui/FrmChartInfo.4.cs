@@ -565,6 +565,7 @@ namespace Garvevia.ui
             // btnCancel
             // 
             resources.ApplyResources(this.btnCancel, "btnCancel");
+            this.btnCancel.CausesValidation = false;
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.errorProvider1.SetError(this.btnCancel, resources.GetString("btnCancel.Error"));
             this.sourceWarning.SetError(this.btnCancel, resources.GetString("btnCancel.Error1"));
@@ -658,6 +659,7 @@ namespace Garvevia.ui
             // pnlButtons
             // 
             resources.ApplyResources(this.pnlButtons, "pnlButtons");
+            this.pnlButtons.CausesValidation = false;
             this.pnlButtons.Controls.Add(this.btnOK);
             this.pnlButtons.Controls.Add(this.btnCancel);
             this.errorProvider1.SetError(this.pnlButtons, resources.GetString("pnlButtons.Error"));
