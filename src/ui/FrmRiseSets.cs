@@ -112,7 +112,7 @@ namespace Garvevia.ui
             // correction" flags, hence the negation.
             rs = RiseSetTable(Desk.Charts[0], _usePlanets, _useStars, !Config.My.RefractionCorr, !Config.My.ParallaxCorr, Config.My.Altitude, _tsPB);
 
-            Text = String.Format("{0}: {1:dd.MM.yyyy zzz}, {2}", Text, Desk.Charts[0].ChartDT.DateTime, Desk.Charts[0].Place.CityName);
+            Text = String.Format("{0}: {1:dd.MM.yyyy zzz}, {2}", Text, Desk.Charts[0].ChartDT.DT, Desk.Charts[0].Place.CityName);
 
             bsList.DataSource = rs;
             ((DataTable)bsList.DataSource).DefaultView.Sort = "Constell ASC";

@@ -147,6 +147,24 @@ namespace Garvevia.Tests
 			});
 		}
 
+		/// <summary> The title gives the chart's own offset, not this machine's. </summary>
+		[Fact]
+		public void RisesAndSetsTitleGivesTheChartsOffset()
+		{
+			string Title(ChartInfo ci)
+			{
+				Desk.ApplyCharts(ci);
+				string text = null;
+				InWindow<DataRowView>(new FrmRiseSets(true, false), (rows, g) => text = g.FindForm().Text);
+				return text;
+			}
+			ChartInfo paris = Natal();
+			paris.DT = new EDateTime(1990, 6, 15, 14, 30, 0, TimeSpan.FromHours(2));
+			paris.Place = new Location("Paris", 48.52, 2.20);
+			Assert.EndsWith("15.06.1990 +02:00, Paris", Title(paris));
+			Assert.EndsWith("01.01.2000 +00:00, London", Title(Natal()));
+		}
+
 		/// <summary>
 		/// Leave of Moon and rises and sets take the work list's first slot: after a start it is the chart the wheel
 		/// shows first, as saved (the list's reset pointed it at the last chart).
