@@ -425,11 +425,14 @@ namespace Garvevia.ui
             {
                 case ChartType.Phenomena:
                     // A new search starts from the saved date and place, or from now at the
-                    // default place.
+                    // default place. The conception chart of Trutina Hermetis (the dialog that
+                    // shows the gestational age) keeps the natal place its caller gave.
                     if (!_editMode)
                     {
-                        _ci.Place = UseSavedPlace && _place != null ? new Location(_place) : Config.DefaultPlace;
+                        if ((_flags & CIFlags.ShowGestationalAge) != CIFlags.ShowGestationalAge)
+                            _ci.Place = UseSavedPlace && _place != null ? new Location(_place) : Config.DefaultPlace;
                         _ci.DT = UseSavedDT ? new EDateTime(_dt) : Misc.GetNowTime();
+                        _ci.UpdateTimeOffset();
                     }
                     this.pnlPlanet2.Visible = true;
                     this.pnlDegrees.Visible = true;
