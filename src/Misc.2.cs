@@ -746,6 +746,8 @@ namespace Garvevia
          CheckAndCopyFiles("", "*.wcs");
          trace.TraceEvent(TraceEventType.Verbose, 0, "Checking *.cfg");
          CheckAndCopyFiles("", "*.cfg");
+         trace.TraceEvent(TraceEventType.Verbose, 0, "Checking *.ast");
+         CheckAndCopyFiles("", "*.ast");
 
          trace.TraceEvent(TraceEventType.Verbose, 0, "Checking: " + Garvevia.Properties.Settings.Default.ChartsDatabaseFolder);
          // An existing database folder receives newer copies of files it already has, but no new
