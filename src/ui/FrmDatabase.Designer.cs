@@ -157,6 +157,7 @@ namespace Garvevia.ui
             // btnCleanFilters
             // 
             this.btnCleanFilters.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnCleanFilters.Enabled = false;
             this.btnCleanFilters.Image = global::Garvevia.Properties.Resources.Clearall;
             this.btnCleanFilters.Location = new System.Drawing.Point(497, 5);
             this.btnCleanFilters.Name = "btnCleanFilters";
