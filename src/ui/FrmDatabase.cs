@@ -67,6 +67,8 @@ namespace Garvevia.ui
             // A filtered view is already a sortable copy; SetSortableView on it would drop it.
             if (!_table.IsFiltered)
                 _table.SetSortableView();
+            // Mono's grid keeps the current row's index into the new list, which may have fewer rows.
+            bsCharts.Position = 0;
             bsCharts.DataSource = _table.ChartsView;
             btnCleanFilters.Enabled = _table.HasFilter;
         }

@@ -91,6 +91,8 @@ namespace Garvevia.Tests
 				var grid = Field<DataGridView>(frm, "dgvCharts");
 				string[] Rows() => grid.Rows.Cast<DataGridViewRow>().Select(r => ((ChartInfo)r.DataBoundItem).Name).ToArray();
 
+				// The last row is current, as after a click on it; the filtered grid has fewer rows.
+				grid.CurrentCell = grid.Rows[2].Cells[0];
 				Field<TextBox>(frm, "txtMemoContains").Text = "VIOLIN";
 				Assert.Equal(new[] { "Alice", "Carla" }, Rows());
 				Field<TextBox>(frm, "txtNameStarts").Text = "c";
