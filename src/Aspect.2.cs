@@ -182,7 +182,7 @@ namespace Garvevia
             // Without copyOrbs, the orbs stay as the defaults derived from a's kind and exact orb.
             if (copyOrbs)
                 for (int i = 0; i < _orb.Length; i++)
-                    _orb[i] = a._orb[i];
+                    _orb[i].Orb = a._orb[i].Orb;
         }
         public Aspect(Aspect a) : this(a, true)
         {
