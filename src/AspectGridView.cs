@@ -419,7 +419,7 @@ namespace Garvevia
                         if (asp == null) continue;
                         // The non-short-circuit & evaluates both operands, which gives the same
                         // result here as && because both are plain bools.
-                        if (asp.IsAspect & inTriangle)
+                        if (asp.IsAspect & inTriangle & asp.Enabled)
                         {
                             if (!asp.Enabled) continue;
                             // A separator goes in only before the second and later aspects, so a
@@ -681,6 +681,7 @@ namespace Garvevia
             float scale = (float)b.Height / b.Width;
             float w = Math.Min(width, b.Width);
             float h = Math.Min(height - y, scale * w);
+            w = h / scale;
             g.CompositingQuality = CompositingQuality.HighQuality;
             g.SmoothingMode = SmoothingMode.HighQuality;
             g.InterpolationMode = InterpolationMode.HighQualityBicubic;

@@ -411,7 +411,7 @@ namespace Garvevia.ui
                         AspectInfo ai = _aspTable.Asp(r, c, n);
                         if (ai == null)
                             continue;
-                        if (ai.IsAspect && showAspects)
+                        if (ai.IsAspect && showAspects && ai.Enabled)
                         {
                             // Disabled aspects are skipped completely, so they add no separator or
                             // gap.
@@ -679,6 +679,7 @@ namespace Garvevia.ui
                 percnet = (bi.Height / (float)bi.Width);
                 width = Math.Min(width, bi.Width);
                 height = Math.Min(height - y, percnet * width);
+                width = height / percnet;
                 g.DrawImage(bi, x, y, width, height);
                 returnValue = height;
             }
