@@ -215,11 +215,11 @@ namespace Garvevia
         /// </summary>
         static string PathFromName(string name, bool useAppFolder = false)
         {
-            // An empty name maps to the single-chart system name. ChangeExtension replaces any
-            // existing extension, so "My.v2" becomes "My.sa".
+            // An empty name maps to the single-chart system name. The extension is appended, so
+            // "My.v2" becomes "My.v2.sa".
             if (useAppFolder)
-                return Path.Combine(Misc.GetUserFolder(Properties.Settings.Default.SAFolder, true), Path.ChangeExtension(name == "" ? Properties.Settings.Default.SingleChartSAName : name, FILE_EXT));
-            return Path.Combine(SAPath, Path.ChangeExtension(name == "" ? Properties.Settings.Default.SingleChartSAName : name, FILE_EXT));
+                return Path.Combine(Misc.GetUserFolder(Properties.Settings.Default.SAFolder, true), (name == "" ? Properties.Settings.Default.SingleChartSAName : name) + FILE_EXT);
+            return Path.Combine(SAPath, (name == "" ? Properties.Settings.Default.SingleChartSAName : name) + FILE_EXT);
         }
 
         /// <summary>
