@@ -63,9 +63,9 @@ namespace Garvevia {
             // A chart is fixed when the other chart inherits from it. If neither or both inherit,
             // the flag goes to the chart that alone is the initial chart. If both or neither are
             // initial, both flags end up false.
-            _isFixed1 = _chart2.IsInheritedFrom(_chart1);
-            _isFixed2 = _chart1.IsInheritedFrom(_chart2);
-            if (_isFixed1 == _isFixed2) {
+            _isFixed1 = _chart2?.IsInheritedFrom(_chart1) ?? false;
+            _isFixed2 = _chart1?.IsInheritedFrom(_chart2) ?? false;
+            if (_isFixed1 == _isFixed2 && _chart1 != null && _chart2 != null) {
                 _isFixed1 = _chart1.IsInitialChart && !_chart2.IsInitialChart;
                 _isFixed2 = _chart2.IsInitialChart && !_chart1.IsInitialChart;
             }
@@ -250,7 +250,7 @@ namespace Garvevia {
             objInfo.KeyDescr.Add(
                 new LibKey(
                 String.Format("{0}.{1}.{3}{2}",
-                Interpretation.GetBodyKey(keyLow), ai.a.KeyStr, Interpretation.GetBodyKey(keyHi), spc),
+                Interpretation.GetBodyKey(keyLow), ai.a?.KeyStr, Interpretation.GetBodyKey(keyHi), spc),
                 string.Format("{0} {1}-{2}", ai.Name, Str.BodyName(plHi), Str.BodyName(plLow), ai.AppSepStr),
                 new BodyAsp(plHi, plLow, ai)));
 
@@ -630,7 +630,8 @@ namespace Garvevia {
                         CalcAsp(new AspectInfo(), pl1, pos1, pl2, pos2, AspKind.Latitude, true, star | virtStar);
             }
             if (calcDeclination && (_SA.HasDeclination || _SA.HasDeclinationAntis)) {
-                if (Config.My.SysCoor != SysCoord.Equatorial) {
+                if (Config.My.SysCoor != SysCoord.Equatorial
+                    || (calcLatitude && (_SA.HasLatitude || _SA.HasLatitudeAntis))) {
                     pos1 = star ? _chart1.CoorInSys(SysCoord.Equatorial, starID, true) : _chart1.CoorInSys(SysCoord.Equatorial, pl1, true);
                     pos2 = virtStar ? _chart2.CoorInSys(SysCoord.Equatorial, starID, true) : _chart2.CoorInSys(SysCoord.Equatorial, pl2, true);
                 }
