@@ -17,10 +17,10 @@ namespace Garvevia
 		public static string ConfigDisplayName(string fileName) { return Path.GetFileNameWithoutExtension(fileName); }
 		
 		/// <summary>
-		/// ChangeExtension replaces the text after the last dot, so a display name such as "a.b"
-		/// yields "a" plus FILE_EXT.
+		/// FILE_EXT is appended to the whole display name, so a display name such as "a.b"
+		/// yields "a.b" plus FILE_EXT.
 		/// </summary>
-		public static string ConfigFileName(string displayName) { return Path.ChangeExtension(displayName, FILE_EXT); }
+		public static string ConfigFileName(string displayName) { return displayName + FILE_EXT; }
 		
 		public static string ConfigFilePath(string displayName) { return Misc.GetUserFolder(ConfigFileName(displayName)); }
 
@@ -52,9 +52,9 @@ namespace Garvevia
 				if( ret = MySerializer<AstroConfig>.LoadFromXml( out cfg, path, true ) ) {
 					Garvevia.Properties.Settings.Default.cfgName = System.IO.Path.GetFileName(path);
 
-					// Only files of version 4 or later reach LoadRulers here. The legacy ruler
+					// Files of every version reach LoadRulers here. The legacy ruler
 					// fields are converted only when the rulers file does not exist yet.
-					if( cfg.version >= 4 ) {
+					{
 						if( ! cfg.Rulers.FileExists() ) {
 							cfg._rulers = new RulersSgn( cfg.Ruler1, cfg.Ruler2, cfg.Exaltation, cfg.Ruler2Retrograde );
 							cfg.Rulers.Save();
@@ -95,6 +95,7 @@ namespace Garvevia
 				}
 			} catch {
 				cfg = null;
+				ret = false;
 			}
 			return ret;
 		}

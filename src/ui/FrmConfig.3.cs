@@ -182,7 +182,8 @@ namespace Garvevia.ui {
 
             if (fileOpenDialog.ShowDialog() != DialogResult.OK) return;
 
-            AstroConfig.LoadFromFile(fileOpenDialog.FileName, out _cfg);
+            if (!AstroConfig.LoadFromFile(fileOpenDialog.FileName, out AstroConfig cfg)) return;
+            _cfg = cfg;
             RenewConfigVisualElements();
             // The loaded file replaces _cfg and takes effect at once, without OK.
             ApplyConfig();
