@@ -31,8 +31,8 @@ namespace Garvevia
 
         public void SortByDaysToExact(int direction = 1)
         {
-            // An event with no DaysToExact counts as 10000 days when it is the left operand.
-            Sort((x, y) => direction * (x.AI?.DaysToExact ?? 10000).CompareTo(y.AI?.DaysToExact));
+            // An event with no DaysToExact counts as 10000 days.
+            Sort((x, y) => direction * (x.AI?.DaysToExact ?? 10000).CompareTo(y.AI?.DaysToExact ?? 10000));
         }
 
         /// <summary>
@@ -52,9 +52,9 @@ namespace Garvevia
         /// <param name="index"></param>
         public void SortByLongitude(int direction = 1, int index = 0)
         {
-            // A left event with no longitude compares as equal. The right event's longitude is
-            // read through .Value.
-            Sort((x, y) => direction * x.Pos[index].Lon?.CompareTo(y.Pos[index].Lon.Value) ?? 0);
+            // A left event with no longitude compares as equal. A right event with no longitude
+            // also compares as equal.
+            Sort((x, y) => direction * x.Pos[index].Lon?.CompareTo(y.Pos[index].Lon ?? x.Pos[index].Lon.Value) ?? 0);
         }
 
         /// <summary>
