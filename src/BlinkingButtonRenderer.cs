@@ -86,7 +86,8 @@ namespace Garvevia
         {
             ToolStripButton b = e.Item as ToolStripButton;
             
-            if (blinkButtons.Contains(b))
+            bool blinking = blink && blinkButtons.Contains(b);
+            if (blinking)
             {
                 // The rectangle is in item-local coordinates, inset 2 px from each edge.
                 Rectangle rect = new Rectangle(Point.Empty, e.Item.Size);
@@ -94,8 +95,8 @@ namespace Garvevia
                 e.Graphics.DrawRectangle(Pens.Gray, rect);
             }
             // The base background is skipped only while blink is on and the item is a
-            // ToolStripButton, so the two states alternate every tick.
-            if (blink == false || b == null)
+            // listed ToolStripButton, so the two states alternate every tick.
+            if (!blinking)
                 base.OnRenderButtonBackground(e);
         }
 
