@@ -99,10 +99,13 @@ namespace Garvevia
             posList.Sort((x, y) =>
             {
                 var lon = x.Lon;
+                var lon2 = y.Lon;
                 if (!lon.HasValue)
-                    return 0;
+                    return lon2.HasValue ? -1 : 0;
+                else if (!lon2.HasValue)
+                    return 1;
                 else
-                    return lon.Value.CompareTo(y.Lon.Value);
+                    return lon.Value.CompareTo(lon2.Value);
             }
               );
             return posList;
