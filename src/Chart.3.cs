@@ -170,7 +170,7 @@ namespace Garvevia
             string msg;
             // Slot 19 carries the zodiac offset into the engine, so both arrays must hold the same
             // value.
-            if (HouseSys == HS.SignHouse && !Config.My.TropicalSignHouse)
+            if (hsys == HS.SignHouse && !Config.My.TropicalSignHouse)
                 houses[19] = ZodOffset;
             else
                 houses[19] = 0;
