@@ -57,7 +57,7 @@ namespace Garvevia
 				, Config.My.SysCoor
 				, 0
 				, Config.My.Harmonic
-				, false
+				, Config.My.HarmonicForCusps
 			);
 		}
 
@@ -309,7 +309,10 @@ namespace Garvevia
 			if (BodyGroup.IsSign(body) && sys != SysCoord.Houses)
 			{
 				if (zodOffset != 0 || sys == SysCoord.Equatorial)
+				{
+					result = new Position(result);
 					result.HouseLon = _coorApparent.InHouse(result.Lon);
+				}
 			}
 			else
 				result = ApparentPosition(result, sys, zodOffset, Eps, _coorApparent, eqDeclOnly, harmonic);
