@@ -26,7 +26,7 @@ namespace Garvevia
                 _hasNatal = _chart.HasReference;
                 if (_hasNatal)
                 {
-                    _natal = new Chart(_chart.CalcMethod.Reference[0]);
+                    _natal = new Chart(_chart.CalcMethod.Reference[0]) { Objs = _chart.Objs };
                     _natalHasHouses = _hasNatal && ChartTypeGroup.IsInitialChart(_natal.Type) && _natal.HouseSys != 0;
                     _natal.CalcEpsDelta();
                     if (_natalHasHouses)
@@ -35,6 +35,7 @@ namespace Garvevia
                         // Checked again after CalcHouses, because houses still count as missing
                         // unless the Ascendant is enabled.
                         _natalHasHouses = _natal.HouseSys != 0 && _natal.Enabled(Body.Asc);
+                        _natal.CalcStars(null);
                     }
                 }
                 // Set only when natal values were requested. It is true both when there is no
@@ -199,6 +200,7 @@ namespace Garvevia
             bool natal = name.StartsWith("'");
             if (natal)
                 name = name.Remove(0, 1);
+            Chart source = natal ? _natal : _chart;
 
             if (name.StartsWith("#"))
             {
@@ -210,8 +212,8 @@ namespace Garvevia
                     // non-numeric name after # falls through to the later parsing.
                     Body minor = (Body)(asteroid + 10000);
                     if (Speed)
-                        return _chart?.Pl[minor]?.SpeedLon ?? 0;
-                    return CheckNull((double?)_chart?.Pl[minor]?.Lon, name);
+                        return natal ? 0 : source?.Pl[minor]?.SpeedLon ?? 0;
+                    return CheckNull((double?)source?.Pl[minor]?.Lon, name);
                 }
             }
 
@@ -222,8 +224,8 @@ namespace Garvevia
                 if (starName.Length > 0 && !char.IsDigit(starName[0]))
                 {
                     if (Speed)
-                        return _chart?.Pl.Star[starName]?.SpeedLon ?? 0;
-                    return CheckNull((double?)_chart?.Pl.Star[starName]?.Lon, name);
+                        return natal ? 0 : source?.Pl.Star[starName]?.SpeedLon ?? 0;
+                    return CheckNull((double?)source?.Pl.Star[starName]?.Lon, name);
                 }
             }
 
@@ -233,8 +235,8 @@ namespace Garvevia
             if (Config.stars.TryParseName(name.Replace('_', ' '), out star))
             {
                 if (Speed)
-                    return _chart?.Pl.Star[star]?.SpeedLon ?? 0;
-                return CheckNull((double?)_chart?.Pl.Star[star]?.Lon, name);
+                    return natal ? 0 : source?.Pl.Star[star]?.SpeedLon ?? 0;
+                return CheckNull((double?)source?.Pl.Star[star]?.Lon, name);
             }
 
             switch (key)
