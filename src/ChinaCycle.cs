@@ -115,7 +115,7 @@ namespace Garvevia
 				{
 					// For example, 14 is Earth and yang with i = 0, giving Wind. 15 is Earth and
 					// yin with i = 1, giving Earth.
-					int i = _num % 6 % 2;
+					int i = _num % 6 / 3;
 					return _earthMatrix[Yang ? 0 : 1, i];
 				}
 
