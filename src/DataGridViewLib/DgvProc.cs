@@ -209,7 +209,8 @@ namespace DataGridViewLib
             // One or no selected cell: paste the block starting at the current cell.
             if (dgv.SelectedCells.Count <= 1)
             {
-                PasteClipboard(dgv, dgv.CurrentCell);
+                if (dgv.CurrentCell != null)
+                    PasteClipboard(dgv, dgv.CurrentCell);
             }
             else
             {
@@ -261,7 +262,7 @@ namespace DataGridViewLib
 
 
                 string s = System.Windows.Forms.Clipboard.GetText();
-                string[] lines = s.Split('\n');
+                string[] lines = s.Replace("\r\n", "\n").Split('\n');
 
 
                 int row1 = 0;
@@ -445,7 +446,7 @@ namespace DataGridViewLib
                 {
                     // FormattedValue is used, so the file holds the text shown in the grid rather
                     // than the raw values.
-                    string outval = Convert.ToString(dgv.Rows[j].Cells[i].FormattedValue);
+                    string outval = CsvField(Convert.ToString(dgv.Rows[j].Cells[i].FormattedValue), s);
                     stOutput += outval + s;
                 }
 
@@ -454,6 +455,13 @@ namespace DataGridViewLib
 
 
             SaveToFile(sbFile.ToString(), filename);
+        }
+
+        private static string CsvField(string value, string sep)
+        {
+            if (value.Contains(sep) || value.Contains("\"") || value.Contains("\r") || value.Contains("\n"))
+                return "\"" + value.Replace("\"", "\"\"") + "\"";
+            return value;
         }
 
         //экспорт в HTML
@@ -619,7 +627,7 @@ namespace DataGridViewLib
                 {
                     // add the row headers
                     sb.Append(DGVCellStyleToHTML(dgv.TopLeftHeaderCell.InheritedStyle, dgv.ColumnHeadersDefaultCellStyle, headerBackColor));
-                    sb.Append(DGVCellFontAndValueToHTML(dgv.TopLeftHeaderCell.FormattedValue?.ToString(), dgv.TopLeftHeaderCell.InheritedStyle?.Font, dgv.ColumnHeadersDefaultCellStyle?.Font, headerBold));
+                    sb.Append(DGVCellFontAndValueToHTML(System.Net.WebUtility.HtmlEncode(dgv.TopLeftHeaderCell.FormattedValue?.ToString()), dgv.TopLeftHeaderCell.InheritedStyle?.Font, dgv.ColumnHeadersDefaultCellStyle?.Font, headerBold));
                     sb.AppendLine("</td>");
                 }
 
@@ -629,7 +637,7 @@ namespace DataGridViewLib
                     // headerBackColor is passed as useBackColor, so header background colours are
                     // written only when it is true.
                     sb.Append(DGVCellStyleToHTML(dgv.Columns[rNum].HeaderCell.InheritedStyle, dgv.ColumnHeadersDefaultCellStyle, headerBackColor));
-                    sb.Append(DGVCellFontAndValueToHTML(dgv.Columns[rNum].HeaderText, dgv.Columns[rNum].HeaderCell.InheritedStyle?.Font, dgv.ColumnHeadersDefaultCellStyle?.Font, headerBold));
+                    sb.Append(DGVCellFontAndValueToHTML(System.Net.WebUtility.HtmlEncode(dgv.Columns[rNum].HeaderText), dgv.Columns[rNum].HeaderCell.InheritedStyle?.Font, dgv.ColumnHeadersDefaultCellStyle?.Font, headerBold));
                     sb.AppendLine("</td>");
                 }
                 sb.AppendLine("</tr>");
@@ -645,7 +653,7 @@ namespace DataGridViewLib
                 if (rowHeader && dgv.RowHeadersVisible)
                 {
                     //add the row header
-                    string hvalue = dgv.Rows[y1].HeaderCell.FormattedValue == null ? null : dgv.Rows[y1].HeaderCell.FormattedValue.ToString();
+                    string hvalue = dgv.Rows[y1].HeaderCell.FormattedValue == null ? null : System.Net.WebUtility.HtmlEncode(dgv.Rows[y1].HeaderCell.FormattedValue.ToString());
 
                     sb.Append(DGVCellStyleToHTML(dgv.Rows[y1].HeaderCell.InheritedStyle, dgv.RowHeadersDefaultCellStyle, headerBackColor, "rh"));
                     sb.Append(DGVCellFontAndValueToHTML(hvalue, dgv.Rows[y1].HeaderCell.InheritedStyle?.Font, dgv.RowHeadersDefaultCellStyle?.Font, headerBold));
@@ -658,7 +666,7 @@ namespace DataGridViewLib
 
                     if (cell2.Selected)
                     {
-                        string value = cell2.FormattedValue == null ? null : cell2.FormattedValue.ToString();
+                        string value = cell2.FormattedValue == null ? null : System.Net.WebUtility.HtmlEncode(cell2.FormattedValue.ToString());
 
                         // A rich text cell with HtmlValue contributes that markup in place of its
                         // formatted text.
