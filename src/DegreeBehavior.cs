@@ -46,6 +46,7 @@ namespace Garvevia
 			m_zsMin					= behavior.m_zsMin;
 			m_zsMax					= behavior.m_zsMax;
 			m_degreeLength			= behavior.m_degreeLength;
+			m_signLength			= behavior.m_signLength;
 			m_mode					= behavior.m_mode;
 			m_signAfter				= behavior.m_signAfter;
 			m_negativeSign			= behavior.m_negativeSign;
@@ -1074,11 +1075,11 @@ namespace Garvevia
 		{
 			if (IsValid())
 			{
-				Degree	deg;
+				double	deg;
 
 				// The text is normalised first so Value reads the cleaned-up parts.
 				UpdateText();
-				deg = (Degree)Value;
+				deg = (Value is double) ? (double)Value : (double)(Degree)Value;
 
 				if ((double)deg < m_rangeMin)
 					Value = m_rangeMin;
