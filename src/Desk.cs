@@ -334,7 +334,7 @@ namespace Garvevia
 				Apoints.Assign(Charts[chartIndex], Charts[chartIndex]);
 				CoorListUpdate(chartIndex);
 
-				if (!keepCurrentSettings)
+				if (!keepCurrentSettings && Charts[0] != null)
 					Config.LoadInterpretation(Charts[0].TypeExt);
 			}
 
@@ -367,9 +367,8 @@ namespace Garvevia
 			}
 			else
 			{
-				if (WorkListBound)
-					for (int i = 0; i < numCharts; i++)
-						Recalc(i, true, keepCurrentSettings, calcStars);
+				for (int i = 0; i < numCharts; i++)
+					Recalc(i, true, keepCurrentSettings, calcStars);
 				OnActiveChartsChanged();
 			}
 		}
