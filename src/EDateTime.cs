@@ -539,10 +539,10 @@ public class EDateTime : IComparable<EDateTime>, IEquatable<EDateTime>, ICompara
 			}
 
 			// last anniversary of the start date
-			newStartday = new DateTime(endday.Year, startday.Month, startday.Day);
+			newStartday = new DateTime(endday.Year, startday.Month, Math.Min(startday.Day, DateTime.DaysInMonth(endday.Year, startday.Month)));
 			if (newStartday > endday.Date)
 			{
-				newStartday = new DateTime(endday.Year - 1, startday.Month, startday.Day);
+				newStartday = new DateTime(endday.Year - 1, startday.Month, Math.Min(startday.Day, DateTime.DaysInMonth(endday.Year - 1, startday.Month)));
 				endYear--;
 			}
 
