@@ -19,6 +19,9 @@ namespace Garvevia
         // Тип календарного года
         PPFirdarYear YearType;
 
+        // Продолжительность пользовательского года, по которой построена PeriodSequence
+        double CustomYear;
+
         protected Firdar(bool nodesAtTheEnd = false, PPStartKind startKind = PPStartKind.LordOfTime, Body startPoint = Body.Asc, bool firstSuberiodCorrection = false) : base()
         {
             StartKind = startKind;
@@ -54,6 +57,7 @@ namespace Garvevia
             // Carrying YearType over keeps the copy from rebuilding its sequence until the setting
             // changes.
             YearType = f.YearType;
+            CustomYear = f.CustomYear;
         }
         
         /// <summary>
@@ -79,7 +83,8 @@ namespace Garvevia
         protected virtual void SetupParameters()
         {
             // Если настройки сменились, то заново заполняем PeriodSequence
-            if (YearType != Config.My.FirdarYearType)
+            if (YearType != Config.My.FirdarYearType
+                || (Config.My.FirdarYearType == PPFirdarYear.Custom && CustomYear != Config.My.FirdarYear))
             {
                 switch (Config.My.FirdarYearType)
                 {
@@ -90,6 +95,7 @@ namespace Garvevia
                         // With a custom year, lengths are in days scaled by the configured year
                         // length. For example, a 365.25-day year makes the Sun period 3652.5 days.
                         PeriodSequence = Sequence(DateInterval.Day, Config.My.FirdarYear);
+                        CustomYear = Config.My.FirdarYear;
                         break;
                     default:
                         PeriodSequence = Sequence();
