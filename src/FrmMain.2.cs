@@ -195,6 +195,8 @@ namespace Garvevia
 			if (!(sender is DataGridView))
 				return;
 			dtg = (DataGridView) sender;
+			if (dtg.RowCount == 0)
+				return;
 			firstRowIx = dtg.FirstDisplayedScrollingRowIndex;
 			stepsLines = SystemInformation.MouseWheelScrollLines;
 			if (e.Delta > 0)
@@ -256,6 +258,8 @@ namespace Garvevia
 		//выбрать карту 1
 		private void selectAsChart1ToolStripMenuItem_Click(object sender, EventArgs e)
 		{
+			if (dgvChartList.CurrentRow == null)
+				return;
 			Desk.Active1 = dgvChartList.CurrentRow.Index;
 			dgvChartList.Invalidate();
 		}
@@ -265,6 +269,8 @@ namespace Garvevia
 		{
 			// Space toggles: picking the row that is already chart 2 clears it to -1, any other
 			// row makes it chart 2.
+			if (dgvChartList.CurrentRow == null)
+				return;
 			Desk.Active2 = (Desk.Active2 == dgvChartList.CurrentRow.Index) ? -1 :
 				dgvChartList.CurrentRow.Index;
 			dgvChartList.Invalidate();

@@ -54,6 +54,7 @@ namespace Garvevia.ui
             if (sender is DataGridView)
             {
                 dgv = (DataGridView)sender;
+                if (dgv.RowCount == 0) return;
                 p = dgv.FirstDisplayedScrollingRowIndex;
                 d = SystemInformation.MouseWheelScrollLines;
 
