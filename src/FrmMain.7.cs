@@ -430,7 +430,7 @@ namespace Garvevia
             // Keeps the status strip visible while a background task shows progress, even in
             // full-screen mode, where statusStripMain.Tag is non-null. Once the bar hides again,
             // the strip hides too unless full screen is off.
-            statusStripMain.Visible = toolStripProgressBar.Visible || statusStripMain.Tag == null;
+            statusStripMain.Visible = toolStripProgressBar.Available || statusStripMain.Tag == null;
         }
 
         private void planetsAndAsteroidsToolStripMenuItem_Click(object sender, EventArgs e)

@@ -159,7 +159,7 @@ namespace Garvevia.ui
     {
       // In full-screen mode the strip is shown only while the progress bar is visible; otherwise
       // it is always shown.
-      statusStripMain.Visible = toolStripProgressBar.Visible || statusStripMain.Tag == null;
+      statusStripMain.Visible = toolStripProgressBar.Available || statusStripMain.Tag == null;
     }
 
     private void planetsAndAsteroidsToolStripMenuItem_Click(object sender, EventArgs e)
