@@ -39,7 +39,7 @@ namespace Garvevia
     private string FormattedCoor
     {
       // Seven decimals are written in the "@lat,lon" form, for example "@55.7500000,37.6200000".
-      get { return String.Format("@{0:F7},{1:F7}", _lat, _lon); }
+      get { return String.Format(System.Globalization.CultureInfo.InvariantCulture, "@{0:F7},{1:F7}", _lat, _lon); }
     }
 
     public FrmMaps()
