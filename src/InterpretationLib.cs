@@ -551,7 +551,7 @@ namespace Garvevia
                     return true;
                 }
             }
-            Saved = result = SaveToFile(FullPath(Alias));
+            Saved = result = SaveToFile(Path.ChangeExtension(FullPath(Alias), null));
 
             return result;
         }
