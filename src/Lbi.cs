@@ -239,7 +239,7 @@ namespace Garvevia
         static string ExtractGroup(string name, out string group)
         {
             group = Str.ExtractKeyFromBrackets(name, "[", "]");
-            while (!String.IsNullOrEmpty(group))
+            if (!String.IsNullOrEmpty(group))
             {
                 name = name.Replace(String.Format("[{0}]", group), "").Trim();
                 group = Str.GetResourceString(group);
