@@ -298,7 +298,7 @@ namespace Garvevia
                     old_oldcss[3] = ParseSignNum(old_oldcss[3]);
                     key = string.Format("Sun.{0}.h1.{1}", old_oldcss[1], old_oldcss[3]);
                 }
-                else if (old_Asp.IsMatch(key))
+                else if (old_Asp.IsMatch(key) && key.Contains("."))
                 {
                     var old_aspp = key.Split('.');
                     string old_asp_pre = string.Empty;
@@ -422,16 +422,17 @@ namespace Garvevia
                 }
             }
             // With no change, the original string is returned as given. Otherwise the parts are
-            // rejoined with '.' only.
+            // rejoined with the original '.' and '\'' separators.
             if (!pl)
             {
                 return key;
             }
             var sb = new System.Text.StringBuilder();
-            sb.Append(ar[0]);
-            for (int i = 1; i < ar.Length; i++)
+            var j = 0;
+            foreach (var part in Regex.Split(key, "([.'])"))
             {
-                sb.AppendFormat(".{0}", ar[i]);
+                if (part == "." || part == "'") sb.Append(part);
+                else if (part.Length > 0) sb.Append(ar[j++]);
             }
             return sb.ToString();
             
