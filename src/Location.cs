@@ -1,6 +1,7 @@
 using System;
 using PublicDomain.ZoneInfo;
 using System.Xml.Serialization;
+using System.Globalization;
 using Garvevia.Properties;
 
 namespace Garvevia
@@ -192,8 +193,8 @@ namespace Garvevia
 		/// </summary>
 		public override String ToString()
 		{
-			return String.Format(
-				"\"{0}\";{1:F2};{2:F2};{3};{4};{5};{6}", Name, LatDms, LonDms, TZoneID, Reg, ID, CalendarID);
+			return String.Format(CultureInfo.InvariantCulture,
+				"\"{0}\";{1:F4};{2:F4};{3};{4};{5};{6}", Name, LatDms, LonDms, TZoneID, Reg, ID, CalendarID);
         }
 		public void Parse(String s)
 		{
