@@ -18,6 +18,7 @@ namespace Garvevia
         DataView _searchView;
         private string _tzFormat;
         private string _tZoneID;
+        private bool _timeOffsetVisible;
         private PropertyChangedEventHandler _propertyChanged = null;
         /// <summary>
         /// The add and remove accessors use a compare-exchange loop so that subscribers added from
@@ -297,9 +298,10 @@ namespace Garvevia
         }
         private bool TimeOffsetVisible
         {
-            get { return tmsTimeOffset.Visible; }
+            get { return _timeOffsetVisible; }
             set
             {
+                _timeOffsetVisible = value;
                 tmsTimeOffset.Visible = value;
                 // When the box is shown, the offset label moves to the GMT label's row and widens.
                 // When hidden, it goes back to the top position saved in the constructor.
@@ -407,9 +409,9 @@ namespace Garvevia
                     TimeOffsetVisible = DT != null;
                     break;
                 case nameof(ChartDT):
-                    if (ChartDT != null)
-                        GMT = ChartDT.UT;
-                    TimeOffsetVisible = ChartDT != null;
+                    if (ChartDT != null || DT != null)
+                        GMT = ChartDT?.UT ?? DT.UT;
+                    TimeOffsetVisible = ChartDT != null || DT != null;
                     break;
                 // Raised from Validated and KeyUp once the user edits the offset box. The new
                 // offset is pushed into DT and TimeZoneChanged is raised.

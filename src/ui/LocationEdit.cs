@@ -222,12 +222,14 @@ namespace Garvevia.ui
         }
 
         private int lblTimeOffsetTopSaved;
+        private bool _timeOffsetVisible;
         private bool TimeOffsetVisible
         {
             get
-            { return tmsTimeOffset.Visible; }
+            { return _timeOffsetVisible; }
             set
             {
+                _timeOffsetVisible = value;
                 tmsTimeOffset.Visible = value;
                 // When the offset box is hidden, its label moves up to the GMT row and widens to
                 // use the freed space.
