@@ -31,13 +31,13 @@ namespace Garvevia
 		public string Title => _title;
 		public bool Saved { get; set; } = true;
 
-		public LotsTable() { }
+		public LotsTable() { ListChanged += LotsTable_ListChanged; }
 		private void LotsTable_ListChanged(object sender, ListChangedEventArgs e)
 		{
 			Saved = false;
 		}
 
-		public LotsTable(IList<Lot> list) : base(list) { }
+		public LotsTable(IList<Lot> list) : base(list) { ListChanged += LotsTable_ListChanged; }
 
 		public bool LoadFromFile(string fileName)
 		{
@@ -118,7 +118,7 @@ namespace Garvevia
 			// Blank lines here become null, so a companion Name or Comment only fills in when the
 			// main file's local column is empty or whitespace.
 			MemoryStream stream = new MemoryStream(Encoding.Unicode.GetBytes(s));
-			StreamReader file = new StreamReader(stream);
+			StreamReader file = new StreamReader(stream, Encoding.Unicode);
 			ListChanged -= LotsTable_ListChanged;
 			this.Clear();
 			try
@@ -216,7 +216,7 @@ namespace Garvevia
 				catch { locFile = false; }
 				finally { file.Close(); }
 			}
-			else
+			else if (fileName.ToLower() != locFileName.ToLower())
 				try { File.Delete(locFileName); } catch { }
 			// False when writing either file threw.
 			return locFile;
@@ -298,8 +298,8 @@ namespace Garvevia
 			// go, so a failed delete leaves a copy rather than nothing.
 			if (newName == "") return;
 			string name = Name;
-			Save(newName);
-			DeleteFile(DefaultPath, name);
+			if (Save(newName))
+				DeleteFile(DefaultPath, name);
 		}
 
 		public void Calc(Chart chart, Chart chart2 = null, AspectTable at = null)
