@@ -107,7 +107,7 @@ namespace Garvevia {
       if (startKind != PPStartKind.RulerOfPoint) return startPoint;
       Degree degree = chart.Coor(startPoint)?.Lon ?? (Degree)0d;
       if (useProfectionPoint && natal != null)
-        degree = natal.Coor(startPoint)?.Lon ?? (Degree)(chart.AgeDays.GetValueOrDefault() / 365.24172 * 30);
+        degree = (Degree)((double)(natal.Coor(startPoint)?.Lon ?? (Degree)0d) + chart.AgeDays.GetValueOrDefault() / 365.24172 * 30);
       // Picks the first ruler of the sign that also has a period. It yields the default Body when
       // none matches.
       return Config.My.Rulers.GetRulers(degree.ZS)
