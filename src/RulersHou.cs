@@ -173,6 +173,7 @@ namespace Garvevia
             while (s != null)
             {
                s = stream.ReadLine();
+               if (s == null) break;
                if(!Str.IsCommentOrEmptyStr(s))
                {
                   strings.Add(s);

@@ -248,6 +248,7 @@ namespace Garvevia
 				while (line != null)
 				{
 					line = file.ReadLine();
+					if (line == null) break;
 					if (Str.IsCommentOrEmptyStr(line))
 					{
 						// Comment lines before the first data line are kept as the header, except
