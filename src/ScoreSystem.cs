@@ -616,9 +616,9 @@ namespace Garvevia
                                 if (aTable != null && body != Body.Venus && body != Body.Jupiter)
                                 {
                                     Body[] benbds = new Body[] { Body.Venus, Body.Jupiter };
-                                    // Only the first benefic in this order with an exact aspect is
-                                    // looked at; that aspect's angle alone sets value, and the
-                                    // other benefic is skipped.
+                                    // Each benefic in this order with an exact aspect is looked
+                                    // at, and the loop stops at the first one whose angle
+                                    // matches.
                                     for (int i = 0; i < benbds.Length; i++)
                                     {
                                         o = benbds[i];
@@ -626,7 +626,8 @@ namespace Garvevia
                                         if (asp != null && asp.Exact)
                                         {
                                             value = (asp.Value == 0 && dign == Dignity.ConjWithBenefics) || (asp.Value == 60 && dign == Dignity.SextWithBenefics) || (asp.Value == 120 && dign == Dignity.TrineWithBenefics);
-                                            break;
+                                            if (value)
+                                                break;
                                         }
                                     }
                                 }
@@ -639,8 +640,8 @@ namespace Garvevia
                                 if (aTable != null && body != Body.Mars && body != Body.Saturn)
                                 {
                                     Body[] malbds = new Body[] { Body.Mars, Body.Saturn };
-                                    // Same rule as for benefics: the first malefic with an exact
-                                    // aspect decides, and the loop stops there.
+                                    // Same rule as for benefics: the loop stops at the first
+                                    // malefic with an exact aspect of the matching angle.
                                     for (int i = 0; i < malbds.Length; i++)
                                     {
                                         o = malbds[i];
@@ -648,7 +649,8 @@ namespace Garvevia
                                         if (asp != null && asp.Exact)
                                         {
                                             value = (asp.Value == 0 && dign == Dignity.ConjWithMalefics) || (asp.Value == 90 && dign == Dignity.SquareWithMalefics) || (asp.Value == 180 && dign == Dignity.OppWithMalefics);
-                                            break;
+                                            if (value)
+                                                break;
                                         }
                                     }
                                 }
