@@ -81,6 +81,8 @@ namespace WinFormsControls {
 			var tf = TextFormatFlags.WordBreak;
 			// Near covers the Top rows; the switch below overrides it for Middle and Bottom.
 			var sf = new StringFormat { LineAlignment = StringAlignment.Near };
+			if (RightToLeft == RightToLeft.Yes)
+				sf.FormatFlags |= StringFormatFlags.DirectionRightToLeft;
 			// Vertical position
 			switch (TextAlign) {
 				case ContentAlignment.MiddleLeft:
@@ -132,7 +134,7 @@ namespace WinFormsControls {
 			}
 			else
 				TextRenderer.DrawText(e.Graphics, Text, Font,
-					e.ClipRectangle, ForeColor, tf);
+					ClientRectangle, ForeColor, tf);
 		}
 
 		/// <summary>
