@@ -662,7 +662,7 @@ namespace Garvevia.engine
                 // gives 40, -50 gives -40, and exactly 0 gives -90.
                 coLat = new Degree(gLat > 0 ? 90 - gLat : -90 - gLat, true);
                 if (LatitudeGeocentric)
-                    coLat = (Degree)GeocentricLat((double)coLat);
+                    coLat = new Degree(gLat > 0 ? 90 - GeocentricLat(gLat) : -90 - GeocentricLat(gLat), true);
                 h[13] = Asc(raVertex, (double)coLat, sineps, coseps);
                 // The vertex is flipped by 180° whenever Distance to the MC is positive. This puts
                 // it on the opposite side of the MC from the ascendant.
