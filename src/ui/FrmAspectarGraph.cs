@@ -758,7 +758,7 @@ namespace Garvevia.ui
 
             // Each click drops one row from the top, and zooming stops so that at least one row
             // stays visible.
-            if (curpos.ViewMaximum > 1)
+            if (curpos.ViewMaximum - curpos.ViewMinimum > 1)
                 curpos.Zoom(curpos.ViewMinimum, curpos.ViewMaximum - 1);
         }
 
