@@ -181,10 +181,13 @@ namespace Garvevia.ui
         private void FrmCharMap_FormClosing(object sender, FormClosingEventArgs e)
         {
             Misc.SaveFormSettings(this);
-            // Cancelling the close and hiding keeps this instance alive for reuse, so its position
-            // is saved on every close, not only when disposed.
-            e.Cancel = true;
-            Hide();
+            // When the user closes it, cancelling the close and hiding keeps this instance alive for
+            // reuse, so its position is saved on every close, not only when disposed.
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                Hide();
+            }
         }
 
         private void FrmCharMap_Load(object sender, EventArgs e)
