@@ -96,7 +96,7 @@ namespace Garvevia.ui
             DataGridViewColumn dgvc = dgvList.Columns[e.ColumnIndex];
             // Only the glyph column is sorted here. Its SortMode is Programmatic, so the grid does
             // not sort it itself, and it sorts by Obj rather than by Glyph.
-            if (dgvc.Name != "glyph") return;
+            if (dgvc.Name != "glyph" || _list == null) return;
             switch (dgvc.HeaderCell.SortGlyphDirection)
             {
                 // None and Descending both lead to ascending, so the first click sorts ascending
