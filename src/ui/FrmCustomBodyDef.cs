@@ -475,6 +475,8 @@ namespace Garvevia.ui
 
 		private void FrmCustomBodyDef_FormClosed(object sender, FormClosedEventArgs e)
 		{
+			if (cBody != null)
+				cBody.PropertyChanged -= new PropertyChangedEventHandler(CBody_PropertyChanged);
 			if (frmCM != null)
 			{
 				frmCM.Dispose();
