@@ -5,7 +5,8 @@ namespace Garvevia.ui
 {
     public class FrmIntro : Form
     {
-        private static FrmIntro splashForm;
+        private static volatile FrmIntro splashForm;
+        private static readonly System.Threading.ManualResetEvent handleReady = new System.Threading.ManualResetEvent(false);
 
         private System.ComponentModel.IContainer components;
         private Label lblVersion;
@@ -24,7 +25,10 @@ namespace Garvevia.ui
         {
             if (splashForm != null)
                 return;
-            splashForm = new FrmIntro();
+            handleReady.Reset();
+            var form = new FrmIntro();
+            form.HandleCreated += (s, e) => handleReady.Set();
+            splashForm = form;
             // запускаем форму в отдельном потоке
             var thread = new System.Threading.Thread(ShowForm);
             thread.IsBackground = true;
@@ -45,7 +49,10 @@ namespace Garvevia.ui
         public static void CloseForm()
         {
             var formInstance = splashForm;          
-            formInstance?.Invoke(new CloseDelegate(CloseFormInternal));
+            if (formInstance == null)
+                return;
+            handleReady.WaitOne();
+            formInstance.Invoke(new CloseDelegate(CloseFormInternal));
         }
 
         private static void CloseFormInternal()
