@@ -141,7 +141,7 @@ namespace Garvevia.ui
 
     private void pnlChart_Resize(object sender, EventArgs e)
     {
-      pnlChart.Width = Math.Max(pnlChart.Width + pnlChart1iWidthIni * 2, scMain.Panel1.Width);
+      pnlChart.Width = Math.Min(pnlChart.Height + pnlChart1iWidthIni * 2, scMain.Panel1.Width);
       PositionsUpdateHeight();
     }
 
