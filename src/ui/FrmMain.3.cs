@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Windows.Forms;
 using Garvevia.Data;
 using Garvevia.Helpers;
@@ -67,6 +68,7 @@ namespace Garvevia.ui
 
         private void dtgCharts_KeyDown(object sender, KeyEventArgs e)
         {
+            if (dgvChartList.CurrentRow == null) return;
             switch (e.KeyCode)
             {
                 case Keys.Return:
@@ -200,10 +202,11 @@ namespace Garvevia.ui
         private void CalcAspectarAsync(Aspectar aspct)
         {
             // Запускаем вычисления
-            bgrWorker.DoWork += (o, e) =>
+            DoWorkEventHandler work = (o, e) =>
             {
                 aspct.Calc(toolStripProgressBar);
             };
+            bgrWorker.DoWork += work;
 
             toolStripProgressBar.Style = ProgressBarStyle.Continuous;
             ShowProgress("", true);
@@ -214,6 +217,7 @@ namespace Garvevia.ui
             // done.
             while (bgrWorker.IsBusy)
                 Application.DoEvents();
+            bgrWorker.DoWork -= work;
         }
 
         private void MoonLeave(ChartInfo ci, string name)
