@@ -249,7 +249,9 @@ namespace Garvevia.ui
             {
                 dgv.InvalidateRow(t);
             }
+            int pos = bsChartList.Position;
             bsChartList.MoveFirst();
+            bsChartList.Position = pos;
             // Skips a second repaint when the same row was toggled.
             if (t != e.RowIndex)
             {
