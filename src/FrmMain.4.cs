@@ -273,10 +273,9 @@ namespace Garvevia
             if (chartListAsWell)
             {
                 dgvChartList.BackgroundColor = pnlChart.BackColor;
-                // The list's cell background takes the raw scheme colour, not the panel colour, so
-                // a transparent scheme colour reaches the cells unchanged while the grid
-                // background uses the panel colour.
-                dgvChartList.DefaultCellStyle.BackColor = wcs.WheelBackColor;
+                // The cells take the panel colour too, so a transparent scheme colour leaves them
+                // in the grid's background colour.
+                dgvChartList.DefaultCellStyle.BackColor = pnlChart.BackColor;
                 dgvChartList.DefaultCellStyle.ForeColor = wcs.WheelForeColor;
             }
 

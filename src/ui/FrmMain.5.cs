@@ -32,7 +32,7 @@ namespace Garvevia.ui {
                 // The grid background follows the panel, so it keeps the panel color when
                 // WheelBackColor is Transparent.
                 dgvChartList.BackgroundColor = pnlChart.BackColor;
-                dgvChartList.DefaultCellStyle.BackColor = wcs.WheelBackColor;
+                dgvChartList.DefaultCellStyle.BackColor = pnlChart.BackColor;
                 dgvChartList.DefaultCellStyle.ForeColor = wcs.WheelForeColor;
                 // Grid lines contrast with the text. Dark text on a light background, such as
                 // black (brightness 0) on white (1), gives ControlLight. Otherwise it gives
