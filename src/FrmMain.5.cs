@@ -46,6 +46,7 @@ namespace Garvevia
                 dtgPositions2.Columns["M_2"].DataPropertyName = "Lon";
                 dtgPositions2.Columns["D_2"].DefaultCellStyle.Format = "DD";
                 dtgPositions2.Columns["House2_2"].Visible = Desk.Charts[0]?.HouseSys != HS.None && Config.My.CoodrinatesShowHouse2;
+                dtgPositions1.Visible = true;
                 dtgPositions2.Visible = true;
 
                 lblChart2Info.Visible = true;

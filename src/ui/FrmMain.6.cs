@@ -103,6 +103,7 @@ namespace Garvevia.ui
                 dtgPositions2.Columns["S_2"].DataPropertyName = @"Lon";
                 dtgPositions2.Columns["S_2"].DefaultCellStyle.Format = "?$";
                 dtgPositions2.Columns["M_2"].DataPropertyName = @"Lon";
+                dtgPositions1.Visible = Desk.Charts[0] != null;
                 dtgPositions2.Visible = true;
 
                 lblChart2Info.Visible = true;
@@ -110,6 +111,7 @@ namespace Garvevia.ui
                 lblChart2Info.Text = Desk.Charts[1].Header;
                 lblChart2Info.AutoResize();
                 flpCalendar2.Acal = Desk.Acal[1];
+                flpCalendar2.Visible = true;
             }
             else
             {
