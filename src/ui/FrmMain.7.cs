@@ -198,7 +198,7 @@ namespace Garvevia.ui
 				var dgv = (DataGridView)sender;
 
 				// Empty cells, such as separator rows, get no tooltip.
-				if (dgv.Rows[e.RowIndex].Cells[e.ColumnIndex].Value == null) {
+				if (e.RowIndex < 0 || e.ColumnIndex < 0 || dgv.Rows[e.RowIndex].Cells[e.ColumnIndex].Value == null) {
 					e.ToolTipText = null;
 					return;
 				}
