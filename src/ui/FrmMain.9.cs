@@ -25,7 +25,7 @@ namespace Garvevia.ui
 
       if (dgvChartList.SelectedRows.Count > 0)
       {
-        ci = new ChartInfo(ChartType.Firdaria, Desk.WorkList.ChartList[Desk.Active1]);
+        ci = new ChartInfo(ChartType.Profections, Desk.WorkList.ChartList[Desk.Active1]);
         ci.CalcMethod.Name = "Profections";
         ci.Name = tsmi.Text;
         // 30 degrees per 365.2422 days advances one sign per tropical year.
