@@ -38,8 +38,8 @@ namespace Garvevia.ui {
          objSetPnl2.ToolStripVisible = false;
 
          objSetPnl1.ObjSetChanged += FrmObjSetEdit_ObjSetChanged;
-         if (objSet2 != null && title2 != null) {
-            objSetPnl2.Title = title2;
+         if (objSet2 != null) {
+            if (title2 != null) objSetPnl2.Title = title2;
             objSetPnl2.ObjSet = objSet2; 
             objSetPnl2.ObjSetChanged += FrmObjSetEdit_ObjSetChanged; 
          }
