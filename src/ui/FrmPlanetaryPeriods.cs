@@ -222,13 +222,13 @@ namespace Garvevia.ui
 				if (eo != null)
 					dt1 = eo.Dt;
 				// This runs only for an event whose interval contains aeDate. A later Highlight
-				// resets the back color to the grid default.
+				// also sets the green back color.
 				if (eo != null && (dt >= aeDate && dt1 <= aeDate))
 					row.DefaultCellStyle.BackColor = Color.LightGreen;
 				if (eo != null)
 					if (eo.Highlight)
 					{
-						row.DefaultCellStyle.BackColor = row.DataGridView.RowsDefaultCellStyle.BackColor;
+						row.DefaultCellStyle.BackColor = Color.LightGreen;
 					}
 
 				// A false LayerHighlight marks the ruler in bold italic with the Loosing of the
