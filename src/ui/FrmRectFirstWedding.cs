@@ -68,6 +68,8 @@ namespace Garvevia.ui
         {
             ChartInfo selected;
             AstroEvent sel = (AstroEvent) bsList.Current;
+            if (sel == null)
+                return;
             selected = new ChartInfo(_rect.NatalSource);
             selected.DT = new EDateTime(sel.Dt);
             _rect.NatalSource.UpdateData(selected, _rect.WorkList, null);
@@ -161,7 +163,7 @@ namespace Garvevia.ui
             if (bsList.Count == 0)
                 return;
             ChartInfo selected = new ChartInfo(_rect.NatalSource);
-            ChartInfo reference = _rect.ChartList[0];
+            ChartInfo reference = new ChartInfo(_rect.ChartList[0]);
             reference.SetReference(selected, 0);
             _rect.WorkList.Add(reference);
         }
