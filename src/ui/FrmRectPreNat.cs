@@ -163,7 +163,8 @@ namespace Garvevia.ui
 
 		private void setupSelectedDateAndTimeToNatalToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			AstroEvent ev = (AstroEvent)bsList.Current;
+			AstroEvent ev = bsList.Current as AstroEvent;
+			if (ev == null) return;
 			var ci = new ChartInfo(_rect.NatalSource);
 			ci.DT = new EDateTime(ev.Dt);
 
