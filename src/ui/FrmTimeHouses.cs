@@ -64,8 +64,11 @@ namespace Garvevia.ui
             {
                 // Setting Checked raises CheckedChanged, which refreshes the controls, but only
                 // when the value actually changes.
+                bool wasChecked = chkChart.Checked;
                 chkChart.Checked = _twoChartsSaved = Desk.TwoChartsSelected;
                 chkChart.Enabled = _twoChartsSaved;
+                if (wasChecked == chkChart.Checked)
+                    UpdateControls();
             }
             else
                 UpdateControls();
