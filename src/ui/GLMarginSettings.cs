@@ -259,20 +259,20 @@ namespace Garvevia.ui
 
                     float cx, cy, cxr, cyb;
 
-                    cx  = m_PageMargins.Left   * cm  + startx;
+                    cx  = m_PageMargins.Left   * min + startx;
 
                     // Margin lines cross the whole box, not only the white page.
                     mg.DrawLine(p, cx, 0, cx, pbPage.Height);
 
-                    cxr = startx + pgsize.Width - m_PageMargins.Right * cm;
+                    cxr = startx + pgsize.Width - m_PageMargins.Right * min;
 
                     mg.DrawLine(p, cxr, 0, cxr, pbPage.Height);
 
-                    cy  = m_PageMargins.Top    * cm1 + starty;
+                    cy  = m_PageMargins.Top    * min + starty;
 
                     mg.DrawLine(p, 0, cy, pbPage.Width, cy);
 
-                    cyb = starty + pgsize.Height - m_PageMargins.Bottom  * cm1;
+                    cyb = starty + pgsize.Height - m_PageMargins.Bottom  * min;
 
                     mg.DrawLine(p, 0, cyb, pbPage.Width, cyb);
 
