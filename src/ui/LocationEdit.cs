@@ -293,9 +293,9 @@ namespace Garvevia.ui
                     TimeOffsetVisible = DT != null;
                     return;
                 case "ChartDT":
-                    if (ChartDT != null)
+                    if (ChartDT != null || _dt != null)
                         GMT = (ChartDT?.UT ?? _dt.UT);
-                    TimeOffsetVisible = ChartDT != null;
+                    TimeOffsetVisible = ChartDT != null || _dt != null;
                     break;
                 case "Place":
                     if (_place == null)
