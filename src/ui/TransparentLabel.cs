@@ -136,7 +136,7 @@ namespace Garvevia.ui
                     e.Graphics.DrawString(Text, Font, sb, (float)offsetX, (float)offsetY, drawFormat);
             }
             else
-                TextRenderer.DrawText(e.Graphics, Text, Font, e.ClipRectangle, ForeColor, flags);
+                TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, ForeColor, flags);
         }
 
         /// <summary>
