@@ -160,7 +160,7 @@ namespace Garvevia.ui
                         // given 1 and _maxRadius as its bounds.
                         DrawLineRad(g, pen5, (Degree)_offset + (double)_bodyPos[hs][num].pos, _rInn[hs], Range(1, _maxRadius, _rInn[hs] - ObjHatchLength[GetIndex(hs)] * _dx), line);
 
-                        if (ObjHatchInnerLength[hs] > 0)
+                        if (ObjHatchInnerLength[GetIndex(hs)] > 0)
                         {
                             using (Pen pen6 = new Pen(pen5.Brush, pen5.Width * Range(1, 4, ObjHatchInnerWidth[GetIndex(hs)])))
                             {
