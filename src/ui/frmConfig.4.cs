@@ -366,8 +366,9 @@ namespace Garvevia.ui
 
         private void dgvSpeed_DataError(object sender, DataGridViewDataErrorEventArgs e)
         {
-            // The grid throws the conversion error instead of handling it on its own.
-            e.ThrowException = true;
+            // The conversion error is not thrown; the value is rejected and the cell stays in edit.
+            e.ThrowException = false;
+            e.Cancel = true;
         }
 
         private void chkHNUseSignRulers_CheckedChanged(object sender, EventArgs e)
