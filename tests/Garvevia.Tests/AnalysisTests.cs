@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -18,18 +19,6 @@ namespace Garvevia.Tests
 	public class AnalysisTests
 	{
 		static AnalysisTests() => ProgramStart.Done();
-
-		/// <summary> Shows a window, hands its grid's rows (bound items) to check, and closes it. </summary>
-		private static void InWindow<T>(FrmTableBase frm, Action<T[], DataGridView> check)
-		{
-			using (frm)
-			{
-				frm.Show();
-				Application.DoEvents();
-				check(frm.dgvTable.Rows.Cast<DataGridViewRow>().Select(r => r.DataBoundItem).OfType<T>().ToArray(), frm.dgvTable);
-				frm.Close();
-			}
-		}
 
 		/// <summary> The window opens fitted to its grid's columns (Mono's grid reports its present size as preferred). </summary>
 		[Fact]
@@ -102,6 +91,28 @@ namespace Garvevia.Tests
 			Assert.Equal(2.95, sextile.OrbReal, 2);
 			Assert.False(none.IsAspect);
 			Assert.Equal(180, none.OrbReal);
+		}
+
+		/// <summary> In the equatorial system a declination aspect reckoned after a latitude one takes declinations (it kept the ecliptic positions). </summary>
+		[Fact]
+		public void DeclinationAfterLatitudeInTheEquatorialSystemUsesDeclinations()
+		{
+			Chart ch = NatalChart();
+			Assert.True(AspectSystem.Load("Natal", out AspectSystem sa));
+			sa.Aspects.Add(new Aspect(0, "", "L", AspKind.Latitude, false, AspType.Conjunction, DashStyle.Solid, 1, true, Color.Black, AspDrawStyle.Line));
+			sa.Aspects.Add(new Aspect(0, "", "P", AspKind.Declination, false, AspType.Conjunction, DashStyle.Solid, 1, true, Color.Black, AspDrawStyle.Line));
+			sa.UpdateKinds();
+			SysCoord keep = Config.My.SysCoor;
+			Config.My.SysCoor = SysCoord.Equatorial;
+			try
+			{
+				var both = new AspectTable(sa, ch, ch);
+				both.Calc(Body.Sun, Body.Moon, false, false, true, true);
+				var declOnly = new AspectTable(sa, ch, ch);
+				declOnly.Calc(Body.Sun, Body.Moon, false, false, false, true);
+				Assert.Equal(declOnly.Asp(Body.Sun, Body.Moon, 3).Arc, both.Asp(Body.Sun, Body.Moon, 3).Arc, 6);
+			}
+			finally { Config.My.SysCoor = keep; }
 		}
 
 		/// <summary>
@@ -193,6 +204,21 @@ namespace Garvevia.Tests
 				Desk.Load();
 				NatalChart();
 			}
+		}
+
+		/// <summary> A chart applied directly (not from the work list) is calculated again at its new time (it kept the old positions). </summary>
+		[Fact]
+		public void InvalidateRecalculatesAChartAppliedDirectly()
+		{
+			Chart ch = NatalChart();
+			try
+			{
+				ch.DT = new EDateTime(2000, 7, 1, 12, 0, 0, TimeSpan.Zero);
+				Desk.Invalidate();
+				// The Sun on 1 July 2000 is at 9°56' Cancer.
+				Assert.Equal(100, (double)Desk.Charts[0].Pl[Body.Sun].Lon, 0);
+			}
+			finally { NatalChart(); }
 		}
 
 		/// <summary> The planets of the distribution the chart does not compute (no Isida, Vulcanus, White Moon here) are left out. </summary>

@@ -9,7 +9,7 @@ namespace Garvevia.Tests
 {
 	/// <summary>
 	/// What several test classes do alike: open the main window, reach a window's fields and handlers, answer the dialogs
-	/// it opens, and build the J2000 London chart.
+	/// it opens, show a table window, and build the J2000 London chart.
 	/// </summary>
 	internal static class TestKit
 	{
@@ -40,6 +40,18 @@ namespace Garvevia.Tests
 					f.Close();
 			};
 			t.Start();
+		}
+
+		/// <summary> Shows a window, hands its grid's rows (bound items) to check, and closes it. </summary>
+		internal static void InWindow<T>(Garvevia.ui.FrmTableBase frm, Action<T[], DataGridView> check)
+		{
+			using (frm)
+			{
+				frm.Show();
+				Application.DoEvents();
+				check(frm.dgvTable.Rows.Cast<DataGridViewRow>().Select(r => r.DataBoundItem).OfType<T>().ToArray(), frm.dgvTable);
+				frm.Close();
+			}
 		}
 
 		/// <summary> The main window as Program.Main makes it, shown. </summary>
