@@ -1,7 +1,10 @@
 using System;
 using System.ComponentModel;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using Garvevia;
+using Garvevia.ui;
 using Xunit;
 using static Garvevia.Tests.TestKit;
 
@@ -182,7 +185,7 @@ namespace Garvevia.Tests
 		}
 	}
 
-	/// <summary> Rectification > First wedding and > Trutina Hermetis, run as FrmMain's menu handlers run them. </summary>
+	/// <summary> Rectification > First wedding and > Trutina Hermetis, run as FrmMain's menu handlers run them, and their windows. </summary>
 	public class RectificationTests
 	{
 		static RectificationTests() => ProgramStart.Done();
@@ -209,6 +212,50 @@ namespace Garvevia.Tests
 			var marked = Enumerable.Range(1, list.Count - 2).Where(i => list[i].Highlight).ToList();
 			Assert.NotEmpty(marked);
 			Assert.All(marked, i => Assert.True(Orb(i) <= Orb(i - 1) && Orb(i) <= Orb(i + 1)));
+		}
+
+		/// <summary> A rectification that found no time leaves its list empty: "set as natal" there does nothing (it threw). </summary>
+		[Fact]
+		public void SetAsNatalOnAnEmptyRectificationListDoesNothing()
+		{
+			NatalChart();
+			foreach (FrmTableBase frm in new FrmTableBase[] {
+				new FrmRectPreNat(new Rectification(Natal(), new BindingList<ChartInfo>())),
+				new FrmRectFirstWedding(new Rectification(Natal(), new BindingList<ChartInfo>())) })
+				InWindow<AstroEvent>(frm, (rows, g) =>
+				{
+					Assert.Empty(rows);
+					Call(frm, "setupSelectedDateAndTimeToNatalToolStripMenuItem_Click");
+				});
+		}
+
+		/// <summary> The profections chart added to the work list keeps its moment when another row's charts are shown (it was the shared chart). </summary>
+		[Fact]
+		public void AProfectionsChartAddedToTheWorkListKeepsItsMoment()
+		{
+			var ci = new ChartInfo(ChartType.Directions, Natal()) { DT = new EDateTime(2025, 6, 1, 12, 0, 0, TimeSpan.Zero) };
+			ci.CalcMethod.Degrees = 30d;
+			ci.CalcMethod.ForDays = 365.25;
+			ci.CalcMethod.Name = "Profections";
+			var list = new BindingList<ChartInfo>();
+			var rect = new Rectification(ci, list, new IntPeriod());
+			rect.FirstWedding();
+			var frm = new FrmRectFirstWedding(rect);
+			try
+			{
+				InWindow<AstroEvent>(frm, (rows, g) =>
+				{
+					Assert.True(rows.Length > 1);
+					Call(frm, "addProfectionsChartToWorklistToolStripMenuItem_Click");
+					double kept = list[0].CalcMethod.Reference[0].DT.MJD;
+					// A double click on the last row shows its charts.
+					g.CurrentCell = g[0, rows.Length - 1];
+					typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+						.Invoke(g, new object[] { new DataGridViewCellEventArgs(0, rows.Length - 1) });
+					Assert.Equal(kept, list[0].CalcMethod.Reference[0].DT.MJD);
+				});
+			}
+			finally { NatalChart(); }
 		}
 
 		/// <summary>
