@@ -1,7 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Garvevia;
 using Garvevia.ui;
@@ -77,6 +81,26 @@ namespace Garvevia.Tests
 			}
 		}
 
+		/// <summary> An aspect system saved as "Test.v2" is listed under that name (not saved over a "Test"). </summary>
+		[Fact]
+		public void AnAspectSystemNameWithADotIsListedAsSaved()
+		{
+			Assert.True(AspectSystem.Load("Natal", out AspectSystem sa));
+			sa.Name = "Test.v2";
+			try
+			{
+				Assert.True(sa.Save());
+				var list = new List<string>();
+				AspectSystem.UpdateSAList(list);
+				Assert.Contains("Test.v2", list);
+			}
+			finally
+			{
+				foreach (string f in new[] { "Test.v2.sa", "Test.sa" })
+					File.Delete(Path.Combine(AspectSystem.SAPath, f));
+			}
+		}
+
 		[Fact]
 		public void SignRulersCopyKeepsARulerAndTheSecondRulerMode()
 		{
@@ -115,6 +139,21 @@ namespace Garvevia.Tests
 			var housesBack = SaveAndReload(houses, n => new RulersHou(n));
 			Assert.Equal(Body.Pluto, housesBack[7].Ruler2);
 			Assert.Equal(houses.RulersList(), housesBack.RulersList());
+		}
+
+		/// <summary> A sign or house rulers file that holds only its title comment loads (as no rulers). </summary>
+		[Fact]
+		public void RulersFilesOfCommentsOnlyLoad()
+		{
+			string path = Path.GetTempFileName();
+			try
+			{
+				File.WriteAllText(path, "// My sign rulers\r\n");
+				Assert.True(new RulersSgn().LoadFromFile(path));
+				File.WriteAllText(path, "// My house rulers\r\n");
+				Assert.True(new RulersHou().LoadFromFile(path));
+			}
+			finally { File.Delete(path); }
 		}
 
 		[Fact]
@@ -210,6 +249,84 @@ namespace Garvevia.Tests
 			}
 		}
 
+		/// <summary> Save as "Test.v2" writes Test.v2.cfg and keeps that name (it wrote over Test.cfg as "Test"). </summary>
+		[Fact]
+		public void AConfigurationNameWithADotKeepsItsWholeName()
+		{
+			string keepName = Properties.Settings.Default.cfgName;
+			Misc.CloneViaXML(Config.My, out AstroConfig cfg);
+			try
+			{
+				Config.AstroConfigName = "Test.v2";
+				Assert.True(cfg.Save());
+				Assert.Equal("Test.v2", Config.AstroConfigName);
+				Assert.True(File.Exists(Misc.GetUserFolder("Test.v2.cfg")));
+			}
+			finally
+			{
+				Properties.Settings.Default.cfgName = keepName;
+				File.Delete(Misc.GetUserFolder("Test.v2.cfg"));
+				File.Delete(Misc.GetUserFolder("Test.cfg"));
+			}
+		}
+
+		/// <summary> The default place set under a comma culture reads back to the second under another culture. </summary>
+		[Fact]
+		public void DefaultPlaceKeepsItsSecondsUnderACommaCulture()
+		{
+			string saved = Properties.Settings.Default.DefaultPlace;
+			CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+			try
+			{
+				Thread.CurrentThread.CurrentCulture = new CultureInfo("ru-RU");
+				Config.DefaultPlace = new Location("Moscow", 55.4530, 37.3715);
+				Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+				Location back = Config.DefaultPlace;
+				Assert.Equal(55.4530, back.LatDms, 4);
+				Assert.Equal(37.3715, back.LonDms, 4);
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = culture;
+				Properties.Settings.Default.DefaultPlace = saved;
+			}
+		}
+
+		/// <summary> A library whose title line holds a group tag ("[Natal]") is listed under the title without it (the scan hung). </summary>
+		[Fact]
+		public void ALibraryTitledWithAGroupTagIsListed()
+		{
+			string file = Path.Combine(Misc.GetUserFolder(Properties.Settings.Default.TxtFolder), "tagged.lbi");
+			File.WriteAllText(file, "// Tagged [Natal]\n");
+			Task scan = Task.Run(() => Config.LbiFiles.Refresh());
+			try
+			{
+				Assert.True(scan.Wait(10000));
+				Assert.Equal("Tagged", Config.LbiFiles["tagged"].Name);
+			}
+			finally
+			{
+				File.Delete(file);
+				if (scan.IsCompleted)
+					Config.LbiFiles.Refresh();
+			}
+		}
+
+		/// <summary> The glyph map hides when the user closes it, but lets Application.Exit close it. </summary>
+		[Fact]
+		public void GlyphMapHidesOnCloseButLetsTheProgramExit()
+		{
+			using (var frm = new FrmCharMap())
+			{
+				var exit = new FormClosingEventArgs(CloseReason.ApplicationExitCall, false);
+				Call(frm, "FrmCharMap_FormClosing", frm, exit);
+				Assert.False(exit.Cancel);
+				var user = new FormClosingEventArgs(CloseReason.UserClosing, false);
+				Call(frm, "FrmCharMap_FormClosing", frm, user);
+				Assert.True(user.Cancel);
+			}
+		}
+
 		/// <summary> Runs the edit on the shown configuration window (fields by name), presses OK, checks, puts the configuration back. </summary>
 		private static void EditConfigAndOk(Action<Func<string, object>> edit, Action check)
 		{
@@ -265,6 +382,25 @@ namespace Garvevia.Tests
 				Assert.DoesNotContain(Body.Mars, Config.My.SpeedDef.Keys);
 				Assert.Contains(Body.Venus, Config.My.SpeedDef.Keys);
 			});
+		}
+
+		/// <summary> Text typed into a speed cell is refused: the cell keeps its value and the window goes on (the grid threw). </summary>
+		[Fact]
+		public void TextTypedIntoASpeedCellIsRejected()
+		{
+			EditConfigAndOk(field =>
+			{
+				((TabControl)field("tabControlTabs")).SelectedTab = (TabPage)field("tabSpeed");
+				var dgv = (DataGridView)field("dgvSpeed");
+				dgv.CurrentCell = dgv[1, 0];
+				object speed = dgv[1, 0].Value;
+				dgv.BeginEdit(true);
+				dgv.EditingControl.Text = "abc";
+				dgv.NotifyCurrentCellDirty(true);
+				Assert.False(dgv.EndEdit());
+				dgv.CancelEdit();
+				Assert.Equal(speed, dgv[1, 0].Value);
+			}, () => { });
 		}
 	}
 }
