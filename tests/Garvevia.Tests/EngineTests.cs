@@ -41,6 +41,45 @@ namespace Garvevia.Tests
 			Assert.Null(AstroFormula.ParsePosition("Asc + (Moon", ch));
 		}
 
+		/// <summary> A sign's position in the equatorial system leaves the chart's stored position of that sign as it was. </summary>
+		[Fact]
+		public void ASignInTheEquatorialSystemLeavesItsStoredHousePosition()
+		{
+			Chart ch = NatalChart();
+			// Taurus: the Aries and Cancer points have the same longitude and right ascension.
+			Degree? before = ch.GetBodyPos(Body.Taurus).HouseLon;
+			SysCoord keep = Config.My.SysCoor;
+			Config.My.SysCoor = SysCoord.Equatorial;
+			try { ch.CoorInSys(SysCoord.Equatorial, Body.Taurus); }
+			finally { Config.My.SysCoor = keep; }
+			Assert.Equal(before, ch.GetBodyPos(Body.Taurus).HouseLon);
+		}
+
+		/// <summary>
+		/// Minor firdar from the profected ascendant: the J2000 London Asc 24°02' Aries, 400 days later profected by
+		/// 400 / 365.24 * 30 = 32°51' to 26°54' Taurus, whose ruler Venus starts the periods (the natal Asc gave Mars).
+		/// </summary>
+		[Fact]
+		public void MinorFirdarFromTheProfectedAscendantStartsWithItsRuler()
+		{
+			bool keep = Config.My.MFRefProfect;
+			Config.My.MFRefProfect = true;
+			try
+			{
+				ChartInfo natal = Natal();
+				var ci = new ChartInfo(ChartType.Transit, natal) { DT = new EDateTime(natal.DT.MJD + 400, false), Place = natal.Place };
+				Desk.ApplyCharts(ci);
+				var mf = new MinorFirdar();
+				mf.CalcPeriods(Desk.Charts[0], new EDateTime(natal.DT.MJD + 800, false));
+				Assert.Equal(Body.Venus, mf.StartBody);
+			}
+			finally
+			{
+				Config.My.MFRefProfect = keep;
+				NatalChart();
+			}
+		}
+
 		/// <summary>
 		/// New York in the shipped places/places.csv (America/New_York): UTC-5 on 2021-01-15, UTC-4 on
 		/// 2021-07-15 (US Eastern time, daylight saving from 14 March to 7 November 2021).
