@@ -123,6 +123,19 @@ namespace Garvevia.Tests
 			File.Delete(dst);
 		}
 
+		/// <summary> Old library keys read by the converter: "5nomaj" (it became an empty key) and an apostrophe key (it lost the apostrophe). </summary>
+		[Fact]
+		public void LegacyLibraryKeysKeepTheApostropheAndNomaj()
+		{
+			string src = Path.GetTempFileName();
+			File.WriteAllText(src, "@5nomaj No major aspects\nAlone.\n\n@'Sun.Ven Transit Sun to Venus\nA start.\n");
+			var lib = new LibDictionary();
+			Assert.True(lib.Load(src));
+			File.Delete(src);
+			Assert.True(lib.ContainsKey("'Sun.Venus"));
+			Assert.True(lib.ContainsKey("Mars.Nomaj"));
+		}
+
 		[Fact]
 		public void AboutShowsTheVersionAndTheLicenceEdition()
 		{
@@ -321,6 +334,19 @@ namespace Garvevia.Tests
 			WithMainWindow(Shows);
 			(Properties.Settings.Default.ChartListGridMode, Properties.Settings.Default.ChartListMultiline,
 				Properties.Settings.Default.ChartListAutoFitColumns) = saved;
+		}
+
+		/// <summary> Enter and Space on the chart list with no current row change no active chart (they threw). </summary>
+		[Fact]
+		public void EnterAndSpaceWithNoCurrentChartRowDoNothing()
+		{
+			var list = Field<DataGridView>(_frm, "dgvChartList");
+			int active1 = Desk.Active1, active2 = Desk.Active2;
+			list.CurrentCell = null;
+			Call(_frm, "dtgCharts_KeyDown", list, new KeyEventArgs(Keys.Return));
+			Call(_frm, "dtgCharts_KeyDown", list, new KeyEventArgs(Keys.Space));
+			Assert.Equal(active1, Desk.Active1);
+			Assert.Equal(active2, Desk.Active2);
 		}
 
 		[Fact]
