@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Windows.Forms;
 using Garvevia.Data;
 using Garvevia.Helpers;
@@ -54,6 +55,7 @@ namespace Garvevia.ui
             if (sender is DataGridView)
             {
                 dgv = (DataGridView)sender;
+                if (dgv.RowCount == 0) return;
                 p = dgv.FirstDisplayedScrollingRowIndex;
                 d = SystemInformation.MouseWheelScrollLines;
 
@@ -66,6 +68,7 @@ namespace Garvevia.ui
 
         private void dtgCharts_KeyDown(object sender, KeyEventArgs e)
         {
+            if (dgvChartList.CurrentRow == null) return;
             switch (e.KeyCode)
             {
                 case Keys.Return:
@@ -199,10 +202,11 @@ namespace Garvevia.ui
         private void CalcAspectarAsync(Aspectar aspct)
         {
             // Запускаем вычисления
-            bgrWorker.DoWork += (o, e) =>
+            DoWorkEventHandler work = (o, e) =>
             {
                 aspct.Calc(toolStripProgressBar);
             };
+            bgrWorker.DoWork += work;
 
             toolStripProgressBar.Style = ProgressBarStyle.Continuous;
             ShowProgress("", true);
@@ -213,6 +217,7 @@ namespace Garvevia.ui
             // done.
             while (bgrWorker.IsBusy)
                 Application.DoEvents();
+            bgrWorker.DoWork -= work;
         }
 
         private void MoonLeave(ChartInfo ci, string name)

@@ -25,7 +25,7 @@ namespace Garvevia.ui
 
       if (dgvChartList.SelectedRows.Count > 0)
       {
-        ci = new ChartInfo(ChartType.Firdaria, Desk.WorkList.ChartList[Desk.Active1]);
+        ci = new ChartInfo(ChartType.Profections, Desk.WorkList.ChartList[Desk.Active1]);
         ci.CalcMethod.Name = "Profections";
         ci.Name = tsmi.Text;
         // 30 degrees per 365.2422 days advances one sign per tropical year.
@@ -159,7 +159,7 @@ namespace Garvevia.ui
     {
       // In full-screen mode the strip is shown only while the progress bar is visible; otherwise
       // it is always shown.
-      statusStripMain.Visible = toolStripProgressBar.Visible || statusStripMain.Tag == null;
+      statusStripMain.Visible = toolStripProgressBar.Available || statusStripMain.Tag == null;
     }
 
     private void planetsAndAsteroidsToolStripMenuItem_Click(object sender, EventArgs e)

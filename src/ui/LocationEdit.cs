@@ -222,12 +222,14 @@ namespace Garvevia.ui
         }
 
         private int lblTimeOffsetTopSaved;
+        private bool _timeOffsetVisible;
         private bool TimeOffsetVisible
         {
             get
-            { return tmsTimeOffset.Visible; }
+            { return _timeOffsetVisible; }
             set
             {
+                _timeOffsetVisible = value;
                 tmsTimeOffset.Visible = value;
                 // When the offset box is hidden, its label moves up to the GMT row and widens to
                 // use the freed space.
@@ -291,9 +293,9 @@ namespace Garvevia.ui
                     TimeOffsetVisible = DT != null;
                     return;
                 case "ChartDT":
-                    if (ChartDT != null)
+                    if (ChartDT != null || _dt != null)
                         GMT = (ChartDT?.UT ?? _dt.UT);
-                    TimeOffsetVisible = ChartDT != null;
+                    TimeOffsetVisible = ChartDT != null || _dt != null;
                     break;
                 case "Place":
                     if (_place == null)
