@@ -12,11 +12,11 @@ namespace Garvevia.ui
 	{
 		private void DrawAspect(Graphics g, Aspect asp, Degree pos1, int radius1, Degree pos2, int radius2, ref Wheel.Aspct aspc)
 		{
-			PointF pointF = this.PolarPointF(pos1, radius1);
-			PointF pointF2 = this.PolarPointF(pos2, radius2);
-			float num1 = this.HighlightExactAspects ? (aspc._ai.Exact ? this.ExactAspectsWidth : 1f) : 1f;
+			PointF start = this.PolarPointF(pos1, radius1);
+			PointF end = this.PolarPointF(pos2, radius2);
+			float penWidth = this.HighlightExactAspects ? (aspc._ai.Exact ? this.ExactAspectsWidth : 1f) : 1f;
 			Color color = this.UseColors ? (aspc._ai.Exact ? asp.ColorEx : asp.Color) : this.ForeColor;
-			using (Pen pen = new Pen(color, num1))
+			using (Pen pen = new Pen(color, penWidth))
 			{
 				pen.DashStyle = asp.LineStyle;
 				if (pen.DashStyle != DashStyle.Solid)
@@ -34,8 +34,8 @@ namespace Garvevia.ui
 				if (asp.DrawStyle != AspDrawStyle.Line)
 				{
 					// The sign of the distance picks which side the arc bulges to.
-					int num3 = pos1.Distance(pos2) < 0.0 ? 1 : -1;
-					this.DrawArc(g, pen, pointF, pointF2, 20f * (float)num3 * (float)this._dx, asp, ref aspc);
+					int bulgeSide = pos1.Distance(pos2) < 0.0 ? 1 : -1;
+					this.DrawArc(g, pen, start, end, 20f * (float)bulgeSide * (float)this._dx, asp, ref aspc);
 					return;
 				}
 				if (asp.Value == 0.0)
@@ -44,65 +44,65 @@ namespace Garvevia.ui
 					// circle marks it instead, except between wheels with several charts.
 					if (Math.Abs(pos1.Distance(pos2)) < 1.0 && (this.ChartCount == 1 || this.DrawAspMethod != AspDrawMethod.BetweenWheels))
 					{
-						Rectangle rect = GetRect(3, Point.Round(pointF));
+						Rectangle rect = GetRect(3, Point.Round(start));
 						g.DrawEllipse(pen, rect);
 						aspc.gpath.AddEllipse(rect);
 						return;
 					}
-					g.DrawLine(pen, pointF, pointF2);
-					aspc.gpath.AddLine(pointF, pointF2);
+					g.DrawLine(pen, start, end);
+					aspc.gpath.AddLine(start, end);
 					return;
 				}
 				if (!this.DrawAspectSymbols)
 				{
-					g.DrawLine(pen, pointF, pointF2);
-					aspc.gpath.AddLine(pointF, pointF2);
+					g.DrawLine(pen, start, end);
+					aspc.gpath.AddLine(start, end);
 					return;
 				}
 				using (Font font = new Font(AstroFontMap.FontFamily, Misc.Pnt2Px96(this.FontSize(AstroFontMap.FontSize + this.FontSizeDeltaAspects)), GraphicsUnit.Pixel))
 				{
-					Point point = new Point((int)(pointF2.X + pointF.X) / 2, (int)(pointF2.Y + pointF.Y) / 2);
-					// p1 and p2 lie num2 pixels either side of the midpoint along the line,
+					Point point = new Point((int)(end.X + start.X) / 2, (int)(end.Y + start.Y) / 2);
+					// p1 and p2 lie halfGap pixels either side of the midpoint along the line,
 					// leaving a gap where the symbol is drawn.
-					int num2 = (int)((13f + this.FontSizeDeltaAspects) * this._dx);
+					int halfGap = (int)((13f + this.FontSizeDeltaAspects) * this._dx);
 					Degree degree = new Degree();
-					degree.InRadians = -Math.Atan2((double)(point.Y - pointF.Y), (double)(point.X - pointF.X));
-					Point p1 = PolarPoint(degree, num2, point);
-					Point p2 = PolarPoint(degree + 180.0, num2, point);
-					g.DrawLine(pen, pointF, (PointF)p1);
-					g.DrawLine(pen, (PointF)p2, pointF2);
+					degree.InRadians = -Math.Atan2((double)(point.Y - start.Y), (double)(point.X - start.X));
+					Point p1 = PolarPoint(degree, halfGap, point);
+					Point p2 = PolarPoint(degree + 180.0, halfGap, point);
+					g.DrawLine(pen, start, (PointF)p1);
+					g.DrawLine(pen, (PointF)p2, end);
 					using (SolidBrush solidBrush = new SolidBrush(pen.Color))
 					{
 						StringFormat format = new StringFormat() { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center };
-						string str = this.DrawExactAspectSymbols ? string.Format("{0}{1}", (object)asp.Symbol, (object)aspc._ai.ExactGlyph) : asp.Symbol;
+						string symbolText = this.DrawExactAspectSymbols ? string.Format("{0}{1}", (object)asp.Symbol, (object)aspc._ai.ExactGlyph) : asp.Symbol;
 
-						g.DrawString(str, font, (Brush)solidBrush, (PointF)point, format);
+						g.DrawString(symbolText, font, (Brush)solidBrush, (PointF)point, format);
 						// Text outline failures are ignored; the line added below still gives a
 						// hit area.
 						try
 						{
-							aspc.gpath.AddString(str, font.FontFamily, 0, font.Size, point, format);
+							aspc.gpath.AddString(symbolText, font.FontFamily, 0, font.Size, point, format);
 						}
 						catch { }
 					}
 				}
 				// The whole segment goes into the hit path, so clicks on the symbol gap still hit
 				// this aspect.
-				aspc.gpath.AddLine(pointF, pointF2);
+				aspc.gpath.AddLine(start, end);
 			}
 		}
 
 		private void DrawFillPie(Graphics g, Brush brush, int radius, Degree startAngle, Degree sweepAngle)
 		{
-			float num = 1f;
+			float sweepSign = 1f;
 			// Counter-clockwise charts mirror the start angle and reverse the sweep. For example,
 			// start 30 with sweep 30 becomes start 150 with sweep -30.
 			if (!this.Clockwise)
 			{
 				startAngle = (Degree)180.0 - (double)startAngle;
-				num = -1f;
+				sweepSign = -1f;
 			}
-			g.FillPie(brush, this.GetRect(radius), (float)(double)startAngle, (float)(double)sweepAngle * num);
+			g.FillPie(brush, this.GetRect(radius), (float)(double)startAngle, (float)(double)sweepAngle * sweepSign);
 		}
 
 		private void DrawCircle(Graphics g, Pen pen, int radius, Point center)
@@ -134,14 +134,14 @@ namespace Garvevia.ui
 			{
 				if (this.isInitialized)
 				{
-					using (Brush brush1 = new SolidBrush(this.BackColor))
+					using (Brush backBrush = new SolidBrush(this.BackColor))
 					{
 						for (int index = 0; index < 12; ++index)
 						{
-							using (Brush brush2 = this.ElementBrush(index % 4))
-								this.DrawFillPie(g, brush2, this._rOutSign, (Degree)this._offset + (double)this._signCoor[index, 0], this._signCoor[index, 1]);
+							using (Brush elementBrush = this.ElementBrush(index % 4))
+								this.DrawFillPie(g, elementBrush, this._rOutSign, (Degree)this._offset + (double)this._signCoor[index, 0], this._signCoor[index, 1]);
 							if (this.UseSignCircles)
-								this.DrawFillCircle(g, Pens.Transparent, (Brush)brush1, this._bodyLbl[0][BodyGroup.Sign(index)].Width / 2, this.PolarPoint((Degree)this._offset + (double)this._signCoor[index, 0] + (double)this._signCoor[index, 1] / 2.0, this._rObjSign));
+								this.DrawFillCircle(g, Pens.Transparent, (Brush)backBrush, this._bodyLbl[0][BodyGroup.Sign(index)].Width / 2, this.PolarPoint((Degree)this._offset + (double)this._signCoor[index, 0] + (double)this._signCoor[index, 1] / 2.0, this._rObjSign));
 							this.DrawLineRad(g, pen, (Degree)this._offset + (double)this._signCoor[index, 0], this._rInnSign, this._rOutSign, (Wheel.LinePath)null);
 						}
 					}
@@ -186,20 +186,20 @@ namespace Garvevia.ui
 
 		private void DrawAspects(Graphics g)
 		{
-			int num1 = this._bodyPos[this._aspChart[0]].Count;
-			int num2 = this._bodyPos[this._aspChart[1]].Count;
+			int count1 = this._bodyPos[this._aspChart[0]].Count;
+			int count2 = this._bodyPos[this._aspChart[1]].Count;
 			int houses1 = (int)this._chart[this._aspChart[0]].HouseSys != 0 ? 12 : 0;
 			int houses2 = (int)this._chart[this._aspChart[1]].HouseSys != 0 ? 12 : 0;
 			// When the chart has a house system, the 12 house cusps follow the bodies as extra
 			// points.
-			for (int index1 = 0; index1 < num1 + houses1; ++index1)
+			for (int index1 = 0; index1 < count1 + houses1; ++index1)
 			{
 				Body body1;
 				Degree degree1;
-				if (index1 >= num1)
+				if (index1 >= count1)
 				{
-					body1 = BodyGroup.House(index1 - num1);
-					degree1 = this._housCoor[index1 - num1, 0, this._aspChart[0]];
+					body1 = BodyGroup.House(index1 - count1);
+					degree1 = this._housCoor[index1 - count1, 0, this._aspChart[0]];
 				}
 				else
 				{
@@ -208,14 +208,14 @@ namespace Garvevia.ui
 				}
 				// For a single chart, index2 starts past index1, so no point is paired with itself
 				// and each pair is drawn once. Across two charts, every pair is drawn.
-				for (int index2 = this._aspChart[0] != this._aspChart[1] ? 0 : index1 + 1; index2 < num2 + houses2; ++index2)
+				for (int index2 = this._aspChart[0] != this._aspChart[1] ? 0 : index1 + 1; index2 < count2 + houses2; ++index2)
 				{
 					Body body2;
 					Degree degree2;
-					if (index2 >= num2)
+					if (index2 >= count2)
 					{
-						body2 = BodyGroup.House(index2 - num2);
-						degree2 = this._housCoor[index2 - num2, 0, this._aspChart[1]];
+						body2 = BodyGroup.House(index2 - count2);
+						degree2 = this._housCoor[index2 - count2, 0, this._aspChart[1]];
 					}
 					else
 					{
@@ -243,51 +243,51 @@ namespace Garvevia.ui
 		private GraphicsPath ArcPath()
 		{
 			GraphicsPath path = new GraphicsPath();
-			float num = (float)this._dx;
-			path.AddArc(-2f * num, 0.0f, 4f * num, 4f * num, 180f, 180f);
+			float scale = (float)this._dx;
+			path.AddArc(-2f * scale, 0.0f, 4f * scale, 4f * scale, 180f, 180f);
 			return path;
 		}
 
 		private void DrawScale(Graphics g, int radius, bool signCoorForHouseEqual = true, byte style = (byte)0, bool outer = true)
 		{
-			// num1 flips the tick direction, so outer scales point outward and inner ones inward.
-			int num1 = outer ? -1 : 1;
-			int num2 = Range(1, this._maxRadius, (double)radius / 90.0);
-			int num3 = radius - num2 * num1;
+			// direction flips the ticks, so outer scales point outward and inner ones inward.
+			int direction = outer ? -1 : 1;
+			int tickUnit = Range(1, this._maxRadius, (double)radius / 90.0);
+			int baseRadius = radius - tickUnit * direction;
 			using (Pen pen = new Pen(this.ColorDegreeScale, 1f))
 			{
 				for (int index = 0; index < 360; ++index)
 				{
-					double num4 = (double)index;
+					double lon = (double)index;
 					if (this.TypeWheel == WheelType.HousesEqual)
 					{
-						Degree degree = new Degree(num4);
+						Degree degree = new Degree(lon);
 						int index1 = degree.ZS;
 						int index2 = index1 + 1;
 						if (index2 > 11)
 							index2 = 0;
-						double num5;
+						double span;
 						if (signCoorForHouseEqual)
 						{
 							// For equal houses, each sign's 30 degrees are stretched over the span
 							// to the next sign's start. If a sign starts at 0 and the next at 40,
 							// degree 15 maps to 20.
-							num5 = (double)(this._signCoor[index2, 0] - (double)this._signCoor[index1, 0]);
-							num4 = (double)(this._signCoor[index1, 0] + degree.DegreesInSign * num5 / 30.0);
+							span = (double)(this._signCoor[index2, 0] - (double)this._signCoor[index1, 0]);
+							lon = (double)(this._signCoor[index1, 0] + degree.DegreesInSign * span / 30.0);
 						}
 						else
 						{
-							num5 = (double)(this._housCoor[index2, 0, 1] - (double)this._housCoor[index1, 0, 1]);
-							num4 = (double)(this._housCoor[index1, 0, 1] + degree.DegreesInSign * num5 / 30.0);
+							span = (double)(this._housCoor[index2, 0, 1] - (double)this._housCoor[index1, 0, 1]);
+							lon = (double)(this._housCoor[index1, 0, 1] + degree.DegreesInSign * span / 30.0);
 						}
 					}
 					// Style 0 ticks share one base: every 10th degree is 2 units long, every 5th
 					// is 1 unit, and the rest have zero length. Other styles give every tick at
 					// least 1 unit.
 					if (style != 0)
-						this.DrawLineRad(g, pen, (Degree)(this._offset + num4), num3 + (index % 10 == 0 ? num2 : 0) * num1, num3 - (index % 5 == 0 ? 2 * num2 : num2) * num1, (Wheel.LinePath)null);
+						this.DrawLineRad(g, pen, (Degree)(this._offset + lon), baseRadius + (index % 10 == 0 ? tickUnit : 0) * direction, baseRadius - (index % 5 == 0 ? 2 * tickUnit : tickUnit) * direction, (Wheel.LinePath)null);
 					else
-						this.DrawLineRad(g, pen, (Degree)(this._offset + num4), num3 + num2 * num1, num3 - (index % 10 == 0 ? 2 * num2 : (index % 5 == 0 ? num2 : 0)) * num1, (Wheel.LinePath)null);
+						this.DrawLineRad(g, pen, (Degree)(this._offset + lon), baseRadius + tickUnit * direction, baseRadius - (index % 10 == 0 ? 2 * tickUnit : (index % 5 == 0 ? tickUnit : 0)) * direction, (Wheel.LinePath)null);
 				}
 			}
 		}
