@@ -92,7 +92,7 @@ namespace Garvevia.ui
                 if (_chart[hs].HouseSys != 0)
                 {
                     using (var pen = PenCusps(hs))
-                    using (var pen2 = PenHouses(hs))
+                    using (var housePen = PenHouses(hs))
                         for (var h = 0; h < 12; ++h)
                         {
                             LinePath o;
@@ -107,7 +107,7 @@ namespace Garvevia.ui
                             // radii; the others use the house pen.
                             if (h % 3 != 0)
                             {
-                                DrawLineRad(g, pen2, (Degree)_offset + (double)_housCoor[h, 0, hs], _rInnHous[hs], _rOutHous[hs], limit, _rOutSign, o);
+                                DrawLineRad(g, housePen, (Degree)_offset + (double)_housCoor[h, 0, hs], _rInnHous[hs], _rOutHous[hs], limit, _rOutSign, o);
                             }
                             else
                             {
@@ -119,23 +119,23 @@ namespace Garvevia.ui
 
                                 DrawLineRad(g, pen, (Degree)_offset + (double)_housCoor[h, 0, hs], _rInnAxes[hs], _rOutAxes[hs] - capLength, limit, _rOutSign, o);
 
-                                var flag = h == 0 && AscCapFilled || h == 9 && MCCapFilled;
+                                var filledCap = h == 0 && AscCapFilled || h == 9 && MCCapFilled;
                                 if (h == 0 && AscCap[GetIndex(hs)] || h == 9 && MCCap[GetIndex(hs)])
                                 {
                                     // A filled arrow widens with the pen, e.g. pen width 2 at
                                     // scale 1 gives 6; an open arrow is always 5 * scale.
-                                    var asc = flag ? 3f * pen.Width * scale : 5f * scale;
-                                    using (var cap = new AdjustableArrowCap(asc, 4f * scale, flag))
-                                    using (var pen3 = new Pen(pen.Color, pen.Width) { CustomEndCap = cap })
-                                        DrawLineRad(g, pen3, (Degree)_offset + (double)_housCoor[h, 0, hs], _rOutAxes[hs] - 1, _rOutAxes[hs], limit, _rOutSign, o);
+                                    var capWidth = filledCap ? 3f * pen.Width * scale : 5f * scale;
+                                    using (var cap = new AdjustableArrowCap(capWidth, 4f * scale, filledCap))
+                                    using (var arrowPen = new Pen(pen.Color, pen.Width) { CustomEndCap = cap })
+                                        DrawLineRad(g, arrowPen, (Degree)_offset + (double)_housCoor[h, 0, hs], _rOutAxes[hs] - 1, _rOutAxes[hs], limit, _rOutSign, o);
                                 }
 
                                 if (h == 6 && DscCap[GetIndex(hs)] || h == 3 && ICCap[GetIndex(hs)])
                                 {
                                     using (var arc = ArcPath())
-                                    using (var cap2 = new CustomLineCap(null, arc))
-                                    using (var pen4 = new Pen(pen.Color, pen.Width) { CustomEndCap = cap2 })
-                                        DrawLineRad(g, pen4, (Degree)_offset + (double)_housCoor[h, 0, hs], _rOutAxes[hs] - capLength - 1, _rOutAxes[hs] - capLength, limit, _rOutSign, o);
+                                    using (var arcCap = new CustomLineCap(null, arc))
+                                    using (var arcPen = new Pen(pen.Color, pen.Width) { CustomEndCap = arcCap })
+                                        DrawLineRad(g, arcPen, (Degree)_offset + (double)_housCoor[h, 0, hs], _rOutAxes[hs] - capLength - 1, _rOutAxes[hs] - capLength, limit, _rOutSign, o);
                                 }
                             }
 
@@ -143,52 +143,52 @@ namespace Garvevia.ui
                         }
                 }
 
-                int num = 0;
-                while (num < _bodyPos[hs].Count)
+                int bodyIndex = 0;
+                while (bodyIndex < _bodyPos[hs].Count)
                 {
-                    LinePath line = new LinePath(hs, _bodyPos[hs][num].body);
+                    LinePath line = new LinePath(hs, _bodyPos[hs][bodyIndex].body);
                     // Both pen choices are disposed by the using below.
-                    Pen pen5 = ObjMarkColorEqual ? new Pen(_bodyLbl[hs][_bodyPos[hs][num].body].ForeColor) : PenObjMark(hs);
-                    using (pen5)
+                    Pen markPen = ObjMarkColorEqual ? new Pen(_bodyLbl[hs][_bodyPos[hs][bodyIndex].body].ForeColor) : PenObjMark(hs);
+                    using (markPen)
                     {
                         if (!beyondSigns)
                         {
-                            DrawLineRad(g, pen5, (Degree)_offset + (double)_bodyPos[hs][num].pos, _rInn[hs], _rAsp[hs], line);
+                            DrawLineRad(g, markPen, (Degree)_offset + (double)_bodyPos[hs][bodyIndex].pos, _rInn[hs], _rAsp[hs], line);
                         }
 
                         // The outer tick runs inward by the hatch length times _dx, and Range is
                         // given 1 and _maxRadius as its bounds.
-                        DrawLineRad(g, pen5, (Degree)_offset + (double)_bodyPos[hs][num].pos, _rInn[hs], Range(1, _maxRadius, _rInn[hs] - ObjHatchLength[GetIndex(hs)] * _dx), line);
+                        DrawLineRad(g, markPen, (Degree)_offset + (double)_bodyPos[hs][bodyIndex].pos, _rInn[hs], Range(1, _maxRadius, _rInn[hs] - ObjHatchLength[GetIndex(hs)] * _dx), line);
 
                         if (ObjHatchInnerLength[GetIndex(hs)] > 0)
                         {
-                            using (Pen pen6 = new Pen(pen5.Brush, pen5.Width * Range(1, 4, ObjHatchInnerWidth[GetIndex(hs)])))
+                            using (Pen hatchPen = new Pen(markPen.Brush, markPen.Width * Range(1, 4, ObjHatchInnerWidth[GetIndex(hs)])))
                             {
                                 if (!DrawDegreeScaleZod[GetIndex(hs)])
                                 {
-                                    DrawLineRad(g, pen6, (Degree)_offset + (double)_bodyPos[hs][num].pos, _rInnHatch[hs], _rInn[hs], line);
+                                    DrawLineRad(g, hatchPen, (Degree)_offset + (double)_bodyPos[hs][bodyIndex].pos, _rInnHatch[hs], _rInn[hs], line);
                                 }
                                 else if (hs != 0)
                                 {
-                                    DrawLineRad(g, pen6, (Degree)_offset + (double)_bodyPos[hs][num].pos, _rInnHatch[hs], _rInnSign, line);
+                                    DrawLineRad(g, hatchPen, (Degree)_offset + (double)_bodyPos[hs][bodyIndex].pos, _rInnHatch[hs], _rInnSign, line);
                                 }
                                 else
                                 {
                                     if (ChartCount > 1 || ZodScaleSingleChart != SingleChartZodScale.ZodiacInside)
                                     {
-                                        DrawLineRad(g, pen6, (Degree)_offset + (double)_bodyPos[hs][num].pos, _rInnHatch[hs], _rOutSign, line);
+                                        DrawLineRad(g, hatchPen, (Degree)_offset + (double)_bodyPos[hs][bodyIndex].pos, _rInnHatch[hs], _rOutSign, line);
                                     }
 
                                     if (ChartCount == 1 && ZodScaleSingleChart != 0)
                                     {
-                                        DrawLineRad(g, pen6, (Degree)_offset + (double)_bodyPos[hs][num].pos, _rInnHatch[1], _rInnSign, line);
+                                        DrawLineRad(g, hatchPen, (Degree)_offset + (double)_bodyPos[hs][bodyIndex].pos, _rInnHatch[1], _rInnSign, line);
                                     }
                                 }
                             }
                         }
                     }
                     _lineList.Add(line);
-                    num++;
+                    bodyIndex++;
                 }
             }
 
