@@ -103,26 +103,26 @@ internal class BodyLabel : Control
     {
         base.OnPaint(e);
         e.Graphics.TextRenderingHint = TextRendering;
-        float num = 0f;
-        float num2 = 0f;
+        float top = 0f;
+        float left = 0f;
         StringFormat format = new StringFormat(StringFormatFlags.FitBlackBox | StringFormatFlags.NoClip)
         {
             LineAlignment = StringAlignment.Near
         };
-        SizeF empty = SizeF.Empty;
+        SizeF glyphSize = SizeF.Empty;
         using (SolidBrush brush = new SolidBrush(ForeColor))
         {
-            e.Graphics.DrawString(Text, Font, brush, num2, num, format);
+            e.Graphics.DrawString(Text, Font, brush, left, top, format);
             if ((Obj == Body.NorthNode || Obj == Body.SouthNode) && Config.My.MarkTrueNode && Config.My.LunarNode == Body.TrueNode)
             {
                 // Text must hold at least one character here, since Substring(0, 1) throws on an
                 // empty string. The "T" is centred in the box of that first glyph.
-                empty = e.Graphics.MeasureString(Text.Substring(0, 1), Font);
+                glyphSize = e.Graphics.MeasureString(Text.Substring(0, 1), Font);
                 using (Font iconTitleFont = new Font(SystemFonts.IconTitleFont.FontFamily, Font.Size / 4f, Font.Unit))
                 {
                     // The quarter-size "T" uses the system hint, not the glyph hint set above.
                     e.Graphics.TextRenderingHint = TextRenderingHint.SystemDefault;
-                    e.Graphics.DrawString("T", iconTitleFont, brush, new RectangleF(num2, num, empty.Width, empty.Height), new StringFormat(format)
+                    e.Graphics.DrawString("T", iconTitleFont, brush, new RectangleF(left, top, glyphSize.Width, glyphSize.Height), new StringFormat(format)
                     {
                         LineAlignment = StringAlignment.Center,
                         Alignment = StringAlignment.Center
@@ -132,13 +132,13 @@ internal class BodyLabel : Control
 
             if (Obj == Body.BlackMoon && Config.My.MarkTrueLilith && Config.My.BlackMoon == Body.TrueLilith)
             {
-                empty = e.Graphics.MeasureString(Text.Substring(0, 1), Font);
-                using (Font font2 = new Font(SystemFonts.IconTitleFont.FontFamily, Font.Size / 4f, Font.Unit))
+                glyphSize = e.Graphics.MeasureString(Text.Substring(0, 1), Font);
+                using (Font markFont = new Font(SystemFonts.IconTitleFont.FontFamily, Font.Size / 4f, Font.Unit))
                 {
                     e.Graphics.TextRenderingHint = TextRenderingHint.SystemDefault;
                     // Same mark as for the nodes, but its box is moved right by a tenth of the
                     // glyph width and up by a twentieth of its height.
-                    e.Graphics.DrawString("T", font2, brush, new RectangleF(num2 + (empty.Width / 10f), num - (empty.Height / 20f), empty.Width, empty.Height), new StringFormat(format)
+                    e.Graphics.DrawString("T", markFont, brush, new RectangleF(left + (glyphSize.Width / 10f), top - (glyphSize.Height / 20f), glyphSize.Width, glyphSize.Height), new StringFormat(format)
                     {
                         LineAlignment = StringAlignment.Center,
                         Alignment = StringAlignment.Center
@@ -148,8 +148,8 @@ internal class BodyLabel : Control
 
             if (ShowDegree)
             {
-                string text = DegreeGlyph();
-                if (!string.IsNullOrEmpty(text))
+                string degreeText = DegreeGlyph();
+                if (!string.IsNullOrEmpty(degreeText))
                 {
                     using (Font font = DGFont())
                     {
@@ -158,7 +158,7 @@ internal class BodyLabel : Control
                         if (!Radial)
                         {
                             MeasureSizes(e.Graphics, out var offset, out _);
-                            e.Graphics.DrawString(text, font, brush, num2 + offset + (float)margin, num, format);
+                            e.Graphics.DrawString(degreeText, font, brush, left + offset + (float)margin, top, format);
                         }
                     }
                 }
@@ -172,15 +172,15 @@ internal class BodyLabel : Control
     /// </summary>
     private Font DGFont()
     {
-        float num = 2f;
-        float num2 = 6.5f;
+        float shrink = 2f;
+        float minSize = 6.5f;
         if (Font.Unit == GraphicsUnit.Pixel)
         {
-            num = Misc.Pnt2Px96(num);
-            num2 = Misc.Pnt2Px96(num2);
+            shrink = Misc.Pnt2Px96(shrink);
+            minSize = Misc.Pnt2Px96(minSize);
         }
 
-        return new Font(SystemFonts.IconTitleFont.FontFamily, Math.Max(Font.Size / 2f - num, num2), Font.Unit);
+        return new Font(SystemFonts.IconTitleFont.FontFamily, Math.Max(Font.Size / 2f - shrink, minSize), Font.Unit);
     }
 
     private SizeF MeasureSizes(Graphics g, out float offset, out SizeF dgSize)
@@ -194,21 +194,21 @@ internal class BodyLabel : Control
             {
                 dgSize = g.MeasureString(degreeGlyph, font);
                 string degSign = "²";
-                string text = SpeedGlyph();
-                if (!string.IsNullOrEmpty(text))
+                string speedGlyph = SpeedGlyph();
+                if (!string.IsNullOrEmpty(speedGlyph))
                 {
                     // Measuring with a trailing "²" and subtracting its own width gives where the
                     // text ends inside a run. The speed glyph is left out, so the degree is placed
                     // as if it were absent.
-                    SizeF sizeF3 = g.MeasureString(Text.Replace(text, "") + degSign, Font);
-                    SizeF sizeF6 = g.MeasureString(degSign, Font);
-                    offset = sizeF3.Width - sizeF6.Width;
+                    SizeF withMark = g.MeasureString(Text.Replace(speedGlyph, "") + degSign, Font);
+                    SizeF markSize = g.MeasureString(degSign, Font);
+                    offset = withMark.Width - markSize.Width;
                 }
                 else
                 {
-                    SizeF sizeF7 = g.MeasureString(Text + degSign, Font);
-                    SizeF sizeF8 = g.MeasureString(degSign, Font);
-                    offset = sizeF7.Width - sizeF8.Width;
+                    SizeF withMark = g.MeasureString(Text + degSign, Font);
+                    SizeF markSize = g.MeasureString(degSign, Font);
+                    offset = withMark.Width - markSize.Width;
                 }
 
                 sizeF.Width = Math.Max(offset + (float)margin + dgSize.Width, sizeF.Width);
