@@ -55,13 +55,13 @@ public static class ChartReport
 	public static string ReportCoordinates(this Chart chart)
 	{
 		string text = chart.Header + Environment.NewLine + Environment.NewLine;
-		string text2 = new string('-', 78) + Environment.NewLine;
-		text += text2;
+		string separator = new string('-', 78) + Environment.NewLine;
+		text += separator;
 		// Column titles follow the coordinate system: right ascension and declination for
 		// equatorial, longitude and latitude otherwise.
 		text = text + string.Format("{0,-12} {1,-15} {2,-13} {3,-5} {4,-9} {5,-6} {6,-13}", Str.GetResourceString("Object"), (Config.My.SysCoor == SysCoord.Equatorial) ? Str.GetResourceString("Right") : Str.GetResourceString("Longitude"), (Config.My.SysCoor == SysCoord.Equatorial) ? Str.GetResourceString("Declination") : Str.GetResourceString("Latitude"), Str.GetResourceString("Dist"), Str.GetResourceString("Speed"), Str.GetResourceString("Speed"), Str.GetResourceString("House")) + Environment.NewLine;
 		text = text + string.Format("{0,-12} {1,-15} {2,-13} {3,-5} {4,-9} {5,-6} {6,13}", " ", (Config.My.SysCoor == SysCoord.Equatorial) ? Str.GetResourceString("Ascension") : "", " ", Str.GetResourceString("(AE)"), (Config.My.SysCoor == SysCoord.Equatorial) ? "(RA)" : "(Long)", (Config.My.SysCoor == SysCoord.Equatorial) ? "(Decl)" : "(Lat)", " ") + Environment.NewLine;
-		text += text2;
+		text += separator;
 		foreach (Body planet in BodyGroup.Planets)
 		{
 			text += chart.ReportPlanet(planet);

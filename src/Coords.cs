@@ -175,14 +175,14 @@ namespace Garvevia
                 Degree hbeg;
                 Degree hend;
 
-                int num = houseLon.ZodiacSign;
+                int house = houseLon.ZodiacSign;
                 //
-                // `num' is index of current House.
-                hbeg = this[(Body)(17 + num - 1)].Lon;
+                // `house' is the number of the current house.
+                hbeg = this[(Body)(17 + house - 1)].Lon;
 
                 // The last house ends at the Ascendant rather than at the next cusp.
-                if (num != chart.NumberOfHouses)
-                    hend = this[(Body)(17 + num)].Lon;
+                if (house != chart.NumberOfHouses)
+                    hend = this[(Body)(17 + house)].Lon;
                 else if (this[Body.Asc] != null)
                     hend = this[Body.Asc].Lon;
                 else

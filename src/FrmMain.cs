@@ -290,12 +290,12 @@ namespace Garvevia
             {
                 if (item is ToolStripStatusLabel)
                 {
-                    var item2 = (ToolStripStatusLabel)item;
+                    var statusLabel = (ToolStripStatusLabel)item;
                     // Each status label's designer tooltip is moved into its Tag and the visible
                     // tooltip is cleared. The tooltip text then stays available for custom display
                     // without the default hover popup appearing.
-                    item2.Tag = item2.ToolTipText;
-                    item2.ToolTipText = "";
+                    statusLabel.Tag = statusLabel.ToolTipText;
+                    statusLabel.ToolTipText = "";
                 }
             }
 

@@ -265,27 +265,26 @@ namespace DataGridViewLib
                 string[] lines = s.Replace("\r\n", "\n").Split('\n');
 
 
-                int row1 = 0;
-                // Despite the name, col1 is the starting row index. row1 counts the lines pasted
-                // so far.
-                int col1 = cell.RowIndex;
+                int rowOffset = 0;
+                // rowOffset counts the lines pasted so far.
+                int startRow = cell.RowIndex;
 
-                int col = cell.ColumnIndex;
+                int startCol = cell.ColumnIndex;
 
 
                 foreach (string line in lines)
                 {
                     // Pasting stops at the first empty line or when the grid runs out of rows.
                     // Values past the last column are dropped.
-                    if (col1 + row1 < dgv.RowCount && line.Length > 0)
+                    if (startRow + rowOffset < dgv.RowCount && line.Length > 0)
                     {
                         string[] values = line.Split('\t');
 
-                        for (int col2 = 0; col2 < values.GetLength(0); col2++)
+                        for (int colOffset = 0; colOffset < values.GetLength(0); colOffset++)
                         {
-                            if (col + col2 < dgv.ColumnCount)
+                            if (startCol + colOffset < dgv.ColumnCount)
                             {
-                                DataGridViewCell dgvc = dgv[col + col2, col1 + row1];
+                                DataGridViewCell dgvc = dgv[startCol + colOffset, startRow + rowOffset];
 
                                 if (dgvc.ReadOnly)
                                     continue;
@@ -298,18 +297,18 @@ namespace DataGridViewLib
                                 // The cell is written only when the pasted text differs from its
                                 // current text, so unchanged cells keep their original typed
                                 // values.
-                                if (values[col2] != Convert.ToString(dgvc.Value))
+                                if (values[colOffset] != Convert.ToString(dgvc.Value))
                                 {
 
                                     // An unparsable value throws FormatException, which ends the
                                     // whole paste. Cells written before that keep their new
                                     // values, and no other exception type is caught.
-                                    dgvc.Value = Convert.ChangeType(values[col2], dgvc.ValueType);
+                                    dgvc.Value = Convert.ChangeType(values[colOffset], dgvc.ValueType);
                                 }
                             }
                         }
 
-                        row1++;
+                        rowOffset++;
                     }
                     else
                     {

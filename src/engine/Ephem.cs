@@ -270,7 +270,7 @@ namespace Garvevia.engine
 
         private static int Swe_obj(Body pl)
         {
-            int num = (int) pl;
+            int bodyNum = (int) pl;
 
             switch (pl)
             {
@@ -284,7 +284,7 @@ namespace Garvevia.engine
                 case Body.Uranus:
                 case Body.Neptune:
                 case Body.Pluto:
-                    return num - 1;
+                    return bodyNum - 1;
                 case Body.MeanNode:
                     return SwissEphNet.SwissEph.SE_MEAN_NODE;
                 case Body.TrueNode:
@@ -303,7 +303,7 @@ namespace Garvevia.engine
                 case Body.Vesta:
                     // This assumes Ceres has enum value 38, so it lands on 17, the library number
                     // of Ceres; the next three follow in order.
-                    return num + 17 - 38;
+                    return bodyNum + 17 - 38;
                 case Body.Cupido:
                 case Body.Hades:
                 case Body.Zeus:
@@ -322,16 +322,16 @@ namespace Garvevia.engine
 
                     // This assumes Cupido has enum value 42, which maps it to 40, the library's
                     // first fictitious body.
-                    return num + 40 - 42;
+                    return bodyNum + 40 - 42;
                 default:
                     if (!Config.customObj.TryGetValue(pl, out var custObj))
                     {
-                        return pl == Body.Proserpina || pl == Body.MeanArta ? OBJ_NONSUPPORTED : num + 40 - 42;
+                        return pl == Body.Proserpina || pl == Body.MeanArta ? OBJ_NONSUPPORTED : bodyNum + 40 - 42;
                     }
 
                     // Values from 10000 up to 999999 are numbered asteroids; 10000 plus the
                     // catalogue number selects the asteroid's own ephemeris file.
-                    if (num >= 10000 && num < 1000000)
+                    if (bodyNum >= 10000 && bodyNum < 1000000)
                     {
                         return 10000 + custObj.NumID;
                     }

@@ -73,14 +73,14 @@ namespace Garvevia.ui
                 AspectTable aspt = Desk.TwoChartsSelected ?
                     (AspectIndex == 0 ? Desk.AspTbl[CurrentIndex] :
                     Desk.AspTbl[2]) : Desk.AspTbl[CurrentIndex];
-                Int32 num = 0;
+                Int32 aspChartIndex = 0;
                 // Only with two charts selected, the second chart current and AspectIndex 1 is 1
                 // passed on; every other case passes 0.
                 if (Desk.TwoChartsSelected && CurrentIndex == 1 &&
-                    AspectIndex == 1) num = 1;
+                    AspectIndex == 1) aspChartIndex = 1;
                 _list = new SortableBindingList<PositionOfBody>
                     (chart.GetPositionList(objset, Desk.Charts[Desk.
-                    GetSecondIndex(CurrentIndex)], aspt, num));            
+                    GetSecondIndex(CurrentIndex)], aspt, aspChartIndex));            
                 Text = String.Format("{0}: {1}", _caption, data);
                 // The grid position is saved before the data source is replaced and restored after
                 // it, because rebinding resets the current row.

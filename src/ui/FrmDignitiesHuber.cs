@@ -140,8 +140,8 @@ namespace Garvevia.ui
             // Koch houses are computed on a copy, so the source chart's house system stays
             // unchanged. This happens only when the chart is not already Koch and the Koch button
             // is checked.
-            bool flag = (this.chart.HouseSys != HS.Koch) && this.tsbKoch.Checked;
-            if (flag)
+            bool useKochCopy = (this.chart.HouseSys != HS.Koch) && this.tsbKoch.Checked;
+            if (useKochCopy)
             {
                 chart = new Chart((ChartInfo) this.chart);
                 chart.CalcHouses(HS.Koch, null, false);
@@ -155,22 +155,22 @@ namespace Garvevia.ui
                 }
                 DataRow row;
                 row = this.data.NewRow();
-                PositionOfBody body2 = new PositionOfBody(body, this.chart.Coor(body), this.chart.Eps, null, "");
-                row["Object"] = body2?.Glyph;
-                row["Name"] = (body2 != null) ? body2.Name : null;
-                if ((body2 != null) && flag)
+                PositionOfBody pos = new PositionOfBody(body, this.chart.Coor(body), this.chart.Eps, null, "");
+                row["Object"] = pos?.Glyph;
+                row["Name"] = (pos != null) ? pos.Name : null;
+                if ((pos != null) && useKochCopy)
                 {
                     // The house longitude comes from the Koch copy and replaces the one taken from
                     // the source chart.
-                    body2.HouseLon = this.chart.InHouse2(body2.Obj, chart);
+                    pos.HouseLon = this.chart.InHouse2(pos.Obj, chart);
                 }
-                if (body2 != null)
+                if (pos != null)
                 {
-                    row["Obj"] = body2.Obj;
-                    row["Position"] = !body2.Lon.HasValue ? ((object) DBNull.Value) : ((object) body2.Lon);
-                    row["House"] = !body2.HouseLon.HasValue ? ((object) DBNull.Value) : ((object) body2.HouseLon);
-                    row["PowerSign"] = Chart.PowerInSign(body2.Lon ?? ((Degree) 0.0));
-                    row["PowerHouse"] = Chart.PowerInHouse(body2.HouseLon);
+                    row["Obj"] = pos.Obj;
+                    row["Position"] = !pos.Lon.HasValue ? ((object) DBNull.Value) : ((object) pos.Lon);
+                    row["House"] = !pos.HouseLon.HasValue ? ((object) DBNull.Value) : ((object) pos.HouseLon);
+                    row["PowerSign"] = Chart.PowerInSign(pos.Lon ?? ((Degree) 0.0));
+                    row["PowerHouse"] = Chart.PowerInHouse(pos.HouseLon);
                 }
                 else
                 {

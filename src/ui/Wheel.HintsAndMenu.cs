@@ -19,7 +19,7 @@ namespace Garvevia.ui
 
         private void Lbl_MouseMove(object sender, MouseEventArgs e)
         {
-            Control obj;
+            Control tipOwner;
             LabelProp lbl;
             string sTip, sToolTip;
             Degree dg;
@@ -35,12 +35,12 @@ namespace Garvevia.ui
 
             if (sender is BodyLabel)
             {
-                obj = sender as BodyLabel;
-                lbl = obj.Tag as LabelProp;
+                tipOwner = sender as BodyLabel;
+                lbl = tipOwner.Tag as LabelProp;
             }
             else
             {
-                obj = this;
+                tipOwner = this;
                 lbl = sender as LabelProp;
             }
 
@@ -92,8 +92,8 @@ namespace Garvevia.ui
 
             sToolTip = sTip;
             // MouseMove fires constantly, so the text is assigned only when it changes.
-            if (_tt.GetToolTip(obj) != sToolTip)
-                _tt.SetToolTip(obj, sToolTip);
+            if (_tt.GetToolTip(tipOwner) != sToolTip)
+                _tt.SetToolTip(tipOwner, sToolTip);
         }
 
         private static void Tt_Draw(object sender, DrawToolTipEventArgs e)
