@@ -242,7 +242,7 @@ namespace Garvevia
                 // "#5" maps to Body 10005. Invalid numbers fall through to the name lookups.
                 if (number.Length > 0 && char.IsDigit(number[0]) && int.TryParse(number, out index) && index > 0)
                 {
-                    pl = (Body)(index + 10000); 
+                    pl = (Body)(index + Const.AST_OFFSET); 
                     return true;
                 }
             }

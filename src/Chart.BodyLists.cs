@@ -54,7 +54,7 @@ namespace Garvevia
                         // value, and that value is also used for its coordinates and house
                         // placement.
                         if (Config.My.SysCoor == SysCoord.Houses && BodyGroup.IsHouse(pl))
-                            pl2 = pl - 17 + 81;
+                            pl2 = pl - Body.Asc + Body.Aries;
 
                         posList.Add(
                             new PositionOfBody(pl2, CoorInSys(sys, pl2, false), Eps,
@@ -128,7 +128,7 @@ namespace Garvevia
                 // Each midpoint gets a made-up Body id counting up from 2000 in pair order. The
                 // Sun/Moon pair uses MPSM but still uses up a number, so later ids stay
                 // positional.
-                int n = 2000;
+                int n = Const.MIDP_OFFSET;
                 foreach (Body pl in objs)
                     if (Enabled(pl))
                     {

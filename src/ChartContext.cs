@@ -210,7 +210,7 @@ namespace Garvevia
                 {
                     // Asteroid numbers map to bodies offset by 10000, so #1 becomes body 10001. A
                     // non-numeric name after # falls through to the later parsing.
-                    Body minor = (Body)(asteroid + 10000);
+                    Body minor = (Body)(asteroid + Const.AST_OFFSET);
                     if (Speed)
                         return natal ? 0 : source?.Pl[minor]?.SpeedLon ?? 0;
                     return CheckNull((double?)source?.Pl[minor]?.Lon, name);

@@ -178,11 +178,11 @@ namespace Garvevia
                 int house = houseLon.ZodiacSign;
                 //
                 // `house' is the number of the current house.
-                hbeg = this[(Body)(17 + house - 1)].Lon;
+                hbeg = this[(Body)((int)Body.Asc + house - 1)].Lon;
 
                 // The last house ends at the Ascendant rather than at the next cusp.
                 if (house != chart.NumberOfHouses)
-                    hend = this[(Body)(17 + house)].Lon;
+                    hend = this[(Body)((int)Body.Asc + house)].Lon;
                 else if (this[Body.Asc] != null)
                     hend = this[Body.Asc].Lon;
                 else

@@ -48,18 +48,18 @@ namespace Garvevia
                                 case CustomBodyKind.Fictive:
                                     // Keys come from counters, so they depend on table order: the
                                     // first fictive gets 300, the next 301.
-                                    keyIndex = (Body)(300 + fictiveCount++);
+                                    keyIndex = (Body)(Const.FICTIVE_OFFSET + fictiveCount++);
                                     break;
                                 case CustomBodyKind.Asteroid:
                                     // A numeric asteroid ID maps by number, for example "433" to
                                     // 10433. Other asteroids count up from 1000000.
                                     if (int.TryParse(idText, out int cens))
-                                        keyIndex = (Body)(10000 + cens);
+                                        keyIndex = (Body)(Const.AST_OFFSET + cens);
                                     else
-                                        keyIndex = (Body)(1000000 + asteroidCount++);
+                                        keyIndex = (Body)(Const.NAST_OFFSET + asteroidCount++);
                                     break;
                                 case CustomBodyKind.Point:
-                                    keyIndex = (Body)(500 + pointCount++);
+                                    keyIndex = (Body)(Const.PNT_OFFSET + pointCount++);
                                     break;
                             }
                         }
@@ -96,7 +96,7 @@ namespace Garvevia
 
         public IEnumerable<Body> LotKeys
         {
-            get { return Keys.Where(b => (int)b >= 1000 && (int)b < 2000); }
+            get { return Keys.Where(b => (int)b >= Const.LOT_OFFSET && (int)b < Const.MIDP_OFFSET); }
         }
 
         public void ClearLots()

@@ -139,8 +139,8 @@ namespace Garvevia
 					if (Charts[chartIndex].Enabled(b)) // Флаг интерпретации для объектов в наборе указывает на возможность отображения.
 					{
 						// In the house coordinate system, members of the houses group are shown as
-						// the body whose number is 64 higher (b - 17 + 81).
-						Body o = Config.My.SysCoor == SysCoord.Houses && i == 1 ? (Body)((int)b - 17 + 81) : b;
+						// the body whose number is 64 higher (b - Asc + Aries).
+						Body o = Config.My.SysCoor == SysCoord.Houses && i == 1 ? (Body)((int)b - (int)Body.Asc + (int)Body.Aries) : b;
 						Degree? res = Charts[chartIndex].InHouse2(o, Charts[j]);
 						CoorList[chartIndex].Add(new PositionOfBody(o,
 							Charts[chartIndex].Coor(o), Charts[chartIndex].Eps,

@@ -404,7 +404,7 @@ namespace Garvevia
 					expr = expr.Replace('/', ':');
 					var lot = new Lot(number, Config.LimitLocalNames ? "" : name, expr, name, "", 0, "", "");
 					lot.IsUser = true;
-					lot.LotBody = (Body)(1000 + l);
+					lot.LotBody = (Body)(Const.LOT_OFFSET + l);
 					l++;
 					this.Add(lot);
 				}

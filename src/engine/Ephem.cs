@@ -303,7 +303,7 @@ namespace Garvevia.engine
                 case Body.Vesta:
                     // This assumes Ceres has enum value 38, so it lands on 17, the library number
                     // of Ceres; the next three follow in order.
-                    return bodyNum + 17 - 38;
+                    return bodyNum + 17 - (int)Body.Ceres;
                 case Body.Cupido:
                 case Body.Hades:
                 case Body.Zeus:
@@ -322,16 +322,16 @@ namespace Garvevia.engine
 
                     // This assumes Cupido has enum value 42, which maps it to 40, the library's
                     // first fictitious body.
-                    return bodyNum + 40 - 42;
+                    return bodyNum + SwissEphNet.SwissEph.SE_FICT_OFFSET - (int)Body.Cupido;
                 default:
                     if (!Config.customObj.TryGetValue(pl, out var custObj))
                     {
-                        return pl == Body.Proserpina || pl == Body.MeanArta ? OBJ_NONSUPPORTED : bodyNum + 40 - 42;
+                        return pl == Body.Proserpina || pl == Body.MeanArta ? OBJ_NONSUPPORTED : bodyNum + SwissEphNet.SwissEph.SE_FICT_OFFSET - (int)Body.Cupido;
                     }
 
                     // Values from 10000 up to 999999 are numbered asteroids; 10000 plus the
                     // catalogue number selects the asteroid's own ephemeris file.
-                    if (bodyNum >= 10000 && bodyNum < 1000000)
+                    if (bodyNum >= Const.AST_OFFSET && bodyNum < Const.NAST_OFFSET)
                     {
                         return 10000 + custObj.NumID;
                     }

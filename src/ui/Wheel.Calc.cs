@@ -21,7 +21,7 @@ namespace Garvevia.ui {
       if (BodyGroup.BodyInGroup(body, BodyGroup.Houses)) {
         // House bodies are shifted by a fixed offset to another Body value before naming. The
         // label's Tag gets the shifted body, while the dictionary key stays the original house.
-        curBody = (Body)((int)curBody - 17 + 81);
+        curBody = (Body)((int)curBody - (int)Body.Asc + (int)Body.Aries);
         _bodyLbl[chartNum][body].Tag = new LabelProp(chartNum, curBody);
       }
       s = Str.BodyName(curBody, true, NameFlags.None);

@@ -48,13 +48,13 @@ namespace Garvevia.ui {
         private readonly Degree[,] _signCoor = new Degree[12,2];
         private readonly Degree[,,] _housCoor = new Degree[12,2,2];
         // positions of the body symbols
-        private readonly List<BodyPos>[] _bodyPos = new List<BodyPos>[2];
+        private readonly List<BodyPos>[] _bodyPos = new List<BodyPos>[NUM_CHARTS];
         // positions of the star symbols
-        private readonly List<StarPos>[] _starPos = new List<StarPos>[2];
+        private readonly List<StarPos>[] _starPos = new List<StarPos>[NUM_CHARTS];
         // lables of body
-        private readonly Dictionary<Body, BodyLabel>[] _bodyLbl = new Dictionary<Body, BodyLabel>[2];
+        private readonly Dictionary<Body, BodyLabel>[] _bodyLbl = new Dictionary<Body, BodyLabel>[NUM_CHARTS];
         // lables of stars
-        private readonly Dictionary<String, BodyLabel>[] _starLbl = new Dictionary<string, BodyLabel>[2];
+        private readonly Dictionary<String, BodyLabel>[] _starLbl = new Dictionary<string, BodyLabel>[NUM_CHARTS];
 
         private int _externalWheelChart;
         private bool _useHatch;
@@ -287,17 +287,17 @@ namespace Garvevia.ui {
         // filter status. Exactly, RRR values are computed
         // with respect to the terms of the filter. The inner
         // and outer circles
-        private readonly int[] _rOutAxes = new int[2];
-        private readonly int[] _rOutHous = new int[2];
-        private readonly int[] _rInnAxes = new int[2];
-        private readonly int[] _rInnHous = new int[2];
-        private readonly int[] _rObjHous = new int[2];
-        private readonly int[] _rObjHousOffset = new int[2];
-        private readonly int[] _rOut = new int[2];
-        private readonly int[] _rInn = new int[2];
-        private readonly int[] _rObj = new int[2];
-        private readonly int[] _rAsp = new int[2];
-        private readonly int[] _rInnHatch = new int[2];
+        private readonly int[] _rOutAxes = new int[NUM_CHARTS];
+        private readonly int[] _rOutHous = new int[NUM_CHARTS];
+        private readonly int[] _rInnAxes = new int[NUM_CHARTS];
+        private readonly int[] _rInnHous = new int[NUM_CHARTS];
+        private readonly int[] _rObjHous = new int[NUM_CHARTS];
+        private readonly int[] _rObjHousOffset = new int[NUM_CHARTS];
+        private readonly int[] _rOut = new int[NUM_CHARTS];
+        private readonly int[] _rInn = new int[NUM_CHARTS];
+        private readonly int[] _rObj = new int[NUM_CHARTS];
+        private readonly int[] _rAsp = new int[NUM_CHARTS];
+        private readonly int[] _rInnHatch = new int[NUM_CHARTS];
         // outer offset
         public int OutOffset { get; set; } = 50;
         // width of the zodiac circle
@@ -309,7 +309,7 @@ namespace Garvevia.ui {
 
         // property of hatching
         public int[] ObjHatchLength { get; set; } = {5, 5};
-        public int[] ObjHatchInnerLength { get; set; } = new int[2];
+        public int[] ObjHatchInnerLength { get; set; } = new int[NUM_CHARTS];
         public int[] ObjHatchInnerWidth { get; set; } = {1, 1};
 
         // starting radii offsets of object area and aspect area
