@@ -205,7 +205,7 @@ namespace Garvevia
 				// A missing chart, a chart with HouseSys 0 or a chart with no linked houses keeps
 				// empty points, and its _hobj row stays null, hence the null checks in the
 				// cross-chart merge below.
-				if (_chart?[i] == null || _chart[i].HouseSys == 0 || _houseRel[i].Count <= 0)
+				if (_chart?[i] == null || _chart[i].HouseSys == HS.None || _houseRel[i].Count <= 0)
 					continue;
 				// планеты, выражающие дом
 				foreach (Body h in _houseRel[i])

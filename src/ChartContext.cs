@@ -27,14 +27,14 @@ namespace Garvevia
                 if (_hasNatal)
                 {
                     _natal = new Chart(_chart.CalcMethod.Reference[0]) { Objs = _chart.Objs };
-                    _natalHasHouses = _hasNatal && ChartTypeGroup.IsInitialChart(_natal.Type) && _natal.HouseSys != 0;
+                    _natalHasHouses = _hasNatal && ChartTypeGroup.IsInitialChart(_natal.Type) && _natal.HouseSys != HS.None;
                     _natal.CalcEpsDelta();
                     if (_natalHasHouses)
                     {
                         _natal.CalcHouses();
                         // Checked again after CalcHouses, because houses still count as missing
                         // unless the Ascendant is enabled.
-                        _natalHasHouses = _natal.HouseSys != 0 && _natal.Enabled(Body.Asc);
+                        _natalHasHouses = _natal.HouseSys != HS.None && _natal.Enabled(Body.Asc);
                         _natal.CalcStars(null);
                     }
                 }

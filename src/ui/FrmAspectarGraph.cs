@@ -55,7 +55,7 @@ namespace Garvevia.ui
 
             ChartInfo ci = aspectar.TransitCI;
 
-            if (aspectar.BaseChart != null && aspectar.BaseChart.HouseSys != 0)
+            if (aspectar.BaseChart != null && aspectar.BaseChart.HouseSys != HS.None)
             {
                 hous = new Dictionary<Body, List<int>>();
                 // Bodies from both positions of every event, leaving out body 0.

@@ -173,13 +173,13 @@ namespace Garvevia.ui {
       int i, ci, k, j, n, chNum;
       if (SysCoor == SysCoord.Houses)
         siCoord = SysCoord.Ecliptic;
-      if (TypeWheel == WheelType.SignsEqual || _chart[0].HouseSys == 0) {
+      if (TypeWheel == WheelType.SignsEqual || _chart[0].HouseSys == HS.None) {
         for (i = 0; i < 12; i++) {
           _signCoor[i, 0] = (Degree)(double)(i * 30);
           _signCoor[i, 1] = (Degree)30d;
           for (ci = 0; ci < ChartCount; ci++) {
             // Charts without a house system keep their previous house entries.
-            if (_chart[ci] == null || _chart[ci].HouseSys == 0)
+            if (_chart[ci] == null || _chart[ci].HouseSys == HS.None)
               continue;
             _housCoor[i, 0, ci] = _chart[ci].CoorInSys(siCoord, BodyGroup.House(i), false)?.Lon ?? (Degree)0d;
             // Widths use i % 6, so houses 6-11 take the widths of their opposite houses 0-5. A
@@ -223,9 +223,9 @@ namespace Garvevia.ui {
         // Asc2 with a single chart falls back to chart 0's ascendant. A chart without houses
         // leaves the offset at 0.
         if ((Orientation == WheelOrient.Asc1 || Orientation == WheelOrient.Asc2 && ChartCount == 1)
-          && _chart[0].HouseSys != 0)
+          && _chart[0].HouseSys != HS.None)
           _offset = TypeWheel == WheelType.SignsEqual ? -(double)_housCoor[0, 0, 0] : 0d;
-        if (Orientation == WheelOrient.Asc2 && ChartCount == 2 && _chart[1].HouseSys != 0)
+        if (Orientation == WheelOrient.Asc2 && ChartCount == 2 && _chart[1].HouseSys != HS.None)
           _offset = TypeWheel == WheelType.SignsEqual ? -(double)_housCoor[0, 0, 1] : 0d;
       }
       // OrientDegree is applied after every orientation mode.
@@ -247,7 +247,7 @@ namespace Garvevia.ui {
       bool houseToEcliptic = TypeWheel == WheelType.HousesEqual;
       if (siCoord == SysCoord.Houses)
         houseToEcliptic = !houseToEcliptic;
-      if (_chart[chartNum].HouseSys == 0)
+      if (_chart[chartNum].HouseSys == HS.None)
         houseToEcliptic = false;
       foreach (Body body in BodyGroup.DisplayedBodies) {
         if (_chart[chartNum].Enabled(body, UseFor.Wheel) && EnabledCond(body, chartNum)) {

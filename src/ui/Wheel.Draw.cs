@@ -80,25 +80,25 @@ namespace Garvevia.ui
                     {
                         // For the first chart both zodiac scales can be drawn: the outer one
                         // unless a single chart uses ZodiacInside, the inner one for a single
-                        // chart with a nonzero setting.
+                        // chart whose setting is not ZodiacOutside.
                         if (ChartCount > 1 || ZodScaleSingleChart != SingleChartZodScale.ZodiacInside)
                             DrawScale(g, _rOutSign, true, 0, true);
 
-                        if (ChartCount == 1 && ZodScaleSingleChart != 0)
+                        if (ChartCount == 1 && ZodScaleSingleChart != SingleChartZodScale.ZodiacOutside)
                             DrawScale(g, _rInnSign, true, 0, false);
                     }
                 }
 
-                if (_chart[hs].HouseSys != 0)
+                if (_chart[hs].HouseSys != HS.None)
                 {
                     using (var pen = PenCusps(hs))
                     using (var housePen = PenHouses(hs))
                         for (var h = 0; h < 12; ++h)
                         {
                             LinePath o;
-                            // On a nonzero wheel type, cusp lines of the later charts are
-                            // registered as signs rather than houses.
-                            if (TypeWheel != 0 && hs != 0)
+                            // On a wheel type other than SignsEqual, cusp lines of the later
+                            // charts are registered as signs rather than houses.
+                            if (TypeWheel != WheelType.SignsEqual && hs != 0)
                                 o = new LinePath(hs, BodyGroup.AsSign(h));
                             else
                                 o = new LinePath(hs, BodyGroup.AsHouse(h));
@@ -179,7 +179,7 @@ namespace Garvevia.ui
                                         DrawLineRad(g, hatchPen, (Degree)_offset + (double)_bodyPos[hs][bodyIndex].pos, _rInnHatch[hs], _rOutSign, line);
                                     }
 
-                                    if (ChartCount == 1 && ZodScaleSingleChart != 0)
+                                    if (ChartCount == 1 && ZodScaleSingleChart != SingleChartZodScale.ZodiacOutside)
                                     {
                                         DrawLineRad(g, hatchPen, (Degree)_offset + (double)_bodyPos[hs][bodyIndex].pos, _rInnHatch[1], _rInnSign, line);
                                     }

@@ -188,8 +188,8 @@ namespace Garvevia.ui
 		{
 			int count1 = this._bodyPos[this._aspChart[0]].Count;
 			int count2 = this._bodyPos[this._aspChart[1]].Count;
-			int houses1 = (int)this._chart[this._aspChart[0]].HouseSys != 0 ? 12 : 0;
-			int houses2 = (int)this._chart[this._aspChart[1]].HouseSys != 0 ? 12 : 0;
+			int houses1 = this._chart[this._aspChart[0]].HouseSys != HS.None ? 12 : 0;
+			int houses2 = this._chart[this._aspChart[1]].HouseSys != HS.None ? 12 : 0;
 			// When the chart has a house system, the 12 house cusps follow the bodies as extra
 			// points.
 			for (int index1 = 0; index1 < count1 + houses1; ++index1)

@@ -61,7 +61,7 @@ namespace Garvevia.ui {
         body = BodyGroup.House(houseNum);
         // With no house system, or with house labels turned off for this ring, the cusp labels are
         // hidden and not positioned.
-        if (_chart[chartNum].HouseSys == 0 || !DrawHouseLabels[GetIndex(chartNum)]) {
+        if (_chart[chartNum].HouseSys == HS.None || !DrawHouseLabels[GetIndex(chartNum)]) {
           _bodyLbl[chartNum][body].Visible = false;
         } else {
           LabelSetFontSize(chartNum, body, FONT_SIZE_HOUSE_LBLS, FontSizeDeltaHouseLabels);
@@ -347,7 +347,7 @@ namespace Garvevia.ui {
     private void LabelUpdateHouse(int chartNum, Body body) {
       string t;
 
-      if (_chart[chartNum].HouseSys == 0) {
+      if (_chart[chartNum].HouseSys == HS.None) {
         return;
       }
 
