@@ -142,12 +142,12 @@ public class RulersTer: FlatFileBased {
 		int numElems = Math.Max(DayTerms?.Count ?? 0, NightTerms?.Count ?? 0);
 		for (int i = 0; i < numElems; i++) {
 			if (i < (DayTerms?.Count ?? 0)) {
-				_ = sb.AppendFormat("{0,3},{1}", DayTerms!.Keys[i], DayTerms[DayTerms.Keys[i]]);
+				sb.AppendFormat("{0,3},{1}", DayTerms!.Keys[i], DayTerms[DayTerms.Keys[i]]);
 			}
 			if (i < (NightTerms?.Count ?? 0)) {
-				_ = sb.AppendFormat("/{0,3},{1}", NightTerms!.Keys[i], NightTerms[NightTerms.Keys[i]]);
+				sb.AppendFormat("/{0,3},{1}", NightTerms!.Keys[i], NightTerms[NightTerms.Keys[i]]);
 			}
-			_ = sb.AppendLine();
+			sb.AppendLine();
 		}
 		return sb.ToString();
 	}

@@ -69,14 +69,14 @@ namespace Garvevia.ui
 					degree.InRadians = -Math.Atan2((double)(point.Y - start.Y), (double)(point.X - start.X));
 					Point p1 = PolarPoint(degree, halfGap, point);
 					Point p2 = PolarPoint(degree + 180.0, halfGap, point);
-					g.DrawLine(pen, start, (PointF)p1);
-					g.DrawLine(pen, (PointF)p2, end);
+					g.DrawLine(pen, start, p1);
+					g.DrawLine(pen, p2, end);
 					using (SolidBrush solidBrush = new SolidBrush(pen.Color))
 					{
 						StringFormat format = new StringFormat() { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center };
-						string symbolText = this.DrawExactAspectSymbols ? string.Format("{0}{1}", (object)asp.Symbol, (object)aspc._ai.ExactGlyph) : asp.Symbol;
+						string symbolText = this.DrawExactAspectSymbols ? string.Format("{0}{1}", asp.Symbol, aspc._ai.ExactGlyph) : asp.Symbol;
 
-						g.DrawString(symbolText, font, (Brush)solidBrush, (PointF)point, format);
+						g.DrawString(symbolText, font, solidBrush, point, format);
 						// Text outline failures are ignored; the line added below still gives a
 						// hit area.
 						try
@@ -141,8 +141,8 @@ namespace Garvevia.ui
 							using (Brush elementBrush = this.ElementBrush(index % 4))
 								this.DrawFillPie(g, elementBrush, this._rOutSign, (Degree)this._offset + (double)this._signCoor[index, 0], this._signCoor[index, 1]);
 							if (this.UseSignCircles)
-								this.DrawFillCircle(g, Pens.Transparent, (Brush)backBrush, this._bodyLbl[0][BodyGroup.Sign(index)].Width / 2, this.PolarPoint((Degree)this._offset + (double)this._signCoor[index, 0] + (double)this._signCoor[index, 1] / 2.0, this._rObjSign));
-							this.DrawLineRad(g, pen, (Degree)this._offset + (double)this._signCoor[index, 0], this._rInnSign, this._rOutSign, (Wheel.LinePath)null);
+								this.DrawFillCircle(g, Pens.Transparent, backBrush, this._bodyLbl[0][BodyGroup.Sign(index)].Width / 2, this.PolarPoint((Degree)this._offset + (double)this._signCoor[index, 0] + (double)this._signCoor[index, 1] / 2.0, this._rObjSign));
+							this.DrawLineRad(g, pen, (Degree)this._offset + (double)this._signCoor[index, 0], this._rInnSign, this._rOutSign);
 						}
 					}
 				}
@@ -285,9 +285,9 @@ namespace Garvevia.ui
 					// is 1 unit, and the rest have zero length. Other styles give every tick at
 					// least 1 unit.
 					if (style != 0)
-						this.DrawLineRad(g, pen, (Degree)(this._offset + lon), baseRadius + (index % 10 == 0 ? tickUnit : 0) * direction, baseRadius - (index % 5 == 0 ? 2 * tickUnit : tickUnit) * direction, (Wheel.LinePath)null);
+						this.DrawLineRad(g, pen, (Degree)(this._offset + lon), baseRadius + (index % 10 == 0 ? tickUnit : 0) * direction, baseRadius - (index % 5 == 0 ? 2 * tickUnit : tickUnit) * direction);
 					else
-						this.DrawLineRad(g, pen, (Degree)(this._offset + lon), baseRadius + tickUnit * direction, baseRadius - (index % 10 == 0 ? 2 * tickUnit : (index % 5 == 0 ? tickUnit : 0)) * direction, (Wheel.LinePath)null);
+						this.DrawLineRad(g, pen, (Degree)(this._offset + lon), baseRadius + tickUnit * direction, baseRadius - (index % 10 == 0 ? 2 * tickUnit : (index % 5 == 0 ? tickUnit : 0)) * direction);
 				}
 			}
 		}
