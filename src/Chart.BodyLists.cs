@@ -198,8 +198,7 @@ namespace Garvevia
             // Argument 1 (dms) is printed first, then argument 0 in decimal degrees.
             sb.AppendFormat("; Ob = {1:dms} ({0:F6}°)", Eps, new Degree(Eps));
 
-            string sbStr = sb.ToString();
-            return sbStr;
+            return sb.ToString();
         }
 
         public BodySet Lords(int zHouse, RulersSgn rulers = null)

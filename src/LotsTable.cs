@@ -439,8 +439,7 @@ namespace Garvevia
 			else if (val.StartsWith("d."))
 			{
 				// The argument keeps its original case.
-				var pos = string.Format("RulerOf({0})", match.Value.Substring(2));
-				return pos;
+				return string.Format("RulerOf({0})", match.Value.Substring(2));
 			}
 			return match.Value;
 		}

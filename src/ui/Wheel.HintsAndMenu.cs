@@ -21,7 +21,7 @@ namespace Garvevia.ui
         {
             Control tipOwner;
             LabelProp lbl;
-            string sTip, sToolTip;
+            string sTip;
             Degree dg;
             int degLon;
             Degree? hLon;
@@ -90,10 +90,9 @@ namespace Garvevia.ui
             else
                 sTip = _chart[lbl.ChartNum]?.StarHint(lbl.ID);
 
-            sToolTip = sTip;
             // MouseMove fires constantly, so the text is assigned only when it changes.
-            if (_tt.GetToolTip(tipOwner) != sToolTip)
-                _tt.SetToolTip(tipOwner, sToolTip);
+            if (_tt.GetToolTip(tipOwner) != sTip)
+                _tt.SetToolTip(tipOwner, sTip);
         }
 
         private static void Tt_Draw(object sender, DrawToolTipEventArgs e)
