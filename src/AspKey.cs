@@ -2,9 +2,6 @@ using System;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-#if IONIC
-#else
-#endif
 
 namespace Garvevia
 {
