@@ -421,7 +421,6 @@ namespace Garvevia
                         // result here as && because both are plain bools.
                         if (asp.IsAspect & inTriangle & asp.Enabled)
                         {
-                            if (!asp.Enabled) continue;
                             // A separator goes in only before the second and later aspects, so a
                             // cell never starts with a line break or space.
                             if (textBox.TextLength > 0)

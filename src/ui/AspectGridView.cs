@@ -411,12 +411,9 @@ namespace Garvevia.ui
                         AspectInfo ai = _aspTable.Asp(r, c, n);
                         if (ai == null)
                             continue;
+                        // Disabled aspects add no text here, so they leave no separator or gap.
                         if (ai.IsAspect && showAspects && ai.Enabled)
                         {
-                            // Disabled aspects are skipped completely, so they add no separator or
-                            // gap.
-                            if (!ai.Enabled)
-                                continue;
                             // The separator goes only between entries, never before the first. It
                             // is a line break in extended format and a space otherwise.
                             if (tb.TextLength > 0)
