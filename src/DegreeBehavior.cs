@@ -1081,9 +1081,9 @@ namespace Garvevia
 				UpdateText();
 				deg = (Value is double) ? (double)Value : (double)(Degree)Value;
 
-				if ((double)deg < m_rangeMin)
+				if (deg < m_rangeMin)
 					Value = m_rangeMin;
-				else if ((double)deg > m_rangeMax)
+				else if (deg > m_rangeMax)
 					Value = m_rangeMax;
 			}
 			else if (m_textBox.Text == "")
