@@ -187,7 +187,8 @@ namespace Garvevia
 		{
 			bool locFile = true;
 			var locFileName = Str.GetLocalizedFileName(fileName, FILE_EXT, LocaleKind.Text);
-			bool writeLocFile = fileName.ToLower() != locFileName.ToLower();
+			bool localized = fileName.ToLower() != locFileName.ToLower();
+			bool writeLocFile = localized;
 			if (writeLocFile)
 			{
 				locFileName = locFileName.Remove(locFileName.Length - FILE_EXT.Length);
@@ -216,7 +217,7 @@ namespace Garvevia
 				catch { locFile = false; }
 				finally { file.Close(); }
 			}
-			else if (fileName.ToLower() != locFileName.ToLower())
+			else if (localized)
 				try { File.Delete(locFileName); } catch { }
 			// False when writing either file threw.
 			return locFile;
