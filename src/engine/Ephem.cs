@@ -1162,9 +1162,10 @@ namespace Garvevia.engine
             dt0 = dt.Incremented(DateInterval.Hour, -dt.DT.Hour);
 
             // The ref sunrise, sunset and next rise act as a cache between calls. Each is
-            // recomputed only when missing or too far from the day in question, and recomputing
-            // the sunrise drops the other two.
-            if (dtSunRise == null || dtSunRise < dt0.Incremented(DateInterval.Hour, -24))
+            // recomputed only when missing or too far from the day in question, the sunrise also
+            // once dt has reached the next rise, and recomputing the sunrise drops the other two.
+            if (dtSunRise == null || dtSunRise < dt0.Incremented(DateInterval.Hour, -24)
+                || (dtNextRise != null && dt >= dtNextRise))
             {
                 dtSunRise = RiseSetTranOfBody(Body.Sun, RiseSetKind.Rise, dt0, gLat, gLon, observerHeight,
                     noRefraction, useDiscCenter);

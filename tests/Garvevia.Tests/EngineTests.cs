@@ -81,6 +81,24 @@ namespace Garvevia.Tests
 		}
 
 		/// <summary>
+		/// The status bar's planetary hour at London on 2 January 2000, 12:00 UT, with the sunrise, sunset and next rise
+		/// its clock kept from noon the day before, is the hour found without them.
+		/// </summary>
+		[Fact]
+		public void PlanetaryHourOfTheNextDayIsFoundWithTheDaysBeforeTimesKept()
+		{
+			Location london = Natal().Place;
+			EDateTime rise = null, set = null, next = null, none = null, none2 = null, none3 = null;
+			engine.Ephem.PlHourPrim(Natal().DT, london.Lat, london.Lon, 0, false, false, out _, out _, out _, out _, out _, out _, out _, ref rise, ref set, ref next);
+			var dt = new EDateTime(2000, 1, 2, 12, 0, 0, TimeSpan.Zero);
+			engine.Ephem.PlHourPrim(dt, london.Lat, london.Lon, 0, false, false, out int hour, out DayOfWeek day, out _, out EDateTime start, out _, out _, out _, ref rise, ref set, ref next);
+			engine.Ephem.PlHourPrim(dt, london.Lat, london.Lon, 0, false, false, out int hour2, out DayOfWeek day2, out _, out EDateTime start2, out _, out _, out _, ref none, ref none2, ref none3);
+			Assert.Equal(DayOfWeek.Sunday, day2);
+			Assert.Equal((day2, hour2), (day, hour));
+			Assert.Equal(start2.MJD, start.MJD, 0.0001);
+		}
+
+		/// <summary>
 		/// New York in the shipped places/places.csv (America/New_York): UTC-5 on 2021-01-15, UTC-4 on
 		/// 2021-07-15 (US Eastern time, daylight saving from 14 March to 7 November 2021).
 		/// </summary>
@@ -98,5 +116,6 @@ namespace Garvevia.Tests
 			Assert.Equal(TimeSpan.FromHours(-5), place.GetUtcOffset(new EDateTime(2021, 1, 15, 12, 0, 0, TimeSpan.Zero)));
 			Assert.Equal(TimeSpan.FromHours(-4), place.GetUtcOffset(new EDateTime(2021, 7, 15, 12, 0, 0, TimeSpan.Zero)));
 		}
+
 	}
 }
