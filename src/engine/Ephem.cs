@@ -673,7 +673,7 @@ namespace Garvevia.engine
                         {
                             if (d < 0)
                             {
-                                d = 360 - d;
+                                d += 360;
                             }
                         }
                     }

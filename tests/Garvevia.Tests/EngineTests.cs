@@ -81,6 +81,17 @@ namespace Garvevia.Tests
 		}
 
 		/// <summary>
+		/// The Sun's next 180° from J2000, where it stands at 280°: the September equinox 2000-09-22 17:27 UT (a search
+		/// that starts 100° past the degree went a year too far).
+		/// </summary>
+		[Fact]
+		public void ForwardSearchFindsTheNextCrossingOfADegreeBehindTheBody()
+		{
+			EDateTime found = engine.Ephem.BodyInDegree(Body.Sun, (Degree)180.0, Natal().DT, 1, SysCoord.Ecliptic);
+			Assert.Equal(new EDateTime(2000, 9, 22, 17, 27, 0, TimeSpan.Zero).MJD, found.MJD, 0.01);
+		}
+
+		/// <summary>
 		/// The status bar's planetary hour at London on 2 January 2000, 12:00 UT, with the sunrise, sunset and next rise
 		/// its clock kept from noon the day before, is the hour found without them.
 		/// </summary>
