@@ -1053,7 +1053,7 @@ namespace Garvevia.engine
                 }
             }
 
-            dtNextNewMoon = BodyArc(Body.Sun, Body.Moon, 0, dtRise, true, SysCoord.Ecliptic);
+            dtNextNewMoon = BodyArc(Body.Sun, Body.Moon, 0, dt, true, SysCoord.Ecliptic);
 
             if (dtNextRiseOrNewMoon == null || dtNextNewMoon < dtNextRiseOrNewMoon)
             {

@@ -110,6 +110,20 @@ namespace Garvevia.Tests
 		}
 
 		/// <summary>
+		/// London, 6 January 2000, 20:00 UT: after the new moon of 18:14 UT and before the first moonrise after it. The
+		/// next new moon is that of 2000-02-05 13:03 UT.
+		/// </summary>
+		[Fact]
+		public void LunarDayBeforeTheFirstMoonriseGivesTheNextNewMoon()
+		{
+			Location london = Natal().Place;
+			engine.Ephem.LunarDay(new EDateTime(2000, 1, 6, 20, 0, 0, TimeSpan.Zero), london.Lat, london.Lon, 0, false, false,
+				out _, out _, out EDateTime newMoon, out EDateTime nextNewMoon);
+			Assert.Equal(new EDateTime(2000, 1, 6, 18, 14, 0, TimeSpan.Zero).MJD, newMoon.MJD, 0.01);
+			Assert.Equal(new EDateTime(2000, 2, 5, 13, 3, 0, TimeSpan.Zero).MJD, nextNewMoon.MJD, 0.01);
+		}
+
+		/// <summary>
 		/// New York in the shipped places/places.csv (America/New_York): UTC-5 on 2021-01-15, UTC-4 on
 		/// 2021-07-15 (US Eastern time, daylight saving from 14 March to 7 November 2021).
 		/// </summary>
