@@ -72,7 +72,7 @@ namespace Garvevia
       }
       else if (sys == SysCoord.Equatorial)
       {
-        var c = chart.CoorInSys(SysCoord.Ecliptic, b);
+        var c = chart.Pl[b].EqPosition(Eps);
         var pos = coor.EqPosition(Eps);
         Degree lon = c.Lon;
         diff = lon.Distance(pos.Lon);

@@ -97,6 +97,22 @@ namespace Garvevia.Tests
 			Assert.Equal(arc, (double)natal.Pl[Body.Pluto].Lon.Distance(dir.Pl[Body.Pluto].Lon), 6);
 		}
 
+		/// <summary> Arc directions in the equatorial system move the MC by the Sun's arc in right ascension. </summary>
+		[Fact]
+		public void EquatorialArcDirectionsMoveTheMCByTheSunsArcInRightAscension()
+		{
+			var ci = new ChartInfo(ChartType.ArcDirections, Natal()) { DT = new EDateTime(2030, 1, 1, 12, 0, 0, TimeSpan.Zero) };
+			ci.CalcMethod.Sys = SysCoord.Equatorial;
+			var dir = new Chart(ci);
+			dir.Calc(true);
+			var natal = new Chart(Natal()) { Objs = dir.Objs };
+			natal.Calc(true);
+			var then = new Chart(new ChartInfo(Natal()) { DT = dir.MethodDT }) { Objs = dir.Objs };
+			then.Calc(true);
+			Degree RA(Chart c, Body b) => c.Pl[b].EqPosition(natal.Eps).Lon;
+			Assert.Equal(RA(natal, Body.Sun).Distance(RA(then, Body.Sun)), RA(natal, Body.MC).Distance(RA(dir, Body.MC)), 0.001);
+		}
+
 		/// <summary>
 		/// Analysis > Leave of Moon from a chart: the Moon's last aspect in its sign is exact at its time, and the list
 		/// ends with the Moon on the border of the next sign.
