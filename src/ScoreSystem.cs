@@ -711,10 +711,11 @@ namespace Garvevia
                     if (value)
                         res.Add(new BodyDignityScore() { Dign = dign, Obj = body, InfoList = mrout });
                 }
-                // Runs after all dignities of this body, because it looks in res for Combust or
-                // UnderSunBeams. If diglist holds neither, every body but the Sun gets
-                // FreeFromCombustion.
-                if (body != Body.Sun && diglist.Contains(Dignity.FreeFromCombustion) && !res.Any(bds => bds.Obj == body && (bds.Dign == Dignity.Combust || bds.Dign == Dignity.UnderSunBeams)))
+                // A body other than the Sun is free from combustion unless it lies combust or under
+                // the Sun's beams (the bands of the case above), whether or not diglist holds those.
+                if (body != Body.Sun && diglist.Contains(Dignity.FreeFromCombustion)
+                    && !(Math.Abs(chart.Coor(body).Lon.Distance(chart.Coor(Body.Sun).Lon)) is double gap
+                        && gap <= Config.My.SunEventsInBeams && gap > Config.My.SunEventsCazimi))
                     res.Add(new BodyDignityScore() { Dign = Dignity.FreeFromCombustion, Obj = body });
                 // A body becomes Peregrine when none of its found dignities is in peregrinec. An
                 // empty set makes every body peregrine, and null turns the check off.

@@ -20,6 +20,21 @@ namespace Garvevia.Tests
 	{
 		static AnalysisTests() => ProgramStart.Done();
 
+		/// <summary>
+		/// A rating system that scores freedom from combustion but not combustion itself: Mercury, 8°29' from the Sun in
+		/// the chart (under its beams), is not free, as it is not where combustion is scored too.
+		/// </summary>
+		[Fact]
+		public void FreedomFromCombustionIsJudgedWhetherOrNotCombustionIsScored()
+		{
+			Chart ch = NatalChart();
+			var bodies = new[] { Body.Mercury, Body.Mars };
+			var withCombust = ScoreSystem.CalcDignities(ch, null, bodies, new[] { Dignity.UnderSunBeams, Dignity.Combust, Dignity.FreeFromCombustion });
+			var alone = ScoreSystem.CalcDignities(ch, null, bodies, new[] { Dignity.FreeFromCombustion });
+			Assert.Contains(withCombust, d => d.Obj == Body.Mercury && d.Dign != Dignity.FreeFromCombustion);
+			Assert.Equal(withCombust.Where(d => d.Dign == Dignity.FreeFromCombustion).Select(d => d.Obj), alone.Select(d => d.Obj));
+		}
+
 		/// <summary> The window opens fitted to its grid's columns (Mono's grid reports its present size as preferred). </summary>
 		[Fact]
 		public void CoordinatesListTheChartsBodiesInAWindowFittingTheColumns()
