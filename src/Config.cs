@@ -142,9 +142,8 @@ namespace Garvevia
 			if (My.ZodID != Zod.ID)
 			{
 				My.ZodID = Zod.ID;
-				// Wheel colors are reloaded only when the stored zodiac ID had to be corrected.
-				Wcs.Load(My.WcsName);
 			}
+			Wcs.Load(My.WcsName);
 			customObj = new CustomBodyDict(My.EnabledBodies);
 			LoadInterpretations(fullLoadInterpretations);
 		}

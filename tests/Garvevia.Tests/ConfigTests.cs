@@ -61,6 +61,29 @@ namespace Garvevia.Tests
 			Assert.Equal(Color.Lime.ToArgb(), back.WheelColorFire.ToArgb());
 		}
 
+		/// <summary> A configuration applied with another colour scheme, as OK and Load apply it, puts that scheme on the wheel. </summary>
+		[Fact]
+		public void AppliedConfigurationTakesItsColourScheme()
+		{
+			string keep = Config.My.WcsName;
+			var wcs = new WheelColorSettings(keep);
+			Assert.True(wcs.Load());
+			wcs.WheelColorFire = Color.Lime;
+			Assert.True(wcs.Save("Test copy"));
+			try
+			{
+				Config.My.WcsName = "Test copy";
+				Config.ApplyAstroConfig();
+				Assert.Equal(Color.Lime.ToArgb(), Config.Wcs.WheelColorFire.ToArgb());
+			}
+			finally
+			{
+				Config.My.WcsName = keep;
+				Config.ApplyAstroConfig();
+				File.Delete(FlatFileBased.PathFromName(wcs, "Test copy"));
+			}
+		}
+
 		[Fact]
 		public void AspectSystemCopyKeepsAChangedOrbAndTheOrbIsUsed()
 		{
