@@ -421,19 +421,19 @@ namespace Garvevia
 		private static string ZetVarConverter(Match match)
 		{
 			// Tokens are compared lower-cased. An unrecognised token, or a t2./t3. token without a
-			// number from the fifth character on, is returned unchanged.
+			// number from the fourth character on, is returned unchanged.
 			var val = match.Value.ToLower();
 			if (val == "s")
 				return "LastSyzygy";
 			if (val.StartsWith("t2."))
 			{
-				var t = val.Substring(4);
+				var t = val.Substring(3);
 				if (int.TryParse(t, out int h1))
 					return "HousePosToEcl(" + ((h1 - 1) * 30 + 10) + ")";
 			}
 			else if (val.StartsWith("t3."))
 			{
-				var t = val.Substring(4);
+				var t = val.Substring(3);
 				if (int.TryParse(t, out int h2))
 					return "HousePosToEcl(" + ((h2 - 1) * 30 + 20) + ")";
 			}

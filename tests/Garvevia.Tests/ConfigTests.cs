@@ -179,6 +179,21 @@ namespace Garvevia.Tests
 			finally { File.Delete(path); }
 		}
 
+		/// <summary> Lots imported from a ZET file: house tokens t2.N and t3.N become the 10th and 20th degree of house N. </summary>
+		[Fact]
+		public void ZetLotsTakeTheWholeHouseNumber()
+		{
+			string path = Path.GetTempFileName();
+			try
+			{
+				File.WriteAllText(path, "1;Lot;t2.5+t3.12\r\n");
+				var lots = new LotsTable();
+				Assert.True(lots.ImportFromZet(path));
+				Assert.Equal("HousePosToEcl(130)+HousePosToEcl(350)", lots.Single().Formula);
+			}
+			finally { File.Delete(path); }
+		}
+
 		[Fact]
 		public void ObjectSetCopiesKeepTheirBodies()
 		{
