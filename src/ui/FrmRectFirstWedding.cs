@@ -150,7 +150,7 @@ namespace Garvevia.ui
                     AstroEvent evt = dgv.Rows[i].DataBoundItem as AstroEvent;
                     var chInfo = new ChartInfo(_rect.NatalSource);
                     chInfo.DT = new EDateTime(evt.Dt);
-                    ChartInfo ch = _rect.ChartList[0];
+                    ChartInfo ch = new ChartInfo(_rect.ChartList[0]);
                     ch.SetReference(chInfo, 0);
                     _rect.WorkList.Add(ch);
                 }
