@@ -961,9 +961,9 @@ namespace DataGridViewLib
 
             foreach (DataGridViewRow dr in dgv.Rows)
             {
-                // Every cell in the column needs a non-null Value. Parsing uses the current
+                // A cell without a Value (the new row's) is passed over. Parsing uses the current
                 // culture's number format.
-                if (double.TryParse(dr.Cells[col.Index].Value.ToString(), out v))
+                if (double.TryParse(dr.Cells[col.Index].Value?.ToString(), out v))
                 {
                     min = Math.Min(min, v);
                     max = Math.Max(max, v);
@@ -976,7 +976,7 @@ namespace DataGridViewLib
                 {
                     DataGridViewCell dvc = dr.Cells[col.Index];
 
-                    if (double.TryParse(dvc.Value.ToString(), out v))
+                    if (double.TryParse(dvc.Value?.ToString(), out v))
                     {
                         // With usemin false, the minimum is still coloured unless it is zero.
                         // usemax works the same way for the maximum.

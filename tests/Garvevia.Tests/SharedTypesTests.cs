@@ -1,5 +1,7 @@
 using System;
+using System.Drawing;
 using System.IO;
+using System.Windows.Forms;
 using System.Xml.Serialization;
 using Garvevia;
 using Xunit;
@@ -29,6 +31,21 @@ namespace Garvevia.Tests
 			Assert.Equal(7, back["b"]);
 			Assert.Equal(2, back.Count);
 			Assert.Equal(2.5, back["missing"]);
+		}
+
+		/// <summary> A column's smallest and largest numbers are coloured; the grid's empty new row is passed over (it threw). </summary>
+		[Fact]
+		public void MinMaxColoursPassOverTheNewRow()
+		{
+			using (var dgv = new DataGridView())
+			{
+				dgv.Columns.Add("v", "v");
+				foreach (string v in new[] { "3", "7", "5" })
+					dgv.Rows.Add(v);
+				DataGridViewLib.DgvProc.SetMinMaxStyle(dgv.Columns[0]);
+				Assert.Equal(Color.Red, dgv[0, 0].Style.ForeColor);
+				Assert.Equal(Color.Blue, dgv[0, 1].Style.ForeColor);
+			}
 		}
 
 		private class TextFile : FlatFileBased
