@@ -389,10 +389,9 @@ namespace Garvevia
 		public BodySet GetRulers(int zSign, Chart.Coords coor = null)
 		{
 			var list = new BodySet();
+			// A negative sign (a missing house cusp, see Chart.Lords) has no rulers.
 			if (zSign < 0)
 			{
-				if (Rulers[zSign].Ruler1 != Body.None)
-					list.Add(Rulers[zSign].Ruler1);
 				return list;
 			}
 

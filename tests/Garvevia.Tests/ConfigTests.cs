@@ -179,6 +179,10 @@ namespace Garvevia.Tests
 			finally { File.Delete(path); }
 		}
 
+		/// <summary> A house whose cusp is missing asks the sign rulers for sign -1, which has none (it threw). </summary>
+		[Fact]
+		public void ASignOutsideTheZodiacHasNoRulers() => Assert.Empty(Config.My.Rulers.GetRulers(-1));
+
 		/// <summary> Lots imported from a ZET file: house tokens t2.N and t3.N become the 10th and 20th degree of house N. </summary>
 		[Fact]
 		public void ZetLotsTakeTheWholeHouseNumber()
