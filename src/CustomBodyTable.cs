@@ -333,7 +333,7 @@ public class CustomBodyTable : List<CustomBody>
          if ( ! Directory.Exists( userDir ) )
             Directory.CreateDirectory( userDir );
          io = new StreamWriter( orderFile );
-      } catch (IOException) {
+      } catch (Exception e) when (e is IOException || e is UnauthorizedAccessException) {
          return false;
       }
       

@@ -111,7 +111,7 @@ namespace Garvevia
 			{
 				sw = new StreamWriter(path);
 			}
-			catch (IOException)
+			catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
 			{
 				return false;
 			}

@@ -99,7 +99,7 @@ namespace Garvevia
             {
                 writer = new StreamWriter(path);
             }
-            catch (IOException e)
+            catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
             {
                 Misc.ExceptionMessage(e);
                 return false;

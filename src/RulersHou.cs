@@ -263,7 +263,7 @@ namespace Garvevia
          {
             stream = new StreamWriter(path);
          }
-         catch (IOException e)
+         catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
          {
             Misc.ExceptionMessage(e);
             return false;

@@ -334,7 +334,7 @@ namespace Garvevia
 			{
 				file = new StreamWriter(path);
 			}
-			catch (IOException ex)
+			catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
 			{
 				Misc.ExceptionMessage(ex);
 				return false;

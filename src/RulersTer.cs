@@ -117,7 +117,7 @@ public class RulersTer: FlatFileBased {
 		StreamWriter sw;
 		try {
 			sw = new StreamWriter(path);
-		} catch (IOException e) {
+		} catch (Exception e) when (e is IOException || e is UnauthorizedAccessException) {
 			Misc.ExceptionMessage(e);
 			return false;
 		}

@@ -180,7 +180,7 @@ namespace Garvevia
 				// Write
 				streamWriter = new StreamWriter(path);
 			}
-			catch (IOException ex) // Impossible to open a file for writing
+			catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException) // Impossible to open a file for writing
 			{
 				Misc.ExceptionMessage(ex);
 				return false;

@@ -179,6 +179,14 @@ namespace Garvevia.Tests
 			finally { File.Delete(path); }
 		}
 
+		/// <summary> Saving where no file can be written (here a folder of that name) says so and gives false (it threw). </summary>
+		[Fact]
+		public void SignRulersSavedWhereNoFileCanBeWrittenGiveFalse()
+		{
+			WhenShown(f => f is ThreadExceptionDialog);
+			Assert.False(new RulersSgn().SaveToFile(Path.GetTempPath()));
+		}
+
 		/// <summary> A house whose cusp is missing asks the sign rulers for sign -1, which has none (it threw). </summary>
 		[Fact]
 		public void ASignOutsideTheZodiacHasNoRulers() => Assert.Empty(Config.My.Rulers.GetRulers(-1));
