@@ -511,12 +511,14 @@ namespace Garvevia
         }
         /// <summary>
         /// Precondition: the binding source has a current row. Both callers check Count &gt; 0
-        /// first. This writes into the existing _place object, so _place must not be null at this
-        /// point.
+        /// first. This writes into the existing _place object, or into a new one when the control
+        /// was given no place.
         /// </summary>
         void UpdatePlaceFromDB()
         {
             Places.PlaceRow row = (Places.PlaceRow)((DataRowView)placeBindingSource.Current).Row;
+            if (_place == null)
+                _place = new Location();
             _place.Name = row.FullName;
             _place.LonDms = Misc.ParseDoubleInvariant(row.Lon, 0);
             _place.LatDms = Misc.ParseDoubleInvariant(row.Lat, 0);

@@ -446,6 +446,9 @@ namespace Garvevia.ui
         {
             Places.PlaceRow selectedPlace = (Places.PlaceRow)((DataRowView)placeBindingSource.Current).Row;
 
+            // An editor given no place fills in a new one.
+            if (_place == null)
+                _place = new Location();
             _place.Name = selectedPlace.FullName;
             // Database coordinates are strings, parsed culture-independently.
             _place.LatDms = Misc.ParseDoubleInvariant(selectedPlace.Lat);

@@ -142,5 +142,14 @@ namespace Garvevia.Tests
 			Assert.Equal(TimeSpan.FromHours(-4), place.GetUtcOffset(new EDateTime(2021, 7, 15, 12, 0, 0, TimeSpan.Zero)));
 		}
 
+		/// <summary> The search fills in the place it finds when the editor was given none (it threw). </summary>
+		[Fact]
+		public void PlaceSearchWithNoPlaceGivenTakesThePlaceFound()
+		{
+			var edit = new Garvevia.ui.LocationEdit { PlacesDB = Config.places };
+			Field<System.Windows.Forms.ComboBox>(edit, "cmbCity").Text = "NYC";
+			Call(edit, "btnSearchPlace_Click");
+			Assert.Equal(40.7167, edit.Place.Lat, 3);
+		}
 	}
 }
